@@ -1,0 +1,15 @@
+using System;
+
+namespace TalraLio.NetCommon
+{
+    [AttributeUsage(AttributeTargets.Assembly, Inherited = true)]
+    internal sealed class AssemblyBuildNumberTypeAttribute : Attribute
+    {
+        public string BuildNumber { get; set; }
+
+        public AssemblyBuildNumberTypeAttribute(string buildNumber)
+        {
+            BuildNumber = buildNumber;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace TalraLio.Core
+{
+    public enum CustomerAccountAction
+    {
+        Suspend,
+        Restore,
+        Cancel,
+        Reactivate
+    }
+}

@@ -1,0 +1,8 @@
+namespace TalraLio.Core
+{
+    public enum DictationPlaybackType
+    {
+        Karaoke,
+        Streaming
+    }
+}

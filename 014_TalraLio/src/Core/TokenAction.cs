@@ -1,0 +1,11 @@
+namespace TalraLio.Core
+{
+    /// <summary>
+    /// Issued or ActAs.
+    /// </summary>
+    public enum TokenAction
+    {
+        Issued,
+        ActAs
+    }
+}

@@ -1,0 +1,16 @@
+namespace TalraLio.NetCommon
+{
+    /// <summary>
+    /// WorkflowOptionTypes
+    /// </summary>
+    public class WorkflowOptionTypes
+    {
+        /// <summary>
+        /// WorkflowOptionTypes
+        /// </summary>
+        public WorkflowOptionTypes()
+        {
+        }
+
+    }
+}

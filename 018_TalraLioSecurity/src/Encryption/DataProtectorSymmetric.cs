@@ -1,0 +1,102 @@
+using System;
+using System.IO;
+using TalraLio.NetCommon;
+using System.Security.Cryptography;
+
+namespace TalraLio.Security.Encryption;
+
+public class DataProtectorSymmetric : DataProtectorBase
+{
+    protected readonly SymmetricAlgorithm _algorithm;
+    protected readonly ICryptoProvider _cryptoProvider;
+    protected readonly ICryptoStreamProvider _cryptoStreamProvider;
+
+    public DataProtectorSymmetric()
+        : this(new RijndaelManaged())
+    {
+        _algorithm.GenerateKey();
+        _algorithm.GenerateIV();
+    }
+
+    public DataProtectorSymmetric(SymmetricAlgorithm algorithm)
+        : this(algorithm, new CryptoProvider(), new CryptoStreamProvider())
+    {
+        if (algorithm == null)
+        {
+            throw new ArgumentNullException("algorithm");
+        }
+    }
+
+    public DataProtectorSymmetric(SymmetricAlgorithm algorithm, ICryptoProvider cryptoProvider,  ICryptoStreamProvider cryptoStreamProvider)
+    {
+        _algorithm = algorithm;
+        _cryptoProvider = cryptoProvider;
+        _cryptoStreamProvider = cryptoStreamProvider;
+    }
+
+    public override byte[] Encrypt(byte[] plainText)
+    {
+        if (plainText == null)
+        {
+            return null;
+        }
+
+        ICryptoTransform encryptor = _cryptoProvider.GetEncryptor(new CryptoSettings
+        {
+            KeyBytes = _algorithm.Key,
+            IVBytes = _algorithm.IV,
+            CryptoService = CryptoService.RijndaelManaged
+        });
+
+        byte[] encryptedArray;
+
+        using (var ms = new MemoryStream())
+        {
+            using (ICryptoStreamWrapper cryptoStream = _cryptoStreamProvider.CreateOutputStream(ms, encryptor))
+            {
+                cryptoStream.Write(plainText, 0, plainText.Length);
+            }
+
+            encryptedArray = ms.ToArray();
+        }
+
+        return encryptedArray;
+    }
+
+    public override byte[] Decrypt(byte[] cipherText)
+    {
+        if (cipherText == null)
+        {
+            return null;
+        }
+
+        ICryptoTransform transform = _cryptoProvider.GetDecryptor(new CryptoSettings
+        {
+            KeyBytes = _algorithm.Key,
+            IVBytes = _algorithm.IV,
+            CryptoService = CryptoService.RijndaelManaged
+        });
+
+        byte[] plainDataArray;
+
+        using (var cipherStream = new MemoryStream(cipherText))
+        using (ICryptoStreamWrapper cryptoStreamWrapper = _cryptoStreamProvider.CreateInputStream(cipherStream, transform))
+        using (var plainDataStream = new MemoryStream())
+        {
+            int c;
+            var buffer = new byte[32767];
+
+            while (0 < (c = cryptoStreamWrapper.Read(buffer, 0, buffer.Length)))
+            {
+                plainDataStream.Write(buffer, 0, c);
+            }
+
+            plainDataArray = plainDataStream.ToArray();
+        }
+
+        return plainDataArray;
+    }
+
+    public byte[] Key { get; set; }
+    public byte[] IV { get; set; }
+}

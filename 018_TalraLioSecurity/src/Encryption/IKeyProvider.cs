@@ -1,0 +1,14 @@
+using System.Security.Cryptography;
+
+namespace TalraLio.Security.Encryption
+{
+    public interface IKeyProvider
+    {
+        string GetKey();
+    }
+
+	public interface IKeyProviderFactory
+	{
+		IKeyProvider GetKeyProvider( bool encryptionOnly );
+	}
+}

@@ -1,0 +1,42 @@
+using System.Security.Cryptography;
+
+namespace TalraLio.Security.Encryption.Legacy
+{
+    /// <summary>
+    /// Used for protecting data.
+    /// </summary>
+    public partial class DataProtectorFactory : IDataProtectorFactory
+    {
+        /// <summary>
+        /// Creates the symmetric protector.
+        /// </summary>
+        /// <param name="key">The password (must be 16, 24, or 32 bytes (i.e. 128, 192, or 256 bits)).</param>
+        /// <param name="iv">The initialization vector.</param>
+        /// <returns></returns>
+        public IDataProtector CreateSymmetric(byte[] key, byte[] iv)
+        {
+            return new DataProtectorSymmetric(key);
+        }
+
+        /// <summary>
+        /// Creates the DPAPI protector.
+        /// </summary>
+        /// <param name="scope">The scope.</param>
+        /// <param name="entropy">Optional entropy (None supplied by default).</param>
+        /// <returns></returns>
+        public IDataProtector CreateDPAPI(DataProtectionScope scope, byte[] entropy)
+        {
+            return new DataProtectorDPAPI(scope);
+        }
+
+        /// <summary>
+        /// Creates the DPAPI protector.
+        /// </summary>
+        /// <param name="scope">The scope.</param>
+        /// <returns></returns>
+        public IDataProtector CreateDPAPI(DataProtectionScope scope)
+        {
+            return new DataProtectorDPAPI(scope);
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System.Runtime.InteropServices;
+
+namespace TalraLio.Security
+{
+    [ComVisible(true)]
+    public enum SecurityCallingMode
+    {
+        User,
+        Service
+    }
+}
