@@ -28,6 +28,16 @@ namespace TalraLio.Core
         IConfigurationWrapper ConfigurationObject { get; set; }
         string GetAppSetting(string settingName);
         string FilePath { get; }
+        bool IsCurrentAppConfig();
+        void Save();
+        void SetAppSetting(string settingName, string settingValue);
+        string GetClientEndpointUrl(string endpointName);
+        void SetClientEndpointUrl(string newHostUrl, string endpointName);
+        EndpointBehaviorElement GetEndpointBehaviour(string behaviorConfigurationName);
+        IBindingConfigurationElement GetBindingConfigurationElement(string bindingName, string bindingConfiguration);
+        ChannelEndpointElement GetClientEndpoint(string contract, string endpointName);
+        void AddSection(string name, ConfigurationSection section);
+        object GetSection(string sectionName);
     }
 
     /// <summary>

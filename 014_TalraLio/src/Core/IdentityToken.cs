@@ -1,4 +1,3 @@
-using TalraLio.Core.Dictation3;
 using System;
 using System.Runtime.Serialization;
 using System.ServiceModel;

@@ -3,8 +3,7 @@ using System.Collections.Generic;
 namespace TalraLio.Core.Configurations
 {
     /// <summary>
-    /// Plain copy of the activeDirectorySettings section; GetSettings and UpdateSettings do not
-    /// carry Use521Authentication across.
+    /// Plain copy of the activeDirectorySettings section.
     /// </summary>
     public class ADSettings
     {

@@ -27,7 +27,7 @@ namespace TalraLio.Core.Configurations
 		{
 			var settings = new ADSettings();
 
-			// Any error reading the section returns defaults: no mappings and both flags false.
+			// Any error reading the section returns defaults: no mappings and all flags false.
 			try
 			{
 				var section = _configEditor.GetSection(ADSettingsConfigurationSection.SectionName) as ADSettingsConfigurationSection;
@@ -44,6 +44,7 @@ namespace TalraLio.Core.Configurations
 
 					settings.UseCustomDCResolution = section.UseCustomDCResolution;
 					settings.UseDomainMappings = section.UseDomainMappings;
+					settings.Use521Authentication = section.Use521Authentication;
 				}
 			}
 			catch
@@ -77,6 +78,7 @@ namespace TalraLio.Core.Configurations
 
 			section.UseCustomDCResolution = settings.UseCustomDCResolution;
 			section.UseDomainMappings = settings.UseDomainMappings;
+			section.Use521Authentication = settings.Use521Authentication;
 		}
 
 		public bool VerifyThumbprint(string thumbprint)

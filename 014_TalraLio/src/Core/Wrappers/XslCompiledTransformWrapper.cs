@@ -27,13 +27,9 @@ namespace TalraLio.Core.Wrappers
         {
         }
 
-        /// <summary>
-        /// Both properties are auto-properties on the wrapper and are not read from or copied to
-        /// the wrapped transform, so setting them has no effect on it.
-        /// </summary>
-        public XmlWriterSettings OutputSettings { get; set; }
+        public XmlWriterSettings OutputSettings => _instance.OutputSettings;
 
-        public TempFileCollection TemporaryFiles { get; set; }
+        public TempFileCollection TemporaryFiles => _instance.TemporaryFiles;
 
         /// <summary>
         /// Static; it neither uses nor changes this instance's loaded stylesheet.

@@ -1,0 +1,7 @@
+namespace TalraLio.Core
+{
+    public interface IXmlParser<TParseResults>
+    {
+        TParseResults Parse(string sessionXml);
+    }
+}
