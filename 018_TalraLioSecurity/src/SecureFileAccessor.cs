@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Text;
 using TalraLio.Core;
@@ -146,5 +147,74 @@ public partial class SecureFileAccessor : IFileAccessor
     public string GetExtension(string path)
     {
         return _fileAccessor.GetExtension(path);
+    }
+
+    public Stream Create(string path)
+    {
+        return Open(path, FileMode.Create, FileAccess.ReadWrite, FileShare.None);
+    }
+
+    public Stream OpenRead(string path)
+    {
+        return Open(path, FileMode.Open, FileAccess.Read, FileShare.Read);
+    }
+
+    public Stream Open(string path, FileMode mode, FileAccess access, FileShare share)
+    {
+        // The file holds one encrypted block, so its plain content is kept in memory; a writable
+        // stream encrypts it and writes it back when it is closed.
+        var encrypted = new MemoryStream();
+
+        if (mode != FileMode.Create && mode != FileMode.Truncate && _fileAccessor.Exists(path))
+        {
+            using (var file = _fileAccessor.OpenRead(path))
+            {
+                file.CopyTo(encrypted);
+            }
+        }
+
+        _fileAccessor.Open(path, mode, access, share).Dispose();
+
+        var content = encrypted.Length == 0 ? new byte[0] : _dataProtector.Decrypt(encrypted.ToArray());
+
+        if (access == FileAccess.Read)
+        {
+            return new MemoryStream(content, false);
+        }
+
+        var stream = new EncryptingStream(this, path);
+        stream.Write(content, 0, content.Length);
+        stream.Position = mode == FileMode.Append ? stream.Length : 0;
+
+        return stream;
+    }
+
+    public void SetCreationTimeUtc(string path, DateTime creationTimeUtc)
+    {
+        _fileAccessor.SetCreationTimeUtc(path, creationTimeUtc);
+    }
+
+    private class EncryptingStream : MemoryStream
+    {
+        private SecureFileAccessor _owner;
+        private readonly string _path;
+
+        public EncryptingStream(SecureFileAccessor owner, string path)
+        {
+            _owner = owner;
+            _path = path;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && _owner != null)
+            {
+                var owner = _owner;
+                _owner = null;
+                owner.WriteAllBytes(_path, ToArray());
+            }
+
+            base.Dispose(disposing);
+        }
     }
 }

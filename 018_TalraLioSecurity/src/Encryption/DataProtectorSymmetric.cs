@@ -2,14 +2,18 @@ using System;
 using System.IO;
 using TalraLio.NetCommon;
 using System.Security.Cryptography;
+using TalraLio.Security.Encryption.Legacy;
 
 namespace TalraLio.Security.Encryption;
 
-public class DataProtectorSymmetric : DataProtectorBase
+public partial class DataProtectorSymmetric : DataProtectorBase, IDataProtectorSymmetric
 {
     protected readonly SymmetricAlgorithm _algorithm;
     protected readonly ICryptoProvider _cryptoProvider;
     protected readonly ICryptoStreamProvider _cryptoStreamProvider;
+
+    private ICryptoTransform _encryptor;
+    private ICryptoTransform _decryptor;
 
     public DataProtectorSymmetric()
         : this(new RijndaelManaged())
@@ -45,7 +49,7 @@ public class DataProtectorSymmetric : DataProtectorBase
         {
             KeyBytes = _algorithm.Key,
             IVBytes = _algorithm.IV,
-            CryptoService = CryptoService.RijndaelManaged
+            CryptoService = CryptoService.Rijndael
         });
 
         byte[] encryptedArray;
@@ -74,7 +78,7 @@ public class DataProtectorSymmetric : DataProtectorBase
         {
             KeyBytes = _algorithm.Key,
             IVBytes = _algorithm.IV,
-            CryptoService = CryptoService.RijndaelManaged
+            CryptoService = CryptoService.Rijndael
         });
 
         byte[] plainDataArray;
@@ -97,6 +101,68 @@ public class DataProtectorSymmetric : DataProtectorBase
         return plainDataArray;
     }
 
-    public byte[] Key { get; set; }
-    public byte[] IV { get; set; }
+    /// <summary>
+    /// Gets the algorithm.
+    /// </summary>
+    public SymmetricAlgorithm Algorithm
+    {
+        get { return _algorithm; }
+    }
+
+    /// <summary>
+    /// Gets the key.
+    /// </summary>
+    public byte[] Key
+    {
+        get { return _algorithm.Key; }
+        set { _algorithm.Key = value; }
+    }
+
+    /// <summary>
+    /// Gets the initialization vector.
+    /// </summary>
+    public byte[] IV
+    {
+        get { return _algorithm.IV; }
+        set { _algorithm.IV = value; }
+    }
+
+    /// <summary>
+    /// Gets the size of the key.
+    /// </summary>
+    public int KeySize
+    {
+        get { return _algorithm.KeySize; }
+    }
+
+    /// <summary>
+    /// Resets the encryptor.
+    /// </summary>
+    public void ResetEncryptor()
+    {
+        _encryptor = _algorithm.CreateEncryptor();
+    }
+
+    /// <summary>
+    /// Gets the encryptor.
+    /// </summary>
+    /// <returns></returns>
+    private ICryptoTransform GetEncryptor()
+    {
+        return _encryptor ??= _algorithm.CreateEncryptor();
+    }
+
+    /// <summary>
+    /// Gets the decryptor.
+    /// </summary>
+    /// <returns></returns>
+    private ICryptoTransform GetDecryptor()
+    {
+        return _decryptor ??= _algorithm.CreateDecryptor();
+    }
+
+    public override void Dispose()
+    {
+        _algorithm.Clear();
+    }
 }

@@ -15,6 +15,40 @@ namespace TalraLio.Security.Encryption.Legacy
         }
 
         /// <summary>
+        /// Encrypts the specified bytes.
+        /// </summary>
+        /// <param name="plainText">The byte array.</param>
+        /// <returns></returns>
+        public override byte[] Encrypt(byte[] plainText)
+        {
+            var encryptor = _algorithm.CreateEncryptor();
+
+            using var ms = new MemoryStream();
+            using (var cs = new CryptoStream(ms, encryptor, CryptoStreamMode.Write))
+            {
+                cs.Write(plainText, 0, plainText.Length);
+            }
+
+            return ms.ToArray();
+        }
+
+        /// <summary>
+        /// Decrypts the specified bytes.
+        /// </summary>
+        /// <param name="cipherText">The encrypted byte array.</param>
+        /// <returns></returns>
+        public override byte[] Decrypt(byte[] cipherText)
+        {
+            var decryptor = _algorithm.CreateDecryptor();
+
+            using var ms = new MemoryStream(cipherText);
+            using var cs = new CryptoStream(ms, decryptor, CryptoStreamMode.Read);
+            using var plain = new MemoryStream();
+            cs.CopyTo(plain);
+            return plain.ToArray();
+        }
+
+        /// <summary>
         /// Encrypts the specified plain text.
         /// </summary>
         /// <param name="plainText">The plain text to encrypt.</param>
