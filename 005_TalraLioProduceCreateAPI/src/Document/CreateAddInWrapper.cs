@@ -41,7 +41,7 @@ namespace TalraLio.Produce.Create.API.Document
                     lock (CreateAddInWrapperLock)
                     {
                         Word.Application app = null;
-                        Office.COMAddIn add = null;
+                        global::Microsoft.Office.Core.COMAddIn add = null;
                         bool available = false;
 
                         try
