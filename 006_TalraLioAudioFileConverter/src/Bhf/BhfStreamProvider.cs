@@ -16,14 +16,14 @@ namespace TalraLio.Audio.FileConverter.Bhf
 
         /// <summary>
         /// A null siteId leaves the earlier site data in place. For any mode other than
-        /// Encrypted256, siteId must hold UTF-8 GUID text, or the Guid constructor throws.
+        /// Department, siteId must hold UTF-8 GUID text, or the Guid constructor throws.
         /// </summary>
         public void SetEncryptionDetails(byte[] siteId, EncryptionMode encryptionMode)
         {
             if (siteId != null)
             {
                 this._siteData = new SiteData {encryptionMode = (int)encryptionMode};
-                if (encryptionMode == EncryptionMode.Encrypted256)
+                if (encryptionMode == EncryptionMode.Department)
                     this._siteData.departmentSiteId = siteId;
                 else
                 {

@@ -1,0 +1,15 @@
+// Stand-in for TalraLio.Interop2.dpmWAVEFORMATEX, the wave format structure of the dictation
+// device control; the product's code only names the type.
+namespace TalraLio.Interop2
+{
+    public struct dpmWAVEFORMATEX
+    {
+        public ushort wFormatTag;
+        public ushort nChannels;
+        public uint nSamplesPerSec;
+        public uint nAvgBytesPerSec;
+        public ushort nBlockAlign;
+        public ushort wBitsPerSample;
+        public ushort cbSize;
+    }
+}
