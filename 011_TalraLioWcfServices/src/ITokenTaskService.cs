@@ -3,7 +3,6 @@ using System.ServiceModel.Security;
 using TalraLio.NetCommon;
 using System;
 #region using TalraLio.Core
-using TalraLio.Core.DataContracts.Document;
 using TalraLio.Core;
 #endregion
 

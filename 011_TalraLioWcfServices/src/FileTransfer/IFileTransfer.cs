@@ -5,7 +5,6 @@ using System.ServiceModel.Channels;
 using TalraLio.Core;
 using TalraLio.Core.DataContracts.FileTransfer;
 using TalraLio.Core.WCF.DataTypes;
-using TalraLio.Core.WCF.DataTypes.IO;
 using TalraLio.NetCommon;
 
 namespace TalraLio.WcfServices.FileTransfer

@@ -63,9 +63,10 @@ namespace TalraLio.Core
         FileAlreadyExists = 54,
         WorkTypeDoesNotExist = 55,
         WorkTypeOutOfDate = 56,
+        GeneralServiceError = 57,
         /// <summary>
         /// The values from here on are not part of the small sequence above; new sequential codes
-        /// should continue from 57.
+        /// should continue from 58.
         /// </summary>
         UserDoesNotExist = 99950004,
         DepartmentDoesNotExist = 99950005,

@@ -6,6 +6,9 @@ namespace TalraLio.Core
     public enum TokenAction
     {
         Issued,
-        ActAs
+        ActAs,
+        IssuedToken,
+        PassToken,
+        CreateActAsToken
     }
 }

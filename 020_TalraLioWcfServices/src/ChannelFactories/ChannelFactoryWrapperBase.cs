@@ -5,6 +5,8 @@ using System.ServiceModel.Description;
 
 namespace TalraLio.WcfServices.ChannelFactories
 {
+	using ServiceEndpoint = System.ServiceModel.Description.ServiceEndpoint;
+
 	/// <summary>
 	/// Records the last credentials applied so callers can skip reapplying identical ones; disposal
 	/// closes the wrapped factory only once.

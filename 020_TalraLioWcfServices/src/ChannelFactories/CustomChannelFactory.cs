@@ -10,6 +10,8 @@ using TalraLio.Core;
 
 namespace TalraLio.WcfServices.ChannelFactories
 {
+    using ServiceEndpoint = System.ServiceModel.Description.ServiceEndpoint;
+
     /// <summary>
     /// One-way counterpart of CustomDuplexChannelFactory. The endpoint is built from settings read
     /// through an IConfigEditor instead of the application configuration file.

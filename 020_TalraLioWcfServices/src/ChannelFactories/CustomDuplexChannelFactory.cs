@@ -10,6 +10,8 @@ using TalraLio.Core;
 
 namespace TalraLio.WcfServices.ChannelFactories
 {
+    using ServiceEndpoint = System.ServiceModel.Description.ServiceEndpoint;
+
     /// <summary>
     /// Channel factory whose endpoint is built from settings read through an IConfigEditor instead
     /// of the application's own configuration file. Binding, address and behaviours are filled only

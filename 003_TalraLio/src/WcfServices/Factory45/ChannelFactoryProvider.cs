@@ -44,7 +44,7 @@ namespace TalraLio.WcfServices.Factory45
       _useIdentityConfiguration = useIdentityConfiguration;
     }
 
-    public override IChannelFactory<T> Create<T>(string endpointName)
+    public override ChannelFactories.IChannelFactory<T> Create<T>(string endpointName)
     {
       // A WS-Trust contract gets a WSTrustChannelFactory pinned to WS-Trust 1.3; every other
       // contract gets a plain ChannelFactory built from the named config endpoint.
@@ -62,7 +62,7 @@ namespace TalraLio.WcfServices.Factory45
       return new ChannelFactoryWrapper<T>(channelFactory);
     }
 
-    public override IChannelFactory<T> Create<T>(ServiceEndpoint endpoint)
+    public override ChannelFactories.IChannelFactory<T> Create<T>(ServiceEndpoint endpoint)
     {
       ChannelFactory<T> channelFactory;
       // For WS-Trust, the binding and Url are used when a binding is given; otherwise the factory
