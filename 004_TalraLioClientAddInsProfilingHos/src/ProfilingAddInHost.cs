@@ -6,7 +6,7 @@ using TalraLio.Client.AddIns.Profiling.HostView;
 using TalraLio.Client.API;
 using TalraLio.Client.API.Services.Interfaces;
 using TalraLio.Client.Common.Infrastructure.Interaction;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace TalraLio.Client.AddIns.Profiling.Host
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using TalraLio.Client.AddIns.Profiling.Contract.DataValue;
+using TalraLio.Client.AddIns.Profiling.HostView;
 using TalraLio.Client.AddIns.Profiling.Host.Adapters;
 using TalraLio.Client.AddIns.Profiling.Host.Adapters.FormAdapters;
 using TalraLio.Client.AddIns.Profiling.Host.Adapters.TaskAdapters;
@@ -14,7 +15,6 @@ using TalraLio.Client.API.Services.Interfaces;
 using TalraLio.Client.Common.Infrastructure.Interaction;
 using TalraLio.Client.Models;
 using TalraLio.NetCommon;
-using PluginCommon.Contracts.Editor;
 
 namespace TalraLio.Client.AddIns.Profiling.Host
 {

@@ -72,17 +72,13 @@ namespace TalraLio.Client.AddIns.Profiling.HostAdapter.ViewAdapter
         }
 
         /// <summary>
-        /// Each value is wrapped in a new DataValueContractToHostViewAdapter and then cast to
-        /// IDataValueContract. The cast only succeeds if that type implements the contract
-        /// interface, and the shown class declares only IDataValueView.
+        /// The values are already contracts, so they are passed on as a list contract.
         /// </summary>
         public void SetDataValues(IEnumerable<IDataValueContract> values)
         {
             var result =
                 CollectionAdapters.ToIListContract(
-                    values.ToList().Select(val => new DataValueContractToHostViewAdapter(val)).Cast<IDataValueContract>()
-                        .ToList()
-                        .ToList());
+                    values.ToList());
             _contract.SetDataValues(result);
         }
 

@@ -5,7 +5,6 @@ using TalraLio.Client.AddIns.Profiling.Host.Interfaces;
 using TalraLio.Client.AddIns.Profiling.HostView;
 using TalraLio.Client.API.Services.Interfaces;
 using TalraLio.Client.Common.Infrastructure.Interaction;
-using PluginCommon.Contracts.Editor;
 
 namespace TalraLio.Client.AddIns.Profiling.Host.Wrappers
 {

@@ -20,6 +20,7 @@ namespace TalraLio.Client.AddIns.Profiling.AddInAdapter.ViewAdapter
             SectionId = control.SectionId;
             Type = control.Type;
             Deleted = control.Deleted;
+            Version = control.Version;
             // Both sequences are deferred, so the contract lists are read again each time they are
             // enumerated.
             Controls = CollectionAdapters.ToIList(control.Controls).Select(Convert);
@@ -43,9 +44,6 @@ namespace TalraLio.Client.AddIns.Profiling.AddInAdapter.ViewAdapter
         public Guid Id { get; set; }
         public Guid SectionId { get; set; }
         public int Type { get; set; }
-        /// <summary>
-        /// The constructor never assigns this, so it keeps its default value of zero.
-        /// </summary>
         public short Version { get; set; }
         public bool Deleted { get; set; }
         public IEnumerable<IFormControl> Controls { get; set; }

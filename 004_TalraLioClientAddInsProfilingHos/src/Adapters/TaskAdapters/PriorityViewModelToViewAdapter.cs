@@ -1,7 +1,6 @@
 using System;
 using TalraLio.Client.AddIns.Profiling.HostView.Task;
 using TalraLio.Client.API.Model;
-using TalraLio.NetCommon.ExternalApi;
 
 namespace TalraLio.Client.AddIns.Profiling.Host.Adapters.TaskAdapters
 {

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using TalraLio.Client.AddIns.Profiling.HostView.Task;
 using TalraLio.Client.API.Model;
-using TalraLio.NetCommon.ExternalApi;
 
 namespace TalraLio.Client.AddIns.Profiling.Host.Adapters.TaskAdapters
 {

@@ -1,0 +1,15 @@
+// Stand-in for System.AddIn.Hosting.AddInSecurityLevel (MAF), which Mono lacks.
+namespace System.AddIn.Hosting
+{
+    /// <summary>
+    /// Trust level asked for on activation. The stand-in activates every add-in in the host's own
+    /// domain, so the level is not enforced.
+    /// </summary>
+    public enum AddInSecurityLevel
+    {
+        Internet = 0,
+        Intranet = 1,
+        FullTrust = 2,
+        Host = 3
+    }
+}
