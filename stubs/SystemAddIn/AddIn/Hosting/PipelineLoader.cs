@@ -60,6 +60,11 @@ namespace System.AddIn.Hosting
                 {
                     types.AddRange(Load(file).GetExportedTypes());
                 }
+                catch (ReflectionTypeLoadException exception)
+                {
+                    warnings.Add($"Could not load every type of {file}: {exception.LoaderExceptions.FirstOrDefault()?.Message}");
+                    types.AddRange(exception.Types.Where(t => t != null && t.IsPublic));
+                }
                 catch (Exception exception)
                 {
                     warnings.Add($"Could not load {file}: {exception.Message}");
