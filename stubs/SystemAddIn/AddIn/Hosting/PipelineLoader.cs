@@ -78,20 +78,19 @@ namespace System.AddIn.Hosting
             return AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => a.GetName().Name == name);
         }
 
+        /// <summary>
+        /// Only names of assemblies in the pipeline's folders are resolved, each to its one loaded
+        /// copy.
+        /// </summary>
         private static Assembly Resolve(string name)
         {
-            var loaded = Loaded(name);
-            if (loaded != null)
-            {
-                return loaded;
-            }
             string[] folders;
             lock (Folders)
             {
                 folders = Folders.ToArray();
             }
             var file = folders.Select(f => Path.Combine(f, name + ".dll")).FirstOrDefault(File.Exists);
-            return file == null ? null : Assembly.LoadFrom(file);
+            return file == null ? null : Loaded(name) ?? Assembly.LoadFrom(file);
         }
     }
 }
