@@ -166,7 +166,7 @@ namespace TalraLio.Core
                 }
 
                 // Remove any that don't have an assigned position
-                profilingFieldsForTitle.RemoveAll(x => x.PositionInTitle == null);
+                profilingFieldsForTitle.RemoveAll(x => !(x.PositionInTitle >= 0));
 
                 // Sort fields in the order we should use to generate the title
                 profilingFieldsForTitle.Sort(this.SortProfilingFieldsByTitlePosition);
