@@ -23,10 +23,7 @@ public class EmailerTests
     [Fact]
     public void MailIsDeliveredToALocalSmtpServer()
     {
-        var listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
+        var port = FreePort();
 
         // Python's standard-library debugging server prints each message it receives.
         var output = new StringBuilder();
@@ -82,6 +79,14 @@ public class EmailerTests
         Assert.Equal("plain", wrapper.Sent.Body);
         Assert.Empty(wrapper.Sent.AlternateViews);
         Assert.Equal("note.txt", Assert.Single(wrapper.Sent.Attachments).Name);
+    }
+
+    internal static int FreePort()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        listener.Stop();
+        return ((IPEndPoint)listener.LocalEndpoint).Port;
     }
 
     private static void WaitFor(Func<bool> condition)

@@ -13,6 +13,7 @@ public class JsonSerializerTests
         public string Missing { get; set; }
         public TimeSpan Duration { get; set; }
         public DateTime When { get; set; }
+        public DateTimeOffset At { get; set; }
         public Dictionary<string, int> Counts { get; set; }
     }
 
@@ -24,15 +25,17 @@ public class JsonSerializerTests
         {
             Name = "a", Duration = TimeSpan.FromSeconds(1.5),
             When = new DateTime(2020, 5, 6, 7, 8, 9, DateTimeKind.Utc),
+            At = new DateTimeOffset(2020, 5, 6, 7, 8, 9, TimeSpan.FromHours(2)),
             Counts = new Dictionary<string, int> { { "KeepCase", 1 } }
         };
 
         var json = serializer.Serialize(sample);
-        Assert.Equal("{\"name\":\"a\",\"duration\":1500.0,\"when\":\"2020-05-06T07:08:09Z\",\"counts\":{\"KeepCase\":1}}", json);
+        Assert.Equal("{\"name\":\"a\",\"duration\":1500.0,\"when\":\"2020-05-06T07:08:09Z\",\"at\":\"2020-05-06T07:08:09+02:00\",\"counts\":{\"KeepCase\":1}}", json);
 
         var back = serializer.Deserialize<Sample>(json);
         Assert.Equal(sample.Duration, back.Duration);
         Assert.Equal(sample.When, back.When);
+        Assert.Equal(sample.At, back.At);
         Assert.Equal(1, back.Counts["KeepCase"]);
         Assert.Throws<ArgumentNullException>(() => serializer.Serialize(null));
     }

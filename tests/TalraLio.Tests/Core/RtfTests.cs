@@ -10,10 +10,8 @@ namespace TalraLio.Tests.Core;
 
 public class RtfTests
 {
-    /// <summary>
-    /// Holds its text in a real rich text box and records the formatting it is given (Mono's box
-    /// drops formatting set on an empty selection, and numbered bullets are a Windows message).
-    /// </summary>
+    // Keeps its text in a real box and records formatting: Mono's box drops formatting set on an
+    // empty selection, and numbered bullets are a Windows message.
     private class RecordingBox : IRichTextBox
     {
         private readonly RichTextBoxWrapper _box = new RichTextBoxWrapper(new RichTextBox());

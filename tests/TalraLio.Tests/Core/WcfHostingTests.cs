@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.ServiceModel;
 using Microsoft.Win32;
 using TalraLio.Core;
@@ -22,10 +20,7 @@ public class EchoService : IEchoService
     public string Echo(string text) => "echo " + text;
 }
 
-/// <summary>
-/// Runs in an application domain of its own, whose configuration file describes the service
-/// as a server's would.
-/// </summary>
+// Runs in an application domain whose configuration file describes the service, as a server's does.
 public class EchoServer : MarshalByRefObject
 {
     private IServiceHostWrapper _host;
@@ -47,10 +42,7 @@ public class WcfHostingTests
     [Fact]
     public void HostedServiceAnswersAtTheAddressBuiltFromTheRegistrySetting()
     {
-        var listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
+        var port = EmailerTests.FreePort();
 
         var configFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".config");
         File.WriteAllText(configFile, string.Format(
