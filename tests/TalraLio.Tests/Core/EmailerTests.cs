@@ -85,8 +85,9 @@ public class EmailerTests
     {
         var listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
+        var port = ((IPEndPoint)listener.LocalEndpoint).Port;
         listener.Stop();
-        return ((IPEndPoint)listener.LocalEndpoint).Port;
+        return port;
     }
 
     private static void WaitFor(Func<bool> condition)
