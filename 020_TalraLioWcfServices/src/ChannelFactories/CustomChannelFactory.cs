@@ -51,6 +51,11 @@ namespace TalraLio.WcfServices.ChannelFactories
         {
             var serviceEndpoint = base.CreateDescription();
 
+            // Some runtimes (Mono) call CreateDescription from the base ChannelFactory<T>(Type)
+            // constructor, before _configEditor is set; the constructor builds the description
+            // again through InitializeEndpoint once it is.
+            if (_configEditor == null) return serviceEndpoint;
+
             if (_endpointName != null)
                 serviceEndpoint.Name = _endpointName;
 
