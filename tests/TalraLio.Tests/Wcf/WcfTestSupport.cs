@@ -5,6 +5,7 @@ using IPAddress = System.Net.IPAddress;
 using IPEndPoint = System.Net.IPEndPoint;
 using System.Net.Sockets;
 using System.ServiceModel;
+using System.ServiceModel.Description;
 using TalraLio.Core;
 using TalraLio.Core.Credentials;
 using TalraLio.WcfComms.Common.Interfaces;
@@ -14,6 +15,8 @@ using TalraLio.WcfServices.Common.Extensibility;
 
 namespace TalraLio.Tests.Wcf
 {
+    using ServiceEndpoint = TalraLio.WcfServices.ServiceEndpoint;
+
     /// <summary>Loopback hosts and client config files for the WCF tests.</summary>
     internal static class Loopback
     {
@@ -34,6 +37,12 @@ namespace TalraLio.Tests.Wcf
         public static ServiceHost Open(object singletonOrType, Type contract, params string[] addresses)
         {
             var host = singletonOrType is Type type ? new ServiceHost(type) : new ServiceHost(singletonOrType);
+            // .NET adds every IServiceBehavior attribute of the service class to the host; Mono's
+            // ServiceHost adds only [ServiceBehavior], so the others are added here as .NET would.
+            foreach (IServiceBehavior behavior in host.Description.ServiceType.GetCustomAttributes(typeof(IServiceBehavior), true))
+            {
+                if (!host.Description.Behaviors.Contains(behavior.GetType())) host.Description.Behaviors.Add(behavior);
+            }
             foreach (var address in addresses)
             {
                 if (address.StartsWith("http")) host.AddServiceEndpoint(contract, new BasicHttpBinding(), address);
