@@ -10,6 +10,8 @@ using TalraLio.Core;
 
 namespace TalraLio.WcfServices.ChannelFactories
 {
+    using ServiceEndpoint = System.ServiceModel.Description.ServiceEndpoint;
+
     /// <summary>
     /// One-way counterpart of CustomDuplexChannelFactory. The endpoint is built from settings read
     /// through an IConfigEditor instead of the application configuration file.
@@ -48,6 +50,11 @@ namespace TalraLio.WcfServices.ChannelFactories
         protected override ServiceEndpoint CreateDescription()
         {
             var serviceEndpoint = base.CreateDescription();
+
+            // Some runtimes (Mono) call CreateDescription from the base ChannelFactory<T>(Type)
+            // constructor, before _configEditor is set; the constructor builds the description
+            // again through InitializeEndpoint once it is.
+            if (_configEditor == null) return serviceEndpoint;
 
             if (_endpointName != null)
                 serviceEndpoint.Name = _endpointName;
