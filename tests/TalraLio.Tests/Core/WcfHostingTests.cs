@@ -75,7 +75,8 @@ public class WcfHostingTests
         }
         finally
         {
-            AppDomain.Unload(domain);
+            // The domain is left loaded: under Mono, unloading a domain that hosted a ServiceHost lets its
+            // listener thread crash the whole test process later on.
             File.Delete(configFile);
             using (var key = Registry.CurrentUser.CreateSubKey(SettingsKey))
             {
