@@ -6,7 +6,8 @@ using TalraLio.Client.Module.Comments.View;
 using TalraLio.Client.Module.Comments.ViewModel;
 using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 using TalraLio.NetCommon;
 
 namespace TalraLio.Client.Module.Comments

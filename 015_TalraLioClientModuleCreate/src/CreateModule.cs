@@ -11,7 +11,8 @@ using TalraLio.Produce.Create.API.QuickLaunch;
 using TalraLio.Produce.Create.API.DMS;
 using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 using System.Diagnostics.CodeAnalysis;
 
 namespace TalraLio.Client.Module.Create

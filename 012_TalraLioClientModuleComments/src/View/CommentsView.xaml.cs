@@ -14,7 +14,7 @@ using TalraLio.Client.Module.Comments.Interfaces;
 using global::DevExpress.Xpf.Grid;
 using global::DevExpress.Xpf.Grid.TreeList;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.Windows.Controls;
 
 namespace TalraLio.Client.Module.Comments.View
@@ -27,6 +27,7 @@ namespace TalraLio.Client.Module.Comments.View
 		private readonly IUnityContainer _unityContainer;
 		private IRecorderContextManager _recorderContextManager;
 		private bool _canShowEditor;
+		private TaskCommentViewModelCollection _shownComments;
 
 		public CommentsView(ICommentsViewModel viewModel, IUnityContainer unityContainer)
 		{
@@ -123,7 +124,7 @@ namespace TalraLio.Client.Module.Comments.View
 
 		private void DeselectComments()
 		{
-			if ((DataContext as ICommentsViewModel)?.CurrentTask?.TaskType == TaskType.Verification)
+			if ((DataContext as ICommentsViewModel)?.CurrentTask?.TaskType == DictationFileType.Verification)
 			{
 				// A focused row handle of -1 means no row is focused. Deselection applies only to
 				// verification tasks.
@@ -224,23 +225,31 @@ namespace TalraLio.Client.Module.Comments.View
 
 			if (vm.CurrentTask != null)
 			{
+				// Handlers are attached once: the view model's event once per view, the list's
+				// event only to the list shown now.
+				vm.CommentAdded -= CommentAdded;
 				vm.CommentAdded += CommentAdded;
-				vm.Comments.CollectionChanged += (sender, args) =>
-				{
-					// A reset reloads the whole list, so all nodes are expanded again to show
-					// every reply.
-					if (args.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Reset) 
-						TreeListView.ExpandAllNodes();
-				};
+				if (_shownComments != null)
+					_shownComments.CollectionChanged -= OnCommentsCollectionChanged;
+				_shownComments = vm.Comments;
+				_shownComments.CollectionChanged += OnCommentsCollectionChanged;
 			}
 
 			// The context manager is resolved and registered once per view, and only for explicit
 			// verification tasks.
-			if (currentTask != null && currentTask.TaskType == TaskType.ExplicitVerification && _recorderContextManager == null)
+			if (currentTask != null && currentTask.TaskType == DictationFileType.ExplicitVerification && _recorderContextManager == null)
 			{
 				_recorderContextManager = _unityContainer.Resolve<IRecorderContextManager>();
 				_recorderContextManager?.Register(this);
 			}
+		}
+
+		private void OnCommentsCollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs args)
+		{
+			// A reset reloads the whole list, so all nodes are expanded again to show
+			// every reply.
+			if (args.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Reset) 
+				TreeListView.ExpandAllNodes();
 		}
 
 		private void BeginDataUpdate(object sender, EventArgs e)
@@ -265,8 +274,8 @@ namespace TalraLio.Client.Module.Comments.View
 		private void CommentsGrid_OnCopyingToClipboard(object sender, CopyingToClipboardEventArgs e)
 		{
 			// Only the first selected row is copied, as the raw comment text. If that row is not a
-			// TaskComment, the grid's default copy runs.
-			if ((((GridControl)sender).GetRow(e.RowHandles.First()) is API.Model.TaskComment copyableComment))
+			// TaskCommentViewModel, the grid's default copy runs.
+			if ((((GridControl)sender).GetRow(e.RowHandles.First()) is TaskCommentViewModel copyableComment))
 			{
 				System.Windows.Clipboard.Clear();
 				System.Windows.Clipboard.SetText(copyableComment.Comment);

@@ -9,7 +9,6 @@ using TalraLio.Client.API.Model;
 using TalraLio.Client.API.Services.Interfaces;
 using TalraLio.Client.Common.Infrastructure.Commands;
 using TalraLio.Client.Common.Infrastructure.Events;
-using TalraLio.Client.Common.Infrastructure.Exceptions;
 using TalraLio.Client.Common.Infrastructure.Interaction;
 using TalraLio.Client.Common.Infrastructure.Interaction.Models;
 using TalraLio.Client.Infrastructure.Events;

@@ -107,9 +107,8 @@ namespace TalraLio.Client.Module.Create.ViewModel
       
         private void OnConnectionStatusChanged(object sender, API.Comms.Session.ConnectionStatusChangedArgs args)
         {
-            // Only the Connected state re-evaluates the right; other states leave Enabled as it
-            // was.
-            if (args.ConnectionStatus == ConnectionStatus.Connected)
+            // Only the Up state re-evaluates the right; other states leave Enabled as it was.
+            if (args.ConnectionStatus == ConnectionStatus.Up)
             {
                 Enabled = UserHasEnableTalraLioCreateIntegrationRight;
             }

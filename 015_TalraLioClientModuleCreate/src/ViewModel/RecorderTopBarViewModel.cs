@@ -17,7 +17,7 @@ using TalraLio.Produce.Create.API.Document;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Mvvm;
 using Microsoft.Practices.Prism.PubSubEvents;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace TalraLio.Client.Module.Create.ViewModel
 {

@@ -13,7 +13,7 @@ using TalraLio.Produce.Create.API.Document;
 using TalraLio.Produce.Create.API.QuickLaunch;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Mvvm;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace TalraLio.Client.Module.Create.ViewModel
 {

@@ -10,5 +10,7 @@ namespace TalraLio.Client.API
         void Info(string message);
 
         void Error(Exception exception);
+
+        void Error(string message);
     }
 }

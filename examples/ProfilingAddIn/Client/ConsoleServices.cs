@@ -18,6 +18,8 @@ namespace TalraLio.Examples.ProfilingClient
 
         public void Error(Exception exception) => Console.WriteLine("error: " + exception.Message);
 
+        public void Error(string message) => Console.WriteLine("error: " + message);
+
         public void RaiseNotification(DetailedNotification notification)
         {
             Console.WriteLine($"{notification.Title}: {notification.Caption}");

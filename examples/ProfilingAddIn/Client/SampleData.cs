@@ -84,6 +84,10 @@ namespace TalraLio.Examples.ProfilingClient
         public IPriorityViewModel Priority { get; set; }
         public IEnumerable<IPriorityViewModel> Priorities => Enumerable.Empty<IPriorityViewModel>();
         public IWorkflowStateViewModel WorkflowStepState => null;
+        public DictationFileType TaskType => DictationFileType.DLN;
+        public ViewMode ViewMode => ViewMode.None;
+        public Guid Author => Guid.Empty;
+        public TaskCommentViewModelCollection Comments { get; } = new TaskCommentViewModelCollection();
     }
 
     internal class SampleWorkType : IWorkTypeViewModel

@@ -37,6 +37,7 @@ namespace TalraLio.Tests.AddIns
         public void HandleException(Exception exception) => Errors.Add(exception);
         public void Info(string message) => Log.Add(message);
         public void Error(Exception exception) => Errors.Add(exception);
+        public void Error(string message) => Log.Add(message);
         public T GetLocalSetting<T>(string key) => Settings.TryGetValue(key, out var value) ? (T)value : default(T);
         public void SetLocalSetting<T>(string key, T value) => Settings[key] = value;
 
@@ -103,6 +104,10 @@ namespace TalraLio.Tests.AddIns
         public List<IPriorityViewModel> PriorityList { get; } = new List<IPriorityViewModel>();
         public IEnumerable<IPriorityViewModel> Priorities => PriorityList;
         public IWorkflowStateViewModel WorkflowStepState { get; set; }
+        public DictationFileType TaskType { get; set; }
+        public ViewMode ViewMode { get; set; }
+        public Guid Author { get; set; }
+        public TaskCommentViewModelCollection Comments { get; set; }
     }
 
     internal class WorkTypeModel : IWorkTypeViewModel

@@ -1,7 +1,8 @@
 using System.Diagnostics.CodeAnalysis;
 using TalraLio.Client.Common.Infrastructure.Helpers.Email;
 using Microsoft.Practices.Prism.Modularity;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 
 namespace TalraLio.Client.Module.Outlook
 {

@@ -16,6 +16,8 @@ namespace TalraLio.Client.Common.Infrastructure.Interaction.Models
 
         public bool Confirmed { get; set; }
 
+        public MessageType MessageType { get; set; }
+
         public Action<IConfirmation> Callback { get; set; }
     }
 }

@@ -1,0 +1,9 @@
+namespace TalraLio.Client.Module.Comments.Interfaces
+{
+    /// <summary>
+    /// The comments panel.
+    /// </summary>
+    public interface ICommentsView
+    {
+    }
+}

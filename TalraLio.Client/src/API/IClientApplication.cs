@@ -1,0 +1,10 @@
+namespace TalraLio.Client.API
+{
+    /// <summary>
+    /// The running client application, handed in by it.
+    /// </summary>
+    public interface IClientApplication
+    {
+        TalraLioApplication Application { get; }
+    }
+}

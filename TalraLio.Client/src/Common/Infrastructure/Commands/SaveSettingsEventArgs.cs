@@ -1,0 +1,11 @@
+using System;
+
+namespace TalraLio.Client.Common.Infrastructure.Commands
+{
+    /// <summary>
+    /// Passed to each settings page when the user saves the settings window.
+    /// </summary>
+    public class SaveSettingsEventArgs : EventArgs
+    {
+    }
+}

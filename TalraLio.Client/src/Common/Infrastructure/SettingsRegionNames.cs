@@ -1,0 +1,10 @@
+namespace TalraLio.Client.Common.Infrastructure
+{
+    /// <summary>
+    /// Regions of the settings window.
+    /// </summary>
+    public static class SettingsRegionNames
+    {
+        public const string PreferencesRegion = "PreferencesRegion";
+    }
+}

@@ -1,0 +1,11 @@
+using Microsoft.Practices.Prism.PubSubEvents;
+
+namespace TalraLio.Client.Infrastructure.Events
+{
+    /// <summary>
+    /// The Recorder window was closed.
+    /// </summary>
+    public class RecorderClosedEvent : PubSubEvent<RecorderClosedEventArgs>
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace TalraLio.Client.Infrastructure.Events
+{
+    public class RecorderClosedEventArgs
+    {
+    }
+}
