@@ -1,13 +1,13 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Net;
 using System.Net.Mail;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using TalraLio.Core;
 using TalraLio.Core.Wrappers;
+using TalraLio.Tests.Wcf;
 using Xunit;
 
 namespace TalraLio.Tests.Core;
@@ -23,7 +23,7 @@ public class EmailerTests
     [Fact]
     public void MailIsDeliveredToALocalSmtpServer()
     {
-        var port = FreePort();
+        var port = Loopback.FreePort();
 
         // Python's standard-library debugging server prints each message it receives.
         var output = new StringBuilder();
@@ -79,15 +79,6 @@ public class EmailerTests
         Assert.Equal("plain", wrapper.Sent.Body);
         Assert.Empty(wrapper.Sent.AlternateViews);
         Assert.Equal("note.txt", Assert.Single(wrapper.Sent.Attachments).Name);
-    }
-
-    internal static int FreePort()
-    {
-        var listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
-        return port;
     }
 
     private static void WaitFor(Func<bool> condition)

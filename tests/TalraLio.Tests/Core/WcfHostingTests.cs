@@ -4,6 +4,7 @@ using System.ServiceModel;
 using Microsoft.Win32;
 using TalraLio.Core;
 using TalraLio.Core.WCF;
+using TalraLio.Tests.Wcf;
 using Xunit;
 
 namespace TalraLio.Tests.Core;
@@ -42,7 +43,7 @@ public class WcfHostingTests
     [Fact]
     public void HostedServiceAnswersAtTheAddressBuiltFromTheRegistrySetting()
     {
-        var port = EmailerTests.FreePort();
+        var port = Loopback.FreePort();
 
         var configFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".config");
         File.WriteAllText(configFile, string.Format(
