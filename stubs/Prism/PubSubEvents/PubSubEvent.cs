@@ -1,7 +1,6 @@
 // Stands in for Prism 5's Microsoft.Practices.Prism.PubSubEvents.PubSubEvent<TPayload>.
 using System;
 using System.Collections.Generic;
-using System.Threading.Tasks;
 
 namespace Microsoft.Practices.Prism.PubSubEvents
 {
@@ -49,9 +48,6 @@ namespace Microsoft.Practices.Prism.PubSubEvents
                 {
                     case ThreadOption.UIThread when SynchronizationContext != null:
                         SynchronizationContext.Post(_ => action(payload), null);
-                        break;
-                    case ThreadOption.BackgroundThread:
-                        Task.Run(() => action(payload));
                         break;
                     default:
                         action(payload);

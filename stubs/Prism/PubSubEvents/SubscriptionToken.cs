@@ -1,6 +1,4 @@
 // Stands in for Prism 5's Microsoft.Practices.Prism.PubSubEvents.SubscriptionToken.
-using System;
-
 namespace Microsoft.Practices.Prism.PubSubEvents
 {
     /// <summary>
@@ -8,6 +6,5 @@ namespace Microsoft.Practices.Prism.PubSubEvents
     /// </summary>
     public class SubscriptionToken
     {
-        public Guid Id { get; } = Guid.NewGuid();
     }
 }

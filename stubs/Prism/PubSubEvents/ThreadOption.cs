@@ -7,7 +7,6 @@ namespace Microsoft.Practices.Prism.PubSubEvents
     public enum ThreadOption
     {
         PublisherThread,
-        UIThread,
-        BackgroundThread
+        UIThread
     }
 }
