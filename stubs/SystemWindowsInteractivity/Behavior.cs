@@ -1,48 +1,10 @@
-// Stand-in for System.Windows.Interactivity.Behavior of the Blend SDK: a behaviour attached to one
-// element.
-using System;
-
+// Stand-in for System.Windows.Interactivity.Behavior<T> of the Blend SDK: the base of a behaviour
+// attached to one element of type T. The WPF host that attaches behaviours is not rebuilt here.
 namespace System.Windows.Interactivity
 {
-    public abstract class Behavior : DependencyObject
+    public abstract class Behavior<T> : DependencyObject where T : DependencyObject
     {
-        private readonly Type _associatedType;
-
-        protected Behavior(Type associatedType)
-        {
-            _associatedType = associatedType;
-        }
-
-        protected DependencyObject AssociatedObjectBase { get; private set; }
-
-        /// <summary>
-        /// Attaches the behaviour to an element of its type; a behaviour serves one element at a
-        /// time.
-        /// </summary>
-        public void Attach(DependencyObject associatedObject)
-        {
-            if (AssociatedObjectBase != null)
-            {
-                throw new InvalidOperationException("The behavior is already attached.");
-            }
-
-            if (!_associatedType.IsInstanceOfType(associatedObject))
-            {
-                throw new InvalidOperationException($"The behavior attaches to {_associatedType.Name} only.");
-            }
-
-            AssociatedObjectBase = associatedObject;
-            OnAttached();
-        }
-
-        public void Detach()
-        {
-            if (AssociatedObjectBase != null)
-            {
-                OnDetaching();
-                AssociatedObjectBase = null;
-            }
-        }
+        protected T AssociatedObject { get; }
 
         protected virtual void OnAttached()
         {

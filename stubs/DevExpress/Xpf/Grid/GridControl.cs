@@ -16,7 +16,7 @@ namespace DevExpress.Xpf.Grid
         public static readonly DependencyProperty SelectedItemProperty =
             DependencyProperty.Register(nameof(SelectedItem), typeof(object), typeof(GridControl),
                 new PropertyMetadata(null, (d, e) => ((GridControl)d).SelectedItemChanged?.Invoke(d,
-                    new SelectedItemChangedEventArgs(e.OldValue, e.NewValue))));
+                    new SelectedItemChangedEventArgs(e.NewValue))));
 
         private DataViewBase _view;
         private int _dataUpdateLocks;

@@ -5,13 +5,10 @@ namespace DevExpress.Xpf.Grid
 {
     public class SelectedItemChangedEventArgs : EventArgs
     {
-        public SelectedItemChangedEventArgs(object oldItem, object newItem)
+        public SelectedItemChangedEventArgs(object newItem)
         {
-            OldItem = oldItem;
             NewItem = newItem;
         }
-
-        public object OldItem { get; }
 
         public object NewItem { get; }
     }

@@ -1,49 +1,13 @@
-// Stand-in for DevExpress.Mvvm.UI.Interactivity.Behavior (DevExpress MVVM): a behaviour attached
-// to one element.
-using System;
+// Stand-in for DevExpress.Mvvm.UI.Interactivity.Behavior<T> (DevExpress MVVM): the base of a
+// behaviour attached to one element of type T. The WPF host that attaches behaviours is not
+// rebuilt here.
 using System.Windows;
 
 namespace DevExpress.Mvvm.UI.Interactivity
 {
-    public abstract class Behavior : DependencyObject
+    public abstract class Behavior<T> : DependencyObject where T : DependencyObject
     {
-        private readonly Type _associatedType;
-
-        protected Behavior(Type associatedType)
-        {
-            _associatedType = associatedType;
-        }
-
-        protected DependencyObject AssociatedObjectBase { get; private set; }
-
-        /// <summary>
-        /// Attaches the behaviour to an element of its type; a behaviour serves one element at a
-        /// time.
-        /// </summary>
-        public void Attach(DependencyObject associatedObject)
-        {
-            if (AssociatedObjectBase != null)
-            {
-                throw new InvalidOperationException("The behavior is already attached.");
-            }
-
-            if (!_associatedType.IsInstanceOfType(associatedObject))
-            {
-                throw new InvalidOperationException($"The behavior attaches to {_associatedType.Name} only.");
-            }
-
-            AssociatedObjectBase = associatedObject;
-            OnAttached();
-        }
-
-        public void Detach()
-        {
-            if (AssociatedObjectBase != null)
-            {
-                OnDetaching();
-                AssociatedObjectBase = null;
-            }
-        }
+        protected T AssociatedObject { get; }
 
         protected virtual void OnAttached()
         {
