@@ -4,12 +4,5 @@ namespace TalraLio.Interop2
 {
     public struct dpmWAVEFORMATEX
     {
-        public ushort wFormatTag;
-        public ushort nChannels;
-        public uint nSamplesPerSec;
-        public uint nAvgBytesPerSec;
-        public ushort nBlockAlign;
-        public ushort wBitsPerSample;
-        public ushort cbSize;
     }
 }

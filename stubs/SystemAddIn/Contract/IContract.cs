@@ -2,13 +2,11 @@
 namespace System.AddIn.Contract
 {
     /// <summary>
-    /// Base of every contract that crosses the pipeline. Lifetime tokens keep a contract alive
+    /// Base of every contract that crosses the pipeline. A lifetime token keeps a contract alive
     /// while a handle on the other side holds it.
     /// </summary>
     public interface IContract
     {
         int AcquireLifetimeToken();
-
-        void RevokeLifetimeToken(int token);
     }
 }

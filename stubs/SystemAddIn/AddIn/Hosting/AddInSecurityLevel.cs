@@ -2,14 +2,11 @@
 namespace System.AddIn.Hosting
 {
     /// <summary>
-    /// Trust level asked for on activation. The stand-in activates every add-in in the host's own
-    /// domain, so the level is not enforced.
+    /// Trust level asked for on activation (the framework's value). The stand-in activates every
+    /// add-in in the host's own domain, so the level is not enforced.
     /// </summary>
     public enum AddInSecurityLevel
     {
-        Internet = 0,
-        Intranet = 1,
-        FullTrust = 2,
-        Host = 3
+        FullTrust = 2
     }
 }

@@ -4,31 +4,17 @@ using System.AddIn.Contract;
 namespace System.AddIn.Pipeline
 {
     /// <summary>
-    /// Holds a lifetime token on a contract until it is disposed.
+    /// Holds a lifetime token on a contract for as long as its owner lives.
     /// </summary>
-    public class ContractHandle : IDisposable
+    public class ContractHandle
     {
-        private int? _token;
-
         public ContractHandle(IContract contract)
         {
             if (contract == null)
             {
                 throw new ArgumentNullException(nameof(contract));
             }
-            Contract = contract;
-            _token = contract.AcquireLifetimeToken();
-        }
-
-        public IContract Contract { get; }
-
-        public void Dispose()
-        {
-            if (_token.HasValue)
-            {
-                Contract.RevokeLifetimeToken(_token.Value);
-                _token = null;
-            }
+            contract.AcquireLifetimeToken();
         }
     }
 }
