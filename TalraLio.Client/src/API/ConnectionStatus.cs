@@ -5,7 +5,7 @@ namespace TalraLio.Client.API
     /// </summary>
     public enum ConnectionStatus
     {
-        Down,
+        Disconnected,
         Up
     }
 }
