@@ -61,10 +61,10 @@ namespace TalraLio.Tests.Modules
             Assert.Same(mine, published.Single().Comment);
             Assert.True(viewModel.UserIsCreatorOfComment);
 
-            // Another panel's selection becomes this one's; republishing it ends the round.
+            // Another panel's selection becomes this one's; republishing it once ends the round.
             events.GetEvent<SelectedCommentChangedEvent>().Publish(new SelectedCommentChangedEventArgs { Comment = other });
             Assert.Same(other, viewModel.SelectedComment);
-            Assert.All(published.Skip(1), args => Assert.Same(other, args.Comment));
+            Assert.Equal(new ITaskCommentViewModel[] { mine, other, other }, published.Select(args => args.Comment));
             Assert.False(viewModel.UserIsCreatorOfComment);
         }
     }
