@@ -4,8 +4,8 @@ using System;
 namespace Microsoft.Practices.Prism.Regions
 {
     /// <summary>
-    /// The host's named regions, handed in by the host; a view type registered with a region is
-    /// shown there whenever the region is filled.
+    /// The host's named regions; a view type registered with a region is shown there whenever the
+    /// region is filled.
     /// </summary>
     public interface IRegionManager
     {
