@@ -1,0 +1,8 @@
+// Stand-in for DevExpress.XtraPrinting.TextAlignment (DevExpress printing): where a control's text sits.
+namespace DevExpress.XtraPrinting
+{
+    public enum TextAlignment
+    {
+        TopLeft,
+    }
+}

@@ -1,0 +1,16 @@
+// Stand-in for DevExpress.XtraReports.UI.BandCollection (DevExpress reports): the bands of a report.
+using System.Collections.ObjectModel;
+
+namespace DevExpress.XtraReports.UI
+{
+    public class BandCollection : Collection<Band>
+    {
+        public void AddRange(Band[] bands)
+        {
+            foreach (var band in bands)
+            {
+                Add(band);
+            }
+        }
+    }
+}

@@ -1,0 +1,16 @@
+// Stand-in for DevExpress.XtraReports.UI.XRControlCollection (DevExpress reports): the controls of a band.
+using System.Collections.ObjectModel;
+
+namespace DevExpress.XtraReports.UI
+{
+    public class XRControlCollection : Collection<XRControl>
+    {
+        public void AddRange(XRControl[] controls)
+        {
+            foreach (var control in controls)
+            {
+                Add(control);
+            }
+        }
+    }
+}
