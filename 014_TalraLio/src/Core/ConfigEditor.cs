@@ -267,6 +267,11 @@ namespace TalraLio.Core
                     wildcard += element.Name + @"|";
                 }
             }
+            // A list without interfaces names no endpoint, so none is changed.
+            if (wildcard.Length == 0)
+            {
+                return;
+            }
             // The trailing "|" added by the loop is trimmed so the alternation does not end in an
             // empty branch.
             regexPattern = regexPattern.Replace("*", wildcard.Trim(new[] { '|' }));

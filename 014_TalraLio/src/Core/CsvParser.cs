@@ -96,6 +96,7 @@ namespace TalraLio.Core
             StringBuilder attribute = new StringBuilder();
             _isEndOfCSVLine = false;
             _isQuoted = false;
+            attributeList.Clear();
 
             while (!_isEndOfCSVLine && !IsEndOfFile)
             {
@@ -111,6 +112,12 @@ namespace TalraLio.Core
                         attributeList.Add(attributeList.Count, attribute.ToString().Trim(_trimChars));
                         attribute = new StringBuilder();
                     }
+                }
+
+                // A quoted field that runs on to the next line keeps its line break.
+                if (_isQuoted)
+                {
+                    attribute.Append('\n');
                 }
             }
 

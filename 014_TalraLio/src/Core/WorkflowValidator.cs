@@ -180,10 +180,10 @@ namespace TalraLio.Core
                 bool success = false;
                 bool failure = false;
 
-                // This runs before the destination and option-count checks, so it reads
-                // step.Options for each step before they are checked for null.
-                success = step.Options.Exists(x => x.OptionType == NetCommon.PelriRo.OptionTypes.Success);
-                failure = step.Options.Exists(x => x.OptionType == NetCommon.PelriRo.OptionTypes.Failure);
+                // This runs before the option-count check, so a step without options is left to
+                // that check.
+                success = step.Options?.Exists(x => x.OptionType == NetCommon.PelriRo.OptionTypes.Success) ?? false;
+                failure = step.Options?.Exists(x => x.OptionType == NetCommon.PelriRo.OptionTypes.Failure) ?? false;
 
                 //Check for cases where one or the other is present but not the other
                 if (success ^ failure)

@@ -243,22 +243,27 @@ namespace TalraLio.NetCommon
                     source = DEFAULT_SOURCE; // Log will default to this if the source is invalid.
                 }
 
-                if (includeCallStack)
+                try
                 {
-                    StringBuilder message2 = new StringBuilder();
-                    // Appends the call site so each entry shows which caller logged it.
-                    message2.AppendFormat("{0}{1}{2}", message, Environment.NewLine, GetFileAndLine());
+                    if (includeCallStack)
+                    {
+                        StringBuilder message2 = new StringBuilder();
+                        // Appends the call site so each entry shows which caller logged it.
+                        message2.AppendFormat("{0}{1}{2}", message, Environment.NewLine, GetFileAndLine());
 
-                    _eventLogWrapper.WriteEntry(source, message2.ToString(), type, eventID);
+                        _eventLogWrapper.WriteEntry(source, message2.ToString(), type, eventID);
+                    }
+                    else
+                    {
+                        _eventLogWrapper.WriteEntry(source, message, type, eventID);
+                    }
                 }
-                else
+                finally
                 {
-                    _eventLogWrapper.WriteEntry(source, message, type, eventID);
+                    // Trace gets the bare message without the call site, whether or not the event
+                    // log write succeeded.
+                    TraceMessage(message, type);
                 }
-
-                // Trace gets the bare message without the call site, and only if the event log
-                // write did not throw.
-                TraceMessage(message, type);
             }
             catch
             {

@@ -27,6 +27,18 @@ public class ConfigEditorTests : IDisposable
 
     public void Dispose() => File.Delete(_path);
 
+    private interface IFoo { }
+
+    [Fact]
+    public void HostNameIsSetOnlyForTheInterfacesNamed()
+    {
+        var editor = new ConfigEditor(_path);
+        editor.SetClientHostNameForInterfaces("new.invalid", new[] { typeof(string) });
+        Assert.Equal("http://old.invalid/svc", editor.GetClientEndpointUrl("Main"));
+        editor.SetClientHostNameForInterfaces("new.invalid", new[] { typeof(string), typeof(IFoo) });
+        Assert.Equal("http://new.invalid/svc", editor.GetClientEndpointUrl("Main"));
+    }
+
     [Fact]
     public void SettingsEndpointsAndSectionsAreSavedToTheFile()
     {

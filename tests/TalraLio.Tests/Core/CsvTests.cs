@@ -23,13 +23,12 @@ public class CsvTests
         var parser = Parser("a, \"b,c\" ,\"say \"\"hi\"\"\",\"line1\nline2\"\r\nd,,it's\r\n");
         var fields = new SortedList();
         Assert.True(parser.ReadLine(ref fields));
-        Assert.Equal(new object[] { "a", "b,c", "say \"hi\"", "line1line2" }, fields.GetValueList());
+        Assert.Equal(new object[] { "a", "b,c", "say \"hi\"", "line1\nline2" }, fields.GetValueList());
 
-        fields = new SortedList();
+        // The same list is cleared for the next line.
         Assert.True(parser.ReadLine(ref fields));
         Assert.Equal(new object[] { "d", "", "it\\'s" }, fields.GetValueList());
 
-        fields = new SortedList();
         Assert.False(parser.ReadLine(ref fields));
         Assert.True(parser.IsEndOfFile);
     }

@@ -16,7 +16,7 @@ public class LoggingTests
     {
         public readonly List<string> Sources = new List<string> { CalriNor.DEFAULT_SOURCE };
         public readonly List<string> Entries = new List<string>();
-        public bool RefuseNewSources;
+        public bool RefuseNewSources, RefuseEntries;
 
         public long MaximumKilobytes { get; set; }
         public bool Exists(string logName) => false;
@@ -24,7 +24,8 @@ public class LoggingTests
         public void CreateEventSource(string source, string logName) => Sources.Add(RefuseNewSources ? throw new InvalidOperationException() : source);
         public void ModifyOverflowPolicy(OverflowAction action, int retentionDays) { }
         public void WriteEntry(string source, string message, EventLogEntryType type) => WriteEntry(source, message, type, 0);
-        public void WriteEntry(string source, string message, EventLogEntryType type, int eventID) => Entries.Add($"{source}|{type}|{eventID}|{message}");
+        public void WriteEntry(string source, string message, EventLogEntryType type, int eventID) =>
+            Entries.Add(RefuseEntries ? throw new InvalidOperationException() : $"{source}|{type}|{eventID}|{message}");
     }
 
     [Fact]
@@ -49,6 +50,14 @@ public class LoggingTests
         Assert.StartsWith("New Source|Warning|0|heard", log.Entries[1]);
         Assert.StartsWith("TalraLio General|Information|0|forced", log.Entries[2]);
         Assert.StartsWith("TalraLio General|Error|0|System.InvalidOperationException: boom", log.Entries[3]);
+
+        // The trace keeps a message that the event log refused.
+        var trace = new StringWriter();
+        logger.TraceSource.Switch.Level = SourceLevels.All;
+        logger.TraceSource.Listeners.Add(new TextWriterTraceListener(trace));
+        log.RefuseEntries = true;
+        logger.LogError("refused");
+        Assert.Contains("refused", trace.ToString());
     }
 
     [Fact]
@@ -81,7 +90,9 @@ public class LoggingTests
         var dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
         var logDir = Directory.CreateDirectory(Path.Combine(dir, "logs")).FullName;
         var config = Path.Combine(dir, "app.config");
-        File.WriteAllText(config, $"<configuration><appSettings><add key='MaxLogFileSize' value='1'/><add key='LogDirectory' value='{logDir}'/></appSettings></configuration>");
+        void Limit(int megabytes) => File.WriteAllText(config,
+            $"<configuration><appSettings><add key='MaxLogFileSize' value='{megabytes}'/><add key='LogDirectory' value='{logDir}'/></appSettings></configuration>");
+        Limit(1);
         try
         {
             var listener = new LogFileListener(Path.Combine(dir, "trace.log"), new ConfigEditor(config), new FileAccessor());
@@ -100,6 +111,10 @@ public class LoggingTests
             // The record that passes 1 MB is written in full; the next one starts a new file.
             Assert.InRange(largest, 1048576, 1048576 + 4000);
             Assert.InRange(length, 1, 4000);
+
+            // A limit past 2047 MB is kept whole.
+            Limit(4096);
+            Assert.Equal(4096L * 1048576, new LogFileListener(Path.Combine(dir, "big.log"), new ConfigEditor(config), new FileAccessor()).MaxLogFileSize);
         }
         finally
         {

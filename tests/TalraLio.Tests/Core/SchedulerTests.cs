@@ -51,5 +51,6 @@ public class SchedulerTests
         Assert.Throws<ArgumentException>(() => new AdSchedule(Units.Weeks, 1, Nine, DaysOfWeek.None));
         Assert.Throws<ArgumentOutOfRangeException>(() => new AdSchedule(Units.Days, 1, TimeSpan.FromHours(24)));
         Assert.Throws<ArgumentOutOfRangeException>(() => new AdSchedule(Units.Minutes, 0));
+        Assert.Throws<ArgumentOutOfRangeException>(() => new AdSchedule("Minutes", 15));
     }
 }

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using TalraLio.Core.ActiveDirectory;
 using TalraLio.Core.Comparers;
 using TalraLio.Core.Comparers.TaskComparers;
 using TalraLio.Core.Data;
+using TalraLio.Core.SystemAdmin;
 using Xunit;
 
 namespace TalraLio.Tests.Core;
@@ -27,5 +29,29 @@ public class TaskComparerFactoryTests
         Assert.Equal(0, factory.Create(TaskField.CreationDateUtc, SortDirection.Ascending).Compare(twin, early));
         Assert.True(factory.Create(TaskField.CreationDateUtc, SortDirection.Descending, true).Compare(twin, early) > 0);
         Assert.Null(factory.Create((TaskField)99, SortDirection.Ascending));
+    }
+
+    [Fact]
+    public void EqualUsersAndTemplateActionsHashAlikeAndCompareBothWays()
+    {
+        var guid = Guid.NewGuid();
+        var ann = new TalraLioUser { PrincipalGuid = guid, DisplayName = "Ann" };
+        var twin = new TalraLioUser { PrincipalGuid = guid, DisplayName = "Ann B" };
+        Assert.Contains(twin, new HashSet<User> { ann });
+        Assert.True(null == (User)null);
+        Assert.False(null == ann);
+        Assert.True(null != ann);
+
+        TemplateAction Action(params string[] parameters)
+        {
+            var action = new TemplateAction("Copy");
+            for (var i = 0; i < parameters.Length; i += 2) action.AddParameter(parameters[i], parameters[i + 1]);
+            return action;
+        }
+        var copy = Action("From", "a");
+        Assert.Contains(Action("FROM", "A"), new HashSet<TemplateAction> { copy });
+        var wider = Action("From", "a", "To", "b");
+        Assert.False(copy.Equals(wider));
+        Assert.False(wider.Equals(copy));
     }
 }

@@ -76,7 +76,7 @@ public class WorkflowValidatorTests
             case WorkflowValidationResult.InvalidOptionCombination: a.Options.Add(new WorkflowStepOption { OptionType = PelriRo.OptionTypes.Success }); break;
             case WorkflowValidationResult.InvalidStepDestination: b.Destination.guid = Guid.Empty; break;
             case WorkflowValidationResult.PropertyInvalid: a.StepProperties[Guid.NewGuid()] = null; break;
-            case WorkflowValidationResult.NoOptions: b.Options.Clear(); break;
+            case WorkflowValidationResult.NoOptions: b.Options = null; break;
             case WorkflowValidationResult.SpecialStepHasMultipleOptions:
                 a.StepType = PelriRo.WorkflowStepTypes.FileExport;
                 a.Options.Add(Option("Again", b));

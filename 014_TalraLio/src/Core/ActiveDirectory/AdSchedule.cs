@@ -46,6 +46,11 @@ namespace TalraLio.Core.ActiveDirectory
             Frequency = 0;
             Enabled = false;
 
+            if (unit != ScheduleUnits.Minutes && unit != ScheduleUnits.Hours && unit != ScheduleUnits.Days && unit != ScheduleUnits.Weeks)
+            {
+                throw new ArgumentOutOfRangeException("unit", "Invalid unit was specified for schedule");
+            }
+
             if (unit == ScheduleUnits.Days || unit == ScheduleUnits.Weeks)
             {
                 // Is the "AtTime" within range?

@@ -34,8 +34,8 @@ namespace TalraLio.Core.ActiveDirectory
         {
             DateTime dateTimeOfNextSync = DateTime.MinValue;
 
-            // Minutes, hours and days add Frequency units. An unknown unit adds nothing, which
-            // would make the future-sync loops spin forever.
+            // Minutes, hours and days add Frequency units; the AdSchedule constructor refuses any
+            // other unit.
             if (schedule.Unit != AdSchedule.ScheduleUnits.Weeks)
             {
                 TimeSpan offset = TimeSpan.Zero;

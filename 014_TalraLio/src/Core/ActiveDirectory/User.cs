@@ -62,9 +62,7 @@ namespace TalraLio.Core.ActiveDirectory
         /// <returns></returns>
         public override int GetHashCode()
         {
-            // Hashes by reference while Equals compares PrincipalGuid, so two equal users can hash
-            // differently in dictionaries.
-            return base.GetHashCode();
+            return PrincipalGuid.GetHashCode();
         }
 
         /// <summary>
@@ -75,8 +73,8 @@ namespace TalraLio.Core.ActiveDirectory
         /// <returns></returns>
         public static bool operator ==(User first, User second)
         {
-            // The left operand is dereferenced, so the left side must not be null.
-            return first.CompareTo(second) == 0;
+            // Two nulls are equal; a null on the left equals nothing else.
+            return ReferenceEquals(first, null) ? ReferenceEquals(second, null) : first.CompareTo(second) == 0;
         }
 
         /// <summary>
@@ -87,7 +85,7 @@ namespace TalraLio.Core.ActiveDirectory
         /// <returns></returns>
         public static bool operator !=(User first, User second)
         {
-            return first.CompareTo(second) != 0;
+            return !(first == second);
         }
 
         /// <summary>

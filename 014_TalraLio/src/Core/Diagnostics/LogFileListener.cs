@@ -217,9 +217,8 @@ namespace TalraLio.Core.Diagnostics
             {
                 if(newMaxlogFileSize > 0)
                 {
-                    // Example: a setting of 20 gives 20 * 1048576 = 20971520 bytes. The product is
-                    // int arithmetic, so values above 2047 overflow.
-                    MaxLogFileSize = (int) newMaxlogFileSize*ONEMEGABYTE;
+                    // Example: a setting of 20 gives 20 * 1048576 = 20971520 bytes.
+                    MaxLogFileSize = (long) newMaxlogFileSize*ONEMEGABYTE;
                 } 
             }
             LogDirectory = ConfigEditor.GetAppSetting("LogDirectory");

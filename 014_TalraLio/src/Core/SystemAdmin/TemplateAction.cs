@@ -38,17 +38,15 @@ namespace TalraLio.Core.SystemAdmin
             }
         }
         /// <summary>
-        /// Base hash is per instance, so two actions that Equals calls equal can hash differently;
-        /// hashed collections will not treat them as the same key.
+        /// Hashes the name alone, which Equals compares exactly.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return _actionName == null ? 0 : _actionName.GetHashCode();
         }
         /// <summary>
-        /// Equal when names match exactly and every parameter here exists in obj with the same
-        /// value ignoring case. The check is one-sided: extra parameters in obj are not compared,
-        /// so a.Equals(b) need not equal b.Equals(a).
+        /// Equal when names match exactly and both hold the same parameters, with the same values
+        /// ignoring case.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -56,7 +54,7 @@ namespace TalraLio.Core.SystemAdmin
             if (obj is TemplateAction)
             {
                 TemplateAction action = (TemplateAction)obj;
-                if (_actionName == action.ActionName)
+                if (_actionName == action.ActionName && _actionParameters.Count == action.ActionParameters.Count)
                 {
                     if (_actionParameters.Count == 0)
                     {
