@@ -59,6 +59,11 @@ namespace TalraLio.WcfServices
       }
     }
 
+    internal ServiceEndpoint Copy()
+    {
+      return (ServiceEndpoint)MemberwiseClone();
+    }
+
     public string Name
     {
       // CommsType is appended to the stored name, e.g. "Session" with CommsType "Tcp" gives

@@ -49,8 +49,8 @@ namespace TalraLio.WcfServices
 
       object token = tokenProvider.GetToken();
       
-      // Only CreateActAsToken takes the act-as path; every other TokenAction value uses the token
-      // as an issued token.
+      // ActAs (PassToken, CreateActAsToken) takes the act-as path; Issued (IssuedToken) uses the
+      // token as an issued token.
       if (tokenAction == TokenAction.CreateActAsToken)
       {
         return channelFactory.CreateChannelWithActAsToken(token);

@@ -14,9 +14,8 @@ namespace TalraLio.WcfServices
 
 		public ServiceEndpoint Resolve<T>(string commsType)
 		{
-			var endpoint = Resolve<T>();
-			// Writes to the stored endpoint, not to a copy, so every later resolve of the same
-			// contract sees the last comms type set.
+			// The comms type goes on a copy, so the stored endpoint stays as registered.
+			var endpoint = Resolve<T>().Copy();
 			endpoint.CommsType = commsType;
 			return endpoint;
 		}

@@ -1,14 +1,14 @@
 namespace TalraLio.Core
 {
     /// <summary>
-    /// Issued or ActAs.
+    /// Issued or ActAs; the other values are other names of these two.
     /// </summary>
     public enum TokenAction
     {
         Issued,
         ActAs,
-        IssuedToken,
-        PassToken,
-        CreateActAsToken
+        IssuedToken = Issued,
+        PassToken = ActAs,
+        CreateActAsToken = ActAs
     }
 }

@@ -37,9 +37,7 @@ namespace TalraLio.WcfServices.Interceptors
 			{
 				return _channelFactory.CreateChannelWithIssuedToken(token);
 			}
-			// This path asks the provider for a token a second time instead of using the one
-			// fetched above.
-			return _channelFactory.CreateChannelWithActAsToken(_tokenProvider.GetToken());
+			return _channelFactory.CreateChannelWithActAsToken(token);
 
 		}
 	}

@@ -8,7 +8,6 @@ using TalraLio.Core;
 using TalraLio.Core.Credentials;
 using TalraLio.WcfComms.Common.Interfaces;
 using TalraLio.WcfServices;
-using TalraLio.WcfServices.Factory45;
 using Xunit;
 
 namespace TalraLio.Tests.Wcf
@@ -145,6 +144,7 @@ namespace TalraLio.Tests.Wcf
         public void ResolversMapContractsToEndpointNamesAndRejectUnknownContracts()
         {
             Assert.Equal("SessionServiceTcp", ServiceResolver.Instance.Resolve<IBhSessionService>("Tcp").Name);
+            Assert.Equal("SessionService", ServiceResolver.Instance.Resolve<IBhSessionService>().Name);
             Assert.Equal("SessionService", ServiceResolver.Instance.Resolve<IBhSessionService>(string.Empty).Name);
             Assert.Equal("UtilitiesService", ServiceResolver.Instance.Resolve<IUtilitiesService>(null).Name);
             Assert.Equal("FileTransferService2", ServiceResolver.Instance.Resolve<TalraLio.WcfServices.FileTransfer.IFileTransfer2>().Name);
@@ -161,6 +161,17 @@ namespace TalraLio.Tests.Wcf
             public readonly List<Exception> Handled = new List<Exception>();
 
             public void HandleException(Exception ex) => Handled.Add(ex);
+        }
+
+        private class CountingTokenProvider : ITokenProvider
+        {
+            public int Fetched;
+
+            public object GetToken()
+            {
+                Fetched++;
+                return new UserNameSecurityToken("ann", "pw");
+            }
         }
 
         [Fact]
@@ -184,13 +195,15 @@ namespace TalraLio.Tests.Wcf
                 Assert.Equal(2, handler.Handled.Count);
                 ((IClientChannel)raw).Close();
 
-                var tokens = new SecurityTokenProvider(new UserNameSecurityToken("ann", "pw"));
-                factory.Create<IUtilitiesService>(tokens, TokenAction.IssuedToken).GetNextIdentifier("a");
+                // Each call fetches one token; the other names of Issued and ActAs take the same path.
+                var tokens = new CountingTokenProvider();
+                factory.Create<IUtilitiesService>(tokens, TokenAction.Issued).GetNextIdentifier("a");
                 factory.Create<IUtilitiesService>(tokens).GetNextIdentifier("b");
-                factory.CreateRawChannel<IUtilitiesService>(tokens, TokenAction.CreateActAsToken).GetNextIdentifier("c");
-                factory.CreateRawChannel<IUtilitiesService>(tokens, TokenAction.PassToken).GetNextIdentifier("d");
+                factory.CreateRawChannel<IUtilitiesService>(tokens, TokenAction.ActAs).GetNextIdentifier("c");
+                factory.CreateRawChannel<IUtilitiesService>(tokens, TokenAction.IssuedToken).GetNextIdentifier("d");
                 Assert.Equal(new[] { "issued:UserNameSecurityToken", "actAs:UserNameSecurityToken", "actAs:UserNameSecurityToken", "issued:UserNameSecurityToken" },
                     provider.TokenCalls);
+                Assert.Equal(4, tokens.Fetched);
             }
             finally
             {

@@ -62,7 +62,8 @@ namespace TalraLio.Tests.Wcf
         [Fact]
         public void AuthenticatorPassesOnlyAuthorisedPeerTrustedCertificates()
         {
-            var config = AuthorisationConfig("PeerTrust", First.Thumbprint.ToLowerInvariant());
+            // Typed as the EditThumbprint dialog takes it: lower case, hex pairs apart.
+            var config = AuthorisationConfig("PeerTrust", System.Text.RegularExpressions.Regex.Replace(First.Thumbprint.ToLowerInvariant(), "..(?!$)", "$0 "));
             try
             {
                 var authenticator = Authenticator(config);

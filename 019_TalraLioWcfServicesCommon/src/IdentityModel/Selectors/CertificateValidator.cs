@@ -120,8 +120,8 @@ namespace TalraLio.WcfServices.Common.IdentityModel.Selectors
             }
 
             // This check runs only after the trust check has passed, because every failure path
-            // above throws. Thumbprints are compared case-insensitively, but spacing in configured
-            // values must match exactly.
+            // above throws. Thumbprints are compared ignoring case and the spaces a typed thumbprint
+            // may hold between its hex pairs.
             if (!System.Linq.Enumerable.Contains(_authorisationConfig.Thumbprints, certificate.Thumbprint, new CaseInsensitiveEqualityComparer()))
             {
                 var message = string.Format("The cerificate '{0}' is not authorised, thumbprint: '{1}'", certificate.Subject, certificate.Thumbprint);
@@ -151,14 +151,14 @@ namespace TalraLio.WcfServices.Common.IdentityModel.Selectors
         }
 
         /// <summary>
-        /// Equals ignores case, but GetHashCode does not. This comparer is only used through
-        /// Enumerable.Contains, which calls Equals and not the hash.
+        /// Equals ignores case and spaces, but GetHashCode does not. This comparer is only used
+        /// through Enumerable.Contains, which calls Equals and not the hash.
         /// </summary>
         private class CaseInsensitiveEqualityComparer : System.Collections.Generic.IEqualityComparer<String>
         {
             public bool Equals(String x, String y)
             {
-                return x.Equals(y, StringComparison.CurrentCultureIgnoreCase);
+                return x.Replace(" ", string.Empty).Equals(y.Replace(" ", string.Empty), StringComparison.CurrentCultureIgnoreCase);
             }
 
             public int GetHashCode(String obj)
