@@ -11,8 +11,7 @@ namespace TalraLio.Mapper
     public class AutoMapperAdapter : ITypeMapper
     {
         /// <summary>
-        /// The expression is kept and reused, so each new profile is added on top of every profile
-        /// registered before it.
+        /// Holds every profile accepted so far, so each new profile is added on top of them.
         /// </summary>
         private global::AutoMapper.Configuration.MapperConfigurationExpression _mapperConfigurationExpression;
         private global::AutoMapper.IConfigurationProvider _mapperConfiguration;
@@ -51,15 +50,20 @@ namespace TalraLio.Mapper
 
             try
             {
-                // add profile to reusable expression and build new mapper configuration
-                _mapperConfigurationExpression.AddProfile(autoMapperProfile);
-                // A configuration is built from the whole expression again, because a built
-                // configuration is not changed by later edits to the expression.
-                _mapperConfiguration = new global::AutoMapper.MapperConfiguration(_mapperConfigurationExpression);
-                // The configuration is validated before Mapper is replaced, so an invalid profile
-                // leaves the previous mapper in use. The profile still stays in the expression and
-                // is checked again on every later call.
-                _mapperConfiguration.AssertConfigurationIsValid();
+                // A new expression holds the profiles accepted so far and this one, and a
+                // configuration is built from it, because a built configuration is not changed by
+                // later edits to an expression.
+                var expression = new global::AutoMapper.Configuration.MapperConfigurationExpression();
+                foreach (global::AutoMapper.Profile accepted in _mapperConfigurationExpression.Profiles)
+                    expression.AddProfile(accepted);
+                expression.AddProfile(autoMapperProfile);
+                expression.Advanced.AllowAdditiveTypeMapCreation = true;
+                var configuration = new global::AutoMapper.MapperConfiguration(expression);
+                // Nothing is kept until the configuration is valid, so an invalid profile leaves
+                // the expression, the configuration and the mapper as they were.
+                configuration.AssertConfigurationIsValid();
+                _mapperConfigurationExpression = expression;
+                _mapperConfiguration = configuration;
                 Mapper = new global::AutoMapper.Mapper(_mapperConfiguration);
             }
             catch (Exception exception)

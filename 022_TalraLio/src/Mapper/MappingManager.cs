@@ -66,13 +66,14 @@ namespace TalraLio.Mapper
         /// <param name="mapperIdentifier">The identifier for this mapper configuration.</param>
         public static void AddMappingProfile(object profile, string mapperIdentifier)
         {
-            // Only the first profile for an identifier is applied. Later calls with the same
-            // identifier, or a lost TryAdd race, are ignored without an error. If
-            // ConfigureMappings throws, the identifier stays registered with an adapter that only
-            // holds the empty profile.
-            if (!MapperInstances.ContainsKey(mapperIdentifier) &&
-                MapperInstances.TryAdd(mapperIdentifier, new AutoMapperAdapter()))
-                MapperInstances[mapperIdentifier].ConfigureMappings(profile);
+            // Only the first accepted profile for an identifier is applied. Later calls with the
+            // same identifier, or a lost TryAdd race, are ignored without an error. A refused
+            // profile leaves the identifier unregistered.
+            if (MapperInstances.ContainsKey(mapperIdentifier))
+                return;
+            var mapper = new AutoMapperAdapter();
+            mapper.ConfigureMappings(profile);
+            MapperInstances.TryAdd(mapperIdentifier, mapper);
         }
 
         /// <summary>

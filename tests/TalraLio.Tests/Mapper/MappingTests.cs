@@ -47,6 +47,17 @@ namespace TalraLio.Tests.Mapper
             var adapter = new AutoMapperAdapter();
             Assert.Throws<TypeMapperException>(() => adapter.ConfigureMappings(new InvalidProfile()));
             Assert.Throws<ArgumentException>(() => adapter.ConfigureMappings("not a profile"));
+            // The refused profile leaves nothing behind, so a valid one is still accepted.
+            Assert.False(adapter.CanMap<Person, PersonView>());
+            adapter.ConfigureMappings(new PersonProfile());
+            Assert.True(adapter.CanMap<Person, PersonDto>());
+
+            // A refused profile registers no identifier, so a retry under it is applied.
+            var id = "mapper-retry-" + Guid.NewGuid();
+            Assert.Throws<TypeMapperException>(() => MappingManager.AddMappingProfile(new InvalidProfile(), id));
+            Assert.False(MappingManager.ContainsMapperIdentifier(id));
+            MappingManager.AddMappingProfile(new PersonProfile(), id);
+            Assert.Equal("Ann", new Person { Name = "Ann" }.Map<Person, PersonDto>(id).Name);
             Assert.Throws<TypeMapperException>(() => new Person().Map<Person, PersonDto>("unknown-" + Guid.NewGuid()));
         }
     }
