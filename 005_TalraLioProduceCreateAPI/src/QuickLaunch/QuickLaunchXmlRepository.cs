@@ -202,10 +202,11 @@ namespace TalraLio.Produce.Create.API.QuickLaunch
         /// <param name="entry">QuickLaunch entry to update.</param>
         public void Update(IQuickLaunchEntry entry)
         {
-            // An entry moved between scopes is written only to its new file; the old file keeps it
-            // until that file is next rewritten.
+            // Both files are rewritten, so an entry moved between global and personal leaves its
+            // old file.
             QuickLaunchEntries[entry.Id] = entry;
             WriteXml(entry.IsPersonal);
+            WriteXml(!entry.IsPersonal);
         }
 
         /// <summary>

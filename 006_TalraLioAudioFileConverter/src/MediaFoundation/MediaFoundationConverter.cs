@@ -45,8 +45,10 @@ namespace TalraLio.Audio.FileConverter.MediaFoundation
             var outputFile = System.IO.Path.ChangeExtension(inputFile, "wav");            
 
             // Decoding depends on which Media Foundation codecs are installed on the machine.
-            var wavStream = _mediaFoundationReaderProvider.Create(inputFile);
-            _waveFileWriterWrapper.CreateWaveFile(outputFile, wavStream);               
+            using (var wavStream = _mediaFoundationReaderProvider.Create(inputFile))
+            {
+                _waveFileWriterWrapper.CreateWaveFile(outputFile, wavStream);
+            }
 
             return outputFile;
         }

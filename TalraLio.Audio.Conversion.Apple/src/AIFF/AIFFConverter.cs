@@ -33,8 +33,22 @@ namespace TalraLio.Audio.Conversion.Apple.AIFF
             }
 
             using (var reader = new AiffFileReader(inputFileName))
+            using (var writer = new WaveFileWriter(pcmFileName, reader.WaveFormat))
             {
-                WaveFileWriter.CreateWaveFile(pcmFileName, reader);
+                var buffer = new byte[reader.WaveFormat.AverageBytesPerSecond];
+                int read;
+                while ((read = reader.Read(buffer, 0, buffer.Length)) > 0)
+                {
+                    if (reader.WaveFormat.BitsPerSample == 8)
+                    {
+                        // AIFF holds signed 8-bit samples, WAV unsigned ones.
+                        for (var i = 0; i < read; i++)
+                        {
+                            buffer[i] += 128;
+                        }
+                    }
+                    writer.Write(buffer, 0, read);
+                }
             }
 
             return true;

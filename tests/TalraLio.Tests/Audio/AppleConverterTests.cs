@@ -75,6 +75,23 @@ namespace TalraLio.Tests.Audio
             }
         }
 
+        [Fact]
+        public void EightBitAiffSamplesBecomeUnsignedWavSamples()
+        {
+            var input = Path.Combine(_dir, "in.aiff");
+            var pcm = Path.Combine(_dir, "out.wav");
+            using (var writer = new AiffFileWriter(input, new WaveFormat(8000, 8, 1))) writer.Write(new byte[] { 0, 0x7F, 0x80, 0xFF }, 0, 4);
+
+            Assert.True(new AppleConverter().ConvertFile(input, pcm));
+
+            using (var reader = new WaveFileReader(pcm))
+            {
+                var bytes = new byte[4];
+                Assert.Equal(4, reader.Read(bytes, 0, 4));
+                Assert.Equal(new byte[] { 128, 255, 0, 127 }, bytes);
+            }
+        }
+
         [Theory]
         [InlineData("in.caf", "aac ")]
         [InlineData("in.mp3", "lpcm")]

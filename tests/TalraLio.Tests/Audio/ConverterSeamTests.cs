@@ -36,13 +36,15 @@ namespace TalraLio.Tests.Audio
             private readonly IWaveProvider _source = new RawSourceWaveStream(new MemoryStream(new byte[800]), new WaveFormat(8000, 16, 1));
             public WaveFormat WaveFormat => _source.WaveFormat;
             public int Read(byte[] buffer, int offset, int count) => _source.Read(buffer, offset, count);
-            public void Dispose() { }
+            public bool Disposed;
+            public void Dispose() => Disposed = true;
         }
 
         private class Provider : IMediaFoundationReaderProvider
         {
             public string Opened;
-            public IMediaFoundationReaderWrapper Create(string filename) { Opened = filename; return new Reader(); }
+            public readonly Reader Reader = new Reader();
+            public IMediaFoundationReaderWrapper Create(string filename) { Opened = filename; return Reader; }
         }
 
         private class Grundig : IGrundigUtilitiesWrapper
@@ -100,6 +102,7 @@ namespace TalraLio.Tests.Audio
             var output = new MediaFoundationConverter(new FileAccessor(), provider, new WaveFileWriterWrapper()).ConvertFile(input);
 
             Assert.Equal(input, provider.Opened);
+            Assert.True(provider.Reader.Disposed);
             Assert.Equal(Path.Combine(_dir, "talk.wav"), output);
             using (var reader = new WaveFileReader(output)) Assert.Equal(800, reader.Length);
         }

@@ -47,17 +47,17 @@ namespace TalraLio.Tests.CreateApi
             client.AddEntry(global);
             client.AddEntry(memo);
             client.AddEntry(fax);
+            // The memo is renamed and moved to the global file.
             memo.DisplayName = "Short memo";
+            memo.IsPersonal = false;
             client.UpdateEntry(memo);
-            client.RemoveEntry(fax.Id);
+            client.RemoveEntry(global.Id);
 
             var reread = NewClient();
-            Assert.Equal(new[] { "Letter" }, reread.GetGlobalEntries().Select(e => e.DisplayName));
-            var personal = Assert.Single(reread.GetPersonalEntries());
-            Assert.Equal(memo.Id, personal.Id);
-            Assert.Equal("Short memo", personal.DisplayName);
-            Assert.Equal(2, reread.GetEntry(memo.Id).TemplateId);
-            Assert.Null(reread.GetEntry(fax.Id));
+            var moved = Assert.Single(reread.GetGlobalEntries());
+            Assert.Equal((memo.Id, "Short memo", 2), (moved.Id, moved.DisplayName, moved.TemplateId));
+            Assert.Equal(new[] { "Fax" }, reread.GetPersonalEntries().Select(e => e.DisplayName));
+            Assert.Null(reread.GetEntry(global.Id));
         }
 
         [Fact]
