@@ -78,8 +78,10 @@ namespace TalraLio.Tests.ProfilingTestAddIn
                            $"{task.SelectedPriority.DisplayName}|{task.State.Status.DisplayName}|{task.TaskState}";
                 case "workflow":
                     Guid? Optional(string key) => string.IsNullOrEmpty(provider.GetSetting(key)) ? (Guid?)null : Setting(key);
+                    string Current() => $"{provider.Task.SelectedWorkflow.Name}|{provider.Task.SelectedPriority.DisplayName}";
+                    var before = Current();
                     provider.Task.SetWorkflowAndPriorityById(Optional("workflowId"), Optional("priorityId"));
-                    return string.Empty;
+                    return before + ">" + Current();
                 default:
                     var form = provider.GetFormDefinition(provider.Task.SelectedWorkType.FormId.Value);
                     return string.Concat(form.FormTitleSettings.OrderBy(s => s.Order)

@@ -47,6 +47,8 @@ namespace TalraLio.Client.AddIns.Profiling.HostAdapter.ContractAdapter
         public void SetWorkflowAndPriorityById(Guid? workflowId, Guid? priorityId)
         {
             _view.SetWorkflowAndPriorityById(workflowId, priorityId);
+            _workflow = null;
+            _priority = null;
         }
 
         public string Title
@@ -78,8 +80,8 @@ namespace TalraLio.Client.AddIns.Profiling.HostAdapter.ContractAdapter
         public IWorkflowContract SelectedWorkflow
         {
             // Each nested adapter is created on first access and then reused, so repeated calls
-            // across the isolation boundary return the same contract object. If the view later
-            // selects a different workflow, this cached adapter still wraps the earlier one.
+            // across the isolation boundary return the same contract object. The workflow and
+            // priority adapters are made again after SetWorkflowAndPriorityById.
             get { return _workflow ?? (_workflow = new WorkflowViewToContractAdapter(_view.SelectedWorkflow)); }
         }
 

@@ -39,7 +39,12 @@ namespace TalraLio.Client.AddIns.Profiling.AddInAdapter.ViewAdapter
         public Guid TaskState => _contract.TaskState;
         public void SetCustomAttribute(string key, string value) => _contract.SetCustomAttribute(key, value);
         public string GetCustomAttribute(string key) => _contract.GetCustomAttribute(key);
-        public void SetWorkflowAndPriorityById(Guid? workflowId, Guid? priorityId) => _contract.SetWorkflowAndPriorityById(workflowId, priorityId);
+        public void SetWorkflowAndPriorityById(Guid? workflowId, Guid? priorityId)
+        {
+            _contract.SetWorkflowAndPriorityById(workflowId, priorityId);
+            _workflow = null;
+            _selectedPriority = null;
+        }
 
         public string Title
         {
@@ -75,8 +80,8 @@ namespace TalraLio.Client.AddIns.Profiling.AddInAdapter.ViewAdapter
         public IEnumerable<IWorkType> WorkTypes => _workTypes ?? (_workTypes = CollectionAdapters.ToIList(_contract.WorkTypes).Select(Convert));
 
         /// <summary>
-        /// These three are cached on first read and never refreshed, even after
-        /// SetWorkflowAndPriorityById.
+        /// These three are cached on first read; SetWorkflowAndPriorityById clears the workflow and
+        /// the priority.
         /// </summary>
         public IWorkflow SelectedWorkflow => _workflow ?? (_workflow = new WorkflowContractToViewAdapter(_contract.SelectedWorkflow));
         public IWorkflowState State => _state ?? (_state = new WorkflowStateContractToViewadapter(_contract.State));

@@ -167,9 +167,11 @@ namespace TalraLio.Tests.AddIns
                 c.Callback(c);
             };
 
-            Activate("scenario", "workflow", "workflowId", newWorkflow.Id.ToString(), "priorityId", newPriority.Id.ToString()).GenerateTitle();
+            var report = Activate("scenario", "workflow", "workflowId", newWorkflow.Id.ToString(), "priorityId", newPriority.Id.ToString()).GenerateTitle();
 
             var changed = !inProgress || confirm;
+            // The add-in reads the task's workflow and priority before and after.
+            Assert.Equal(changed ? "Old|Normal>New|Urgent" : "Old|Normal>Old|Normal", report);
             Assert.Equal(changed ? new object[] { newWorkflow, newPriority } : new object[] { workflow, priority }, new object[] { task.Workflow, task.Priority });
             Assert.Equal(inProgress ? 1 : 0, _services.Confirmations.Count);
             var told = !inProgress && !doNotShow;

@@ -90,6 +90,8 @@ namespace TalraLio.Client.AddIns.Profiling.Host.Adapters.TaskAdapters
 
                 _view.Workflow = selectedWorkFlow ?? _view.Workflow;
                 _view.Priority = selectedPriority ?? _view.Priority;
+                _workflow = null;
+                _priority = null;
                 return;
             }
 
@@ -124,6 +126,8 @@ namespace TalraLio.Client.AddIns.Profiling.Host.Adapters.TaskAdapters
             {
                 _view.Workflow = _selectedWorkflowTemp ?? _view.Workflow;
                 _view.Priority = _selectedPriorityTemp ?? _view.Priority;
+                _workflow = null;
+                _priority = null;
             }
 
             _selectedWorkflowTemp = null;
@@ -205,7 +209,7 @@ namespace TalraLio.Client.AddIns.Profiling.Host.Adapters.TaskAdapters
         [ExcludeFromCodeCoverage]
         public IWorkflow SelectedWorkflow
         {
-            // Cached on first read, so later workflow changes on the task are not reflected here.
+            // Cached on first read, until this adapter changes the task's workflow.
             get => _workflow ?? (_workflow = new WorkflowViewModelToViewAdapter(_view.Workflow));
         }
 
@@ -220,7 +224,7 @@ namespace TalraLio.Client.AddIns.Profiling.Host.Adapters.TaskAdapters
         [ExcludeFromCodeCoverage]
         public IPriority SelectedPriority
         {
-            // Cached on first read, so priority changes made afterwards are not reflected.
+            // Cached on first read, until this adapter changes the task's priority.
             get => _priority ?? (_priority = new PriorityViewModelToViewAdapter(_view.Priority.Priority));
         }
 
