@@ -86,6 +86,14 @@ namespace TalraLio.Client.Module.Comments.View
 
 			TreeListView.ShowingEditor += (s, arg) =>
 			{
+				// The editor opens only after a mouse up or a Return key press has set the flag;
+				// any other trigger cancels it, before the handlers below are attached.
+				if (!_canShowEditor)
+				{
+					arg.Cancel = true;
+					TreeListView.CloseEditor();
+					return;
+				}
 				var window = Window.GetWindow(this);
 				if (window != null)
 				{
@@ -93,13 +101,6 @@ namespace TalraLio.Client.Module.Comments.View
 					window.PreviewKeyDown += OnPreviewKeyDown;
 
 					viewModel.IsCommentEntryEnabledHandler += OnIsCommentEntryEnabledChanged;
-				}
-				// The editor opens only after a mouse up or a Return key press has set the flag;
-				// any other trigger cancels it.
-				if (!_canShowEditor)
-				{
-					arg.Cancel = true;
-					TreeListView.CloseEditor();
 				}
 			};
 			TreeListView.KeyDown += TreeListView_KeyDown;

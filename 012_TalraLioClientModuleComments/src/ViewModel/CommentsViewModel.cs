@@ -40,6 +40,7 @@ namespace TalraLio.Client.Module.Comments.ViewModel
         private ITaskViewModel _currentTask;
         private int _currentAudioPosition;
         private State _currentRecorderState;
+        private bool _subscribedForDictation;
         public ICollectionView CommentsView { get; set; }
 
         private ITaskCommentViewModel _selectedComment;
@@ -213,10 +214,10 @@ namespace TalraLio.Client.Module.Comments.ViewModel
 
         private void SubscribeEventsForDictation()
         {
-            // Each DLP task assignment subscribes again without unsubscribing, so handlers
-            // accumulate across tasks.
-            if (CurrentTask?.TaskType == DictationFileType.DLP)
+            // The first DLP task subscribes; later ones reuse those handlers.
+            if (CurrentTask?.TaskType == DictationFileType.DLP && !_subscribedForDictation)
             {
+                _subscribedForDictation = true;
                 _eventAggregator.GetEvent<RecorderPositionChangedEvent>()
                     .Subscribe(OnRecorderPositionChanged);
                 _eventAggregator.GetEvent<RecorderStateChangedEvent>()

@@ -154,9 +154,10 @@ namespace TalraLio.Client.Module.Create.ViewModel
         {
             // Refresh everything
             SetIntegrationEnabled();
-            // Raising CurrentTask makes bindings re-read the task, but IsActivatable and
-            // IsProofing are only raised again when IntegrationEnabled is set.
+            // Raising CurrentTask makes bindings re-read the task; IsActivatable is raised again
+            // with IntegrationEnabled, and IsProofing here.
             OnPropertyChanged(() => CurrentTask);
+            OnPropertyChanged(() => IsProofing);
         }
 
         #region NewDocumentCommand ...

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using Microsoft.Practices.Prism.PubSubEvents;
@@ -92,12 +93,18 @@ namespace TalraLio.Tests.Modules
             _client.Rights.Add(PelriRo.GroupMembershipRights.Secretaries);
             _client.ProofText = "Dear Sir";
             var topBar = new RecorderTopBarViewModel(_client, _client, _container, events, _client, new UserSettingsHelper(_client), _client, _client);
-            topBar.CurrentTask = new TaskModel
+            var task = new TaskModel
             {
                 WorkType = new WorkTypeModel { Filename = "letter.ice" }, Author = author.UserGuid,
-                ViewMode = proofing ? ViewMode.Proofing : ViewMode.None,
                 CustomAttributes = { ["profiling_parentname"] = "Acme", ["profiling_childname"] = "M-7" }
             };
+            topBar.CurrentTask = task;
+            // The task changes to proofing (or not); the refresh tells the view.
+            var raised = new List<string>();
+            topBar.PropertyChanged += (s, e) => raised.Add(e.PropertyName);
+            task.ViewMode = proofing ? ViewMode.Proofing : ViewMode.None;
+            topBar.Invalidate();
+            Assert.Contains(nameof(topBar.IsProofing), raised);
             Assert.True(topBar.IsActivatable);
             Assert.Equal(proofing, topBar.IsProofing);
 

@@ -5,5 +5,6 @@ namespace DevExpress.Xpf.Grid
 {
     public class ColumnBase : FrameworkContentElement
     {
+        public string FieldName { get; set; }
     }
 }
