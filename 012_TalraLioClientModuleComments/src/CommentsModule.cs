@@ -32,7 +32,7 @@ namespace TalraLio.Client.Module.Comments
 
 			// The recorder region is filled only in the Recorder application, and only for the
 			// live process, preview and import review contexts.
-			if (_container.Resolve<IClientApplication>().Application == TalraLioApplication.Recorder)
+			if (_container.Resolve<IClientApplication>().Application == NetCommon.TalraLioApplication.Recorder)
 			{
 				_container.Resolve<IRecorderRegionManager>().RegisterViewWithRegion(RecorderRegionNames.RightContentRegion, typeof(CommentsView), RecorderContext.LiveProcess, RecorderContext.Preview, RecorderContext.ImportReview);
 			}

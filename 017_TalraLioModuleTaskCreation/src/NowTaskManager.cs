@@ -13,20 +13,13 @@ using TalraLio.Client.Infrastructure.Helpers;
 using TalraLio.Client.Models;
 using TalraLio.Client.Models.Helpers;
 using TalraLio.Module.TaskCreation.Events;
-using TalraLio.Module.TaskCreation.Factory.Enums;
-using TalraLio.Module.TaskCreation.Matter;
 using TalraLio.Module.TaskCreation.Models;
-using TalraLio.Module.TaskCreation.Models.Helpers;
-using TalraLio.Module.TaskCreation.Services;
-using TalraLio.Module.TaskCreation.Services.Interfaces;
 using TalraLio.Module.TaskCreation.View;
 using TalraLio.NetCommon;
-using TalraLio.NetCommon.Events;
 using TalraLio.Now.Infrastructure;
 using TalraLio.Now.Infrastructure.Helpers;
 using Microsoft.Practices.Prism.PubSubEvents;
-using Microsoft.Practices.Prism.Logging;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace TalraLio.Module.TaskCreation
 {

@@ -1,6 +1,4 @@
 using TalraLio.Client.API;
-using TalraLio.Client.Common.API.Models;
-using TalraLio.Client.Common.API.Models.Policy;
 using TalraLio.Client.Common.Infrastructure;
 using TalraLio.Client.Common.Infrastructure.Forms;
 using TalraLio.Client.Common.Infrastructure.Helpers;
@@ -30,20 +28,13 @@ using TalraLio.Client.Forms.Validation;
 using TalraLio.Client.Infrastructure;
 using TalraLio.Client.Infrastructure.Commands;
 using TalraLio.Client.Infrastructure.Factories;
-using TalraLio.Client.Infrastructure.Factories.NowItem;
 using TalraLio.Client.Infrastructure.Helpers;
 using TalraLio.Client.Models.Helpers;
-using TalraLio.Client.Models.Helpers.Interfaces;
-using TalraLio.Client.Models.Interfaces.Helpers;
-using TalraLio.Client.Models.Policy.Helpers;
-using TalraLio.Client.UI.ManageFormTemplates.View;
-using TalraLio.Client.UI.TaskCreation.Now;
 using TalraLio.Common;
 using TalraLio.Common.Presentation;
 using TalraLio.Core;
 using TalraLio.Core.Wrappers;
 using TalraLio.Module.TaskCreation.Business;
-using TalraLio.Module.TaskCreation.Common;
 using TalraLio.Module.TaskCreation.Context;
 using TalraLio.Module.TaskCreation.Interfaces;
 using TalraLio.Module.TaskCreation.PageControl;
@@ -57,24 +48,16 @@ using TalraLio.Now.Infrastructure.Dialogs;
 using TalraLio.Now.Infrastructure.Dialogs.Factories;
 using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows;
 using System.Windows.Threading;
-using Talralio.Client.Common.Infrastructure.Interfaces;
-using TalraLio.Client.Infrastructure.Models.NowItem;
 using TalraLio.Client.UI.TaskCreation.Helpers;
 using TalraLio.Core.Wrappers.IO;
-using TalraLio.Now.Business.Main.Interfaces;
 using TalraLio.Now.Infrastructure.Dialogs.Interfaces;
-using TalraLio.NowPeople.Business;
-using TalraLio.NowService.Common.Manager;
-using TalraLio.NowService.Common.Manager.Interface;
-using TalraLio.NowService.Common.OutlookService;
-using TalraLio.NowService.Common.OutlookService.Interface;
-using TalraLio.NowService.Common.ServiceReference;
 using System.Threading.Tasks;
 
 namespace TalraLio.Module.TaskCreation
@@ -229,10 +212,8 @@ namespace TalraLio.Module.TaskCreation
             _unityContainer.RegisterType<IIconHelper, IconHelper>( new TransientLifetimeManager() );
             _unityContainer.RegisterType<IOpenFileDialogFactory, OpenFileDialogFactory>( new TransientLifetimeManager() );
             _unityContainer.RegisterType<IFileExtensionHelper, FileExtensionHelper>( new TransientLifetimeManager() );
-            // The accessor object is created once here, but a transient lifetime manager keeps no
-            // reference to it. A later resolve does not return this object; the container builds a
-            // new RegistryAccessor.
-            _unityContainer.RegisterInstance( typeof( IRegistryAccessor ), new RegistryAccessor(), new TransientLifetimeManager() );
+            // Transient: each resolve builds a new RegistryAccessor.
+            _unityContainer.RegisterType( typeof( IRegistryAccessor ), typeof( RegistryAccessor ), new TransientLifetimeManager() );
             _unityContainer.RegisterType<IFileInfoWrapper, FileInfoWrapper>( new TransientLifetimeManager() );
 
             // Registered against IComparer<DateTime?>, so anything that asks for a nullable date

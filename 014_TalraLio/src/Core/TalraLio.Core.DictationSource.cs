@@ -22,6 +22,8 @@ namespace TalraLio.Core
         TalraLioGoForWindows = 16,
         TalraLioGoForWindowsPhone = 17,
         Hub = 18,
-        ServiceProviderGateway = 19
+        ServiceProviderGateway = 19,
+        Now = 20,
+        NowPortable = 21
     }
 }

@@ -8,6 +8,7 @@ namespace TalraLio.NetCommon
         None = 0,
         SetDate = 1,
         WithinPeriod = 2,
-        PromptedDate = 3
+        PromptedDate = 3,
+        DateTime = 4
     }
 }

@@ -221,7 +221,17 @@ namespace TalraLio.NetCommon
             SectionHeader = 22,
             Page = 23,
             Section = 24,
-            ControlContainer = 25
+            ControlContainer = 25,
+            // CONTROLS OF THE CLIENT'S TASK FORMS
+            Search = 26,
+            PartOfSpeech = 27,
+            DateField = 28,
+            Text = 29,
+            IntegerField = 30,
+            DecimalField = 31,
+            Label = 32,
+            ReferenceIdLabel = 33,
+            DeadlineSectionHeader = 34
         }
         #endregion
     }

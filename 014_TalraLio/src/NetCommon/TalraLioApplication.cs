@@ -8,6 +8,9 @@ namespace TalraLio.NetCommon
         Hub = 1,
         CapMan = 2,
         Now = 3,
-        NowDesigner = 4
+        NowDesigner = 4,
+        LaunchedFromDictationInternal = 5,
+        ExtensionInternal = 6,
+        Recorder = 7
     }
 }

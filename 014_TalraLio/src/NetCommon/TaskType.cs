@@ -13,7 +13,9 @@ namespace TalraLio.NetCommon
 		/// </summary>
 		Unspecified     = 0,
 		Dictation       = 1,
-        Now             = 2
+        Now             = 2,
+        Task            = 3,
+        Encore          = 4
 	}
 
 	#endregion Enumerations

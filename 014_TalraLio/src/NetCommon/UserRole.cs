@@ -18,6 +18,9 @@ namespace TalraLio.NetCommon
 		Secretary = 0x00000002,
 		WorkAdmin = 0x00000004,
 		CompanyAdmin = 0x00000008,
-		SystemAdmin = 0x00000010
+		SystemAdmin = 0x00000010,
+		Author = 0x00000020,
+		FullRecordUser = 0x00000040,
+		SuperSecretary = 0x00000080
 	}
 }

@@ -115,7 +115,7 @@ namespace TalraLio.Client.Module.Create.ViewModel
         {
             get
             {
-                return UserInfo?.UserRole == UserRole.Author;
+                return UserInfo?.UserRole == NetCommon.UserRole.Author;
             }
         }
 

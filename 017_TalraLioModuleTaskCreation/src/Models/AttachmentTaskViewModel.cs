@@ -63,6 +63,13 @@ namespace TalraLio.Module.TaskCreation.Models
 
         public IList<IWorkTypeViewModel> WorkTypes => throw new NotImplementedException();
 
+        // ITaskViewModel types these members differently.
+        DictationFileType ITaskViewModel.TaskType => throw new NotImplementedException();
+        ViewMode ITaskViewModel.ViewMode => throw new NotImplementedException();
+        IEnumerable<IWorkflowViewModel> ITaskViewModel.Workflows => Workflows;
+        IEnumerable<IPriorityViewModel> ITaskViewModel.Priorities => Priorities;
+        IEnumerable<IWorkTypeViewModel> ITaskViewModel.WorkTypes => WorkTypes;
+
         public IWorkflowViewModel Workflow { get => throw new NotImplementedException(); set => throw new NotImplementedException(); }
 
         public IWorkflowStepViewModel WorkflowStep => throw new NotImplementedException();

@@ -7,7 +7,7 @@ namespace TalraLio.Module.TaskCreation.Models
         /// </summary>
         public static bool IsTaskDetailRequired(this NowTaskAction value)
         {
-            return value == NowTaskAction.OpenTaskDetail ||
+            return value == NowTaskAction.Open ||
                    value == NowTaskAction.OpenTriage;
         }
     }

@@ -9,7 +9,6 @@ using TalraLio.Client.Common.Infrastructure.Helpers;
 using TalraLio.Client.Forms.Validation;
 using TalraLio.Module.TaskCreation.Context;
 using TalraLio.Module.TaskCreation.Events;
-using TalraLio.Module.TaskCreation.ExtensionMethods;
 using TalraLio.Module.TaskCreation.Pages.ViewModel;
 using Microsoft.Practices.Prism.Mvvm;
 using Microsoft.Practices.Prism.PubSubEvents;

@@ -3,7 +3,7 @@ using System.Diagnostics.CodeAnalysis;
 using TalraLio.Module.TaskCreation.Business;
 using TalraLio.Module.TaskCreation.Context;
 using TalraLio.Module.TaskCreation.Pages.ViewModel;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace TalraLio.Module.TaskCreation.PageControl
 {

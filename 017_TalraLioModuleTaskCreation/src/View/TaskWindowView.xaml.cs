@@ -14,16 +14,12 @@ namespace TalraLio.Module.TaskCreation.View
     using System.Windows.Input;
     using System.Windows.Media;
     using System.Windows.Media.Imaging;
-    using Client.Common.Infrastructure.Extensions;
     using Client.Common.Infrastructure.Helpers;
     using Client.Common.Infrastructure.Interaction;
     using TalraLio.Common.Presentation;
-    using Client.Forms.Navigation;
     using Client.Forms.Validation;
     using Client.Infrastructure.Events;
     using Client.Models;
-    using DevExpress.Data;
-    using DevExpress.Mvvm.Native;
     using DevExpress.Utils.Localization;
     using DevExpress.Xpf.Bars;
     using DevExpress.Xpf.Docking;

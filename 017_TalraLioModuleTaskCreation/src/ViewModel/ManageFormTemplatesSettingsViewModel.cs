@@ -30,6 +30,8 @@ using Microsoft.Practices.Prism.PubSubEvents;
 using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 using Microsoft.Practices.Prism.Mvvm;
 using Microsoft.Practices.Prism.Regions;
+using States = TalraLio.Client.API.Comms.Session.States;
+using Task = System.Threading.Tasks.Task;
 
 namespace TalraLio.Module.TaskCreation.ViewModel
 {
@@ -488,12 +490,12 @@ namespace TalraLio.Module.TaskCreation.ViewModel
         }
 
         /// <summary>
-        /// Only Offline counts as disconnected; any other status clears the flag and reloads the
+        /// Only Disconnected counts as disconnected; any other status clears the flag and reloads the
         /// list.
         /// </summary>
         private void Session_ConnectionStatusChanged(object sender, ConnectionStatusChangedArgs args)
         {
-            SetIsDisconnectedStatus(args.ConnectionStatus == ConnectionStatus.Offline);
+            SetIsDisconnectedStatus(args.ConnectionStatus == ConnectionStatus.Disconnected);
         }
 
         private async void SetIsDisconnectedStatus(bool isDisconnected)

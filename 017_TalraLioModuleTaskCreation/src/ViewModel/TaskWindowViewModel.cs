@@ -41,7 +41,6 @@ using TalraLio.Now.Infrastructure.Dialogs;
 using TalraLio.Now.Infrastructure.Events;
 using TalraLio.Now.Infrastructure.Helpers;
 using TalraLio.Now.Infrastructure.Properties;
-using DevExpress.Data;
 using Microsoft.Practices.Prism;
 using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 using Microsoft.Practices.Prism.Mvvm;
@@ -449,7 +448,7 @@ namespace TalraLio.Module.TaskCreation.ViewModel
                 else if (PageViewControl.CurrentPage.ValidationError == NowError.PageValidationFailed)
                 {
                     _notificationService.RaiseNotification(NowErrorLookup.GetNotification(NowError.PageValidationFailed));
-                    PageViewControl.CurrentPage.ValidationError = NowError.NoError;
+                    PageViewControl.CurrentPage.ValidationError = NowError.None;
                 }
             }
         }
@@ -477,7 +476,7 @@ namespace TalraLio.Module.TaskCreation.ViewModel
 
                 OnPageChanged?.Invoke(this, null);
 
-                _context.OnBackPage();
+                _context.OnBackPage(null);
             }
         }
 

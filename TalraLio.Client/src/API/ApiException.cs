@@ -11,5 +11,10 @@ namespace TalraLio.Client.API
             : base(message)
         {
         }
+
+        /// <summary>
+        /// Why the call failed.
+        /// </summary>
+        public ErrorCode ErrorCode { get; set; }
     }
 }

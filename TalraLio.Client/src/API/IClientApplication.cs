@@ -5,6 +5,6 @@ namespace TalraLio.Client.API
     /// </summary>
     public interface IClientApplication
     {
-        TalraLioApplication Application { get; }
+        NetCommon.TalraLioApplication Application { get; }
     }
 }

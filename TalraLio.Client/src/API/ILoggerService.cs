@@ -12,5 +12,9 @@ namespace TalraLio.Client.API
         void Error(Exception exception);
 
         void Error(string message);
+
+        void Error(Exception exception, string message);
+
+        void Warn(string message);
     }
 }

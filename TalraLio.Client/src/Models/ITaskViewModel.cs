@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using TalraLio.Client.API.Model;
+using TalraLio.Client.Models.Deadline;
 
 namespace TalraLio.Client.Models
 {
@@ -8,6 +11,8 @@ namespace TalraLio.Client.Models
     /// </summary>
     public interface ITaskViewModel
     {
+        Guid Id { get; }
+
         string Title { get; set; }
 
         DictationFileType TaskType { get; }
@@ -18,6 +23,28 @@ namespace TalraLio.Client.Models
         /// The author's user id.
         /// </summary>
         Guid Author { get; }
+
+        string AuthorName { get; }
+
+        string AuthorJobTitle { get; set; }
+
+        string AuthorDepartmentName { get; set; }
+
+        Guid? OfficeId { get; set; }
+
+        string FormattedReferenceId { get; }
+
+        /// <summary>
+        /// The user who has the task open, if anyone.
+        /// </summary>
+        Guid? LockedBy { get; }
+
+        /// <summary>
+        /// The user who submitted the task for the author; null when the author did.
+        /// </summary>
+        Guid? SubmittedBy { get; set; }
+
+        string SubmittedByName { get; }
 
         /// <summary>
         /// Null for a task that has no comment list.
@@ -47,6 +74,49 @@ namespace TalraLio.Client.Models
         /// <summary>
         /// Null while the task has not entered its workflow.
         /// </summary>
-        IWorkflowStateViewModel WorkflowStepState { get; }
+        IWorkflowStateViewModel WorkflowStepState { get; set; }
+
+        IWorkflowStepViewModel WorkflowStep { get; }
+
+        /// <summary>
+        /// Due date and escalation, in UTC; SourceTimeZone is the local offset in minutes when
+        /// they were set.
+        /// </summary>
+        DateTime? RequiredBy { get; set; }
+
+        DateTime? PriorityEscalate { get; set; }
+
+        int SourceTimeZone { get; set; }
+
+        EscalateIndicator EscalateIndicator { get; set; }
+
+        TimeSpan? EffortEstimate { get; set; }
+
+        IDeadlineInformationViewModel DeadlineInformation { get; set; }
+
+        ObservableCollection<TaskFile> Files { get; }
+
+        /// <summary>
+        /// True for a task created in this session and not yet sent.
+        /// </summary>
+        bool IsNew { get; set; }
+
+        bool OpenLocally { get; set; }
+
+        /// <summary>
+        /// Reads the task from the model again.
+        /// </summary>
+        void Update();
+
+        void SaveChanges();
+
+        /// <summary>
+        /// Saves the task and deletes it (a new task the user discards).
+        /// </summary>
+        void SaveAndDelete();
+
+        void StartTimeCapture();
+
+        void StopTimeCapture();
     }
 }

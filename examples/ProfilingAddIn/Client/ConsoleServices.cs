@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 using TalraLio.Client.API;
 using TalraLio.Client.API.Services.Interfaces;
 using TalraLio.Client.Common.Infrastructure.Interaction;
@@ -20,6 +21,20 @@ namespace TalraLio.Examples.ProfilingClient
 
         public void Error(string message) => Console.WriteLine("error: " + message);
 
+        public void Error(Exception exception, string message) => Console.WriteLine($"error: {message}: {exception?.Message}");
+
+        public void Warn(string message) => Console.WriteLine("warning: " + message);
+
+        public IInteractionRequest NotificationRequest { get; } = new InteractionRequest<INotification>();
+
+        public IInteractionRequest ConfirmationRequest { get; } = new InteractionRequest<IConfirmation>();
+
+        public IInteractionRequest ConfirmationYesNoRequest { get; } = new InteractionRequest<IConfirmation>();
+
+        public void RaiseNotification(INotification notification) => Console.WriteLine($"{notification.Title}: {notification.Content}");
+
+        public void RaiseYesNoCancel(DetailedConfirmation confirmation) => RaiseConfirmation(confirmation);
+
         public void RaiseNotification(DetailedNotification notification)
         {
             Console.WriteLine($"{notification.Title}: {notification.Caption}");
@@ -36,5 +51,7 @@ namespace TalraLio.Examples.ProfilingClient
         public T GetLocalSetting<T>(string key) => _settings.TryGetValue(key, out var value) ? (T)value : default(T);
 
         public void SetLocalSetting<T>(string key, T value) => _settings[key] = value;
+
+        public void DeleteLocalSetting(string key) => _settings.Remove(key);
     }
 }

@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Linq;
 using TalraLio.Client.AddIns.Profiling.Host.Interfaces;
 using TalraLio.Client.API.Model;
 using TalraLio.Client.Models;
+using TalraLio.Client.Models.Deadline;
 using TalraLio.Core;
 
 namespace TalraLio.Examples.ProfilingClient
@@ -83,11 +85,35 @@ namespace TalraLio.Examples.ProfilingClient
         public IEnumerable<IWorkflowViewModel> Workflows => Enumerable.Empty<IWorkflowViewModel>();
         public IPriorityViewModel Priority { get; set; }
         public IEnumerable<IPriorityViewModel> Priorities => Enumerable.Empty<IPriorityViewModel>();
-        public IWorkflowStateViewModel WorkflowStepState => null;
+        public IWorkflowStateViewModel WorkflowStepState { get; set; }
         public DictationFileType TaskType => DictationFileType.DLN;
         public ViewMode ViewMode => ViewMode.None;
         public Guid Author => Guid.Empty;
         public TaskCommentViewModelCollection Comments { get; } = new TaskCommentViewModelCollection();
+        public Guid Id { get; } = Guid.NewGuid();
+        public string AuthorName => null;
+        public string AuthorJobTitle { get; set; }
+        public string AuthorDepartmentName { get; set; }
+        public Guid? OfficeId { get; set; }
+        public string FormattedReferenceId => null;
+        public Guid? LockedBy => null;
+        public Guid? SubmittedBy { get; set; }
+        public string SubmittedByName => null;
+        public IWorkflowStepViewModel WorkflowStep => null;
+        public DateTime? RequiredBy { get; set; }
+        public DateTime? PriorityEscalate { get; set; }
+        public int SourceTimeZone { get; set; }
+        public EscalateIndicator EscalateIndicator { get; set; }
+        public TimeSpan? EffortEstimate { get; set; }
+        public IDeadlineInformationViewModel DeadlineInformation { get; set; }
+        public ObservableCollection<TaskFile> Files { get; } = new ObservableCollection<TaskFile>();
+        public bool IsNew { get; set; }
+        public bool OpenLocally { get; set; }
+        public void Update() { }
+        public void SaveChanges() { }
+        public void SaveAndDelete() { }
+        public void StartTimeCapture() { }
+        public void StopTimeCapture() { }
     }
 
     internal class SampleWorkType : IWorkTypeViewModel

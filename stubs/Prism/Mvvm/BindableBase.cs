@@ -1,17 +1,35 @@
 // Stands in for Prism 5's Microsoft.Practices.Prism.Mvvm.BindableBase.
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq.Expressions;
+using System.Runtime.CompilerServices;
 
 namespace Microsoft.Practices.Prism.Mvvm
 {
     /// <summary>
     /// Base of view models: raises PropertyChanged for a property named by a lambda such as
-    /// () => Name.
+    /// () => Name, or by SetProperty when a property's value changes.
     /// </summary>
     public abstract class BindableBase : INotifyPropertyChanged
     {
         public event PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>
+        /// Stores the value and raises PropertyChanged, unless the value is unchanged; true when it
+        /// changed.
+        /// </summary>
+        protected virtual bool SetProperty<T>(ref T storage, T value, [CallerMemberName] string propertyName = null)
+        {
+            if (EqualityComparer<T>.Default.Equals(storage, value))
+            {
+                return false;
+            }
+
+            storage = value;
+            OnPropertyChanged(propertyName);
+            return true;
+        }
 
         protected virtual void OnPropertyChanged(string propertyName)
         {

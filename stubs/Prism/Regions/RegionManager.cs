@@ -1,5 +1,6 @@
 // Stands in for Prism 5's Microsoft.Practices.Prism.Regions.RegionManager.
 using System;
+using System.Windows;
 
 namespace Microsoft.Practices.Prism.Regions
 {
@@ -8,6 +9,12 @@ namespace Microsoft.Practices.Prism.Regions
     /// </summary>
     public class RegionManager : IRegionManager
     {
+        /// <summary>
+        /// The region manager of a view and the views below it.
+        /// </summary>
+        public static readonly DependencyProperty RegionManagerProperty = DependencyProperty.RegisterAttached(
+            "RegionManager", typeof(IRegionManager), typeof(RegionManager));
+
         private readonly IRegionViewRegistry _regionViewRegistry;
 
         public RegionManager(IRegionViewRegistry regionViewRegistry)
@@ -19,6 +26,11 @@ namespace Microsoft.Practices.Prism.Regions
         {
             _regionViewRegistry.RegisterViewWithRegion(regionName, viewType);
             return this;
+        }
+
+        public static void SetRegionManager(DependencyObject target, IRegionManager value)
+        {
+            target.SetValue(RegionManagerProperty, value);
         }
     }
 }

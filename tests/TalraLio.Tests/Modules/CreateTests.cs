@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using Microsoft.Practices.Prism.PubSubEvents;
-using UserRole = TalraLio.Client.UserRole;
+using UserRole = TalraLio.NetCommon.UserRole;
 using TalraLio.Client.API;
 using TalraLio.Client.API.Model;
 using TalraLio.Client.Common.Infrastructure;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using Microsoft.Practices.Prism.PubSubEvents;
 using TalraLio.Client.API;
@@ -47,8 +48,11 @@ namespace TalraLio.Tests.Modules
         public bool UserHasRight(Guid right) => Rights.Contains(right);
         public User GetCurrentUser(bool refresh = false) => CurrentUser;
         public User GetUser(Guid userId) => Users.TryGetValue(userId, out var user) ? user : throw new ApiException("No such user.");
+        public User GetUser(Guid userId, bool refresh) => GetUser(userId);
+        public bool UserHasSubsetOfRights(IEnumerable<Guid> rights) => rights.All(UserHasRight);
 
         public ThreadOption UserInterface => ThreadOption.PublisherThread;
+        public ThreadOption Publisher => ThreadOption.PublisherThread;
         public int Delay => 0;
         public DateTime Now => DateTime.Now;
         public DateTime Today => DateTime.Today;

@@ -8,7 +8,6 @@ using TalraLio.Client.Common.Infrastructure.FormFieldOptions;
 using TalraLio.Client.Common.Infrastructure.Helpers;
 using TalraLio.Client.Common.Infrastructure.Interaction;
 using TalraLio.Client.Common.Infrastructure.Interaction.Models;
-using TalraLio.Client.Common.UI.RegionManager.Pages.ViewModels;
 using TalraLio.Client.Forms.Events;
 using TalraLio.Client.Forms.Factory.Interfaces;
 using TalraLio.Client.Forms.Interfaces;
@@ -23,7 +22,6 @@ using TalraLio.Module.TaskCreation.Properties;
 using TalraLio.NetCommon;
 using TalraLio.Now.Infrastructure;
 using TalraLio.Now.Infrastructure.Events;
-using Microsoft.Practices.ObjectBuilder2;
 using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 using Microsoft.Practices.Prism.Mvvm;
 using Microsoft.Practices.Prism.PubSubEvents;
@@ -97,14 +95,14 @@ namespace TalraLio.Module.TaskCreation.Pages.ViewModel
             _eventAggregator.GetEvent<FormTemplateApplied>().Subscribe(OnFormTemplateApplied);
             _eventAggregator.GetEvent<NowFormPrintStateEvent>().Subscribe(OnNowFormPrintEventChanged);
             session.ConnectionStatusChanged += (OnConnectionStatusChanged);
-            // Offline counts as connected at start-up. Later status changes count only Online as
+            // Offline counts as connected at start-up. Later status changes count only Up as
             // connected.
             IsConnected = session.SessionInfo.State == State.Authenticated || session.SessionInfo.State == State.Offline;
         }
 
         private void OnConnectionStatusChanged(object sender, ConnectionStatusChangedArgs args)
         {
-            IsConnected = args.ConnectionStatus == ConnectionStatus.Online;
+            IsConnected = args.ConnectionStatus == ConnectionStatus.Up;
         }
 
         private void OnFormTemplateApplied(FormTemplateRef template)
@@ -115,7 +113,7 @@ namespace TalraLio.Module.TaskCreation.Pages.ViewModel
             {
                 // Only fields that know about templates are told. They get a flag saying whether
                 // the applied template is the empty one.
-                section.FormFields.Where(x => x is IFormTemplateAware).ForEach(x =>
+                section.FormFields.Where(x => x is IFormTemplateAware).ToList().ForEach(x =>
                 ((IFormTemplateAware)x).ValidateOnFormTemplateApplied(template == FormTemplate.Empty));
             }
         }
@@ -131,7 +129,7 @@ namespace TalraLio.Module.TaskCreation.Pages.ViewModel
                 x => x.Type == NetCommon.Forms.ControlType.DateField ||
                      x.Type == NetCommon.Forms.ControlType.Text ||
                      x.Type == NetCommon.Forms.ControlType.IntegerField ||
-                     x.Type == NetCommon.Forms.ControlType.DecimalField)).ForEach(x=>
+                     x.Type == NetCommon.Forms.ControlType.DecimalField)).ToList().ForEach(x=>
             x.IsAutoHeightEnabled = args.PrintState == PrintState.Started);
         }
 

@@ -23,7 +23,6 @@ using TalraLio.Client.Forms.Factory.Interfaces;
 using TalraLio.Client.Forms.Helpers;
 using TalraLio.Client.Forms.Helpers.Deadline;
 using TalraLio.Client.Forms.Interfaces;
-using TalraLio.Client.Forms.Model;
 using TalraLio.Client.Forms.Updater;
 using TalraLio.Client.Forms.Validation;
 using TalraLio.Client.Forms.ViewModels;
@@ -35,12 +34,13 @@ using TalraLio.Now.Infrastructure;
 using TalraLio.Now.Infrastructure.Events;
 using TalraLio.Now.Infrastructure.Helpers;
 using TalraLio.NetCommon;
-using TalraLio.NetCommon.Forms;
+using static TalraLio.NetCommon.Forms;
 using TalraLio.Core;
 using TalraLio.Core.Wrappers;
 using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 using Microsoft.Practices.Prism.PubSubEvents;
 using Task = TalraLio.Client.API.Model.Task;
+using EscalateIndicator = TalraLio.Client.API.Model.EscalateIndicator;
 using TalraLio.Module.TaskCreation.Properties;
 using TalraLio.Client.Common.Infrastructure;
 using FormsResources = TalraLio.Client.Forms.Properties.Resources;
@@ -357,7 +357,7 @@ namespace TalraLio.Module.TaskCreation.Pages.ViewModel
         /// </summary>
         public void ConnectionStateChanged(ConnectionStatus status)
         {
-            if (status == ConnectionStatus.Offline)
+            if (status == ConnectionStatus.Disconnected)
             {
                 AuthorField.SearchBoxActive = false;
                 AuthorField.SearchVisibility = Visibility.Hidden;

@@ -17,6 +17,13 @@ namespace TalraLio.Client.API.Model
         public string LastName { get; set; }
 
         /// <summary>
+        /// The user's roles, as TalraLio.NetCommon.UserRole flags.
+        /// </summary>
+        public int Type { get; set; }
+
+        public Guid? OfficeId { get; set; }
+
+        /// <summary>
         /// The first address is the main one.
         /// </summary>
         public IList<string> UserEmails { get; set; } = new List<string>();

@@ -6,5 +6,9 @@ namespace TalraLio.Client.Common.Infrastructure
     public static class SettingsRegionNames
     {
         public const string PreferencesRegion = "PreferencesRegion";
+
+        public const string ContentRegion = "ContentRegion";
+
+        public const string NavigationRegion = "NavigationRegion";
     }
 }

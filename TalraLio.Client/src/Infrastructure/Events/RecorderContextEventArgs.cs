@@ -9,6 +9,17 @@ namespace TalraLio.Client.Infrastructure.Events
             RecorderContext = recorderContext;
         }
 
+        /// <summary>
+        /// Enabled is false when the recorder leaves the context.
+        /// </summary>
+        public RecorderContextEventArgs(RecorderContext recorderContext, bool enabled)
+            : this(recorderContext)
+        {
+            Enabled = enabled;
+        }
+
         public RecorderContext RecorderContext { get; }
+
+        public bool Enabled { get; } = true;
     }
 }

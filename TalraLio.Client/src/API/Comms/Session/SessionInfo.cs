@@ -6,5 +6,7 @@ namespace TalraLio.Client.API.Comms.Session
     public class SessionInfo
     {
         public UserInfo UserInfo { get; set; }
+
+        public States.State State { get; set; }
     }
 }

@@ -5,6 +5,8 @@ namespace TalraLio.Client.API.Comms.Session
     /// </summary>
     public class UserInfo
     {
-        public UserRole UserRole { get; set; }
+        public NetCommon.UserRole UserRole { get; set; }
+
+        public System.Guid UserId { get; set; }
     }
 }

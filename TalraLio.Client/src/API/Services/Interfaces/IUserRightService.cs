@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace TalraLio.Client.API.Services.Interfaces
 {
@@ -14,5 +15,10 @@ namespace TalraLio.Client.API.Services.Interfaces
         event Action<object> RightsModified;
 
         bool UserHasRight(Guid right);
+
+        /// <summary>
+        /// True when the user holds every one of the rights.
+        /// </summary>
+        bool UserHasSubsetOfRights(IEnumerable<Guid> rights);
     }
 }

@@ -16,5 +16,10 @@ namespace TalraLio.Client.API.Services.Interfaces
         User GetCurrentUser(bool refresh = false);
 
         User GetUser(Guid userId);
+
+        /// <summary>
+        /// Refresh reads the user from the server again instead of the session's copy.
+        /// </summary>
+        User GetUser(Guid userId, bool refresh);
     }
 }

@@ -9,5 +9,7 @@ namespace TalraLio.Client.API.Services.Interfaces
         T GetLocalSetting<T>(string key);
 
         void SetLocalSetting<T>(string key, T value);
+
+        void DeleteLocalSetting(string key);
     }
 }

@@ -7,5 +7,9 @@ namespace TalraLio.Client.Common.Infrastructure.Commands
     /// </summary>
     public class SaveSettingsEventArgs : EventArgs
     {
+        /// <summary>
+        /// Set by a page that could not save, to keep the settings window open.
+        /// </summary>
+        public bool StopWindowClosure { get; set; }
     }
 }

@@ -9,5 +9,10 @@ namespace TalraLio.Client.Common.Infrastructure.Helpers
     public interface IThreadOptionProvider
     {
         ThreadOption UserInterface { get; }
+
+        /// <summary>
+        /// For subscriptions that run on the publisher's thread.
+        /// </summary>
+        ThreadOption Publisher { get; }
     }
 }

@@ -22,5 +22,22 @@ namespace TalraLio.Client.Common.Infrastructure.Unity
 
             return container.RegisterType<TView, TImplementation>(lifetimeManager);
         }
+
+        /// <summary>
+        /// Maps fromType to toType unless fromType is already registered; a single instance when
+        /// registerAsSingleton is set, a new one for each resolve otherwise.
+        /// </summary>
+        public static IUnityContainer RegisterTypeIfMissing(this IUnityContainer container, Type fromType, Type toType,
+            bool registerAsSingleton)
+        {
+            if (container.IsRegistered(fromType))
+            {
+                return container;
+            }
+
+            return registerAsSingleton
+                ? container.RegisterType(fromType, toType, new ContainerControlledLifetimeManager())
+                : container.RegisterType(fromType, toType, new TransientLifetimeManager());
+        }
     }
 }

@@ -1,3 +1,6 @@
+using System.Windows.Input;
+using Microsoft.Practices.Prism.Commands;
+using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 using Microsoft.Practices.Prism.Mvvm;
 using Microsoft.Practices.Prism.PubSubEvents;
 using TalraLio.Client.Common.Infrastructure.Commands;
@@ -8,7 +11,9 @@ namespace TalraLio.Client.Common.Infrastructure.ViewModel
 {
     /// <summary>
     /// Base of the settings window's pages: a page shows the stored values when the window opens
-    /// (Refresh) and, if the user changed it, stores them when the window is saved (Save).
+    /// (Refresh) and, if the user changed it, stores them when the window is saved (Save), through
+    /// the save event or the page's SaveCommand, which runs only while it is active. CloseCommand
+    /// tells the page that the window closed.
     /// </summary>
     public abstract class SettingsViewModelBase : BindableBase, ISettingsContentViewModel
     {
@@ -17,12 +22,12 @@ namespace TalraLio.Client.Common.Infrastructure.ViewModel
         protected SettingsViewModelBase(IEventAggregator eventAggregator)
         {
             eventAggregator.GetEvent<RefreshSettingsEvent>().Subscribe(_ => Refresh());
-            eventAggregator.GetEvent<SaveSettingsEvent>().Subscribe(args =>
+            eventAggregator.GetEvent<SaveSettingsEvent>().Subscribe(SaveIfModified);
+            SaveCommand = new DelegateCommand<SaveSettingsEventArgs>(SaveIfModified) { IsActive = true };
+            CloseCommand = new DelegateCommand(() =>
             {
-                if (Modified)
-                {
-                    Save(args);
-                }
+                SettingsClosed();
+                Unsubscribe();
             });
         }
 
@@ -36,8 +41,34 @@ namespace TalraLio.Client.Common.Infrastructure.ViewModel
             }
         }
 
-        protected abstract void Refresh();
+        public ICommand SaveCommand { get; }
+
+        public ICommand CloseCommand { get; }
+
+        public IInteractionRequest NotificationRequest { get; } = new InteractionRequest<INotification>();
+
+        public IInteractionRequest ConfirmationRequest { get; } = new InteractionRequest<IConfirmation>();
+
+        protected virtual void Refresh()
+        {
+        }
 
         protected abstract void Save(SaveSettingsEventArgs args);
+
+        protected virtual void SettingsClosed()
+        {
+        }
+
+        protected virtual void Unsubscribe()
+        {
+        }
+
+        private void SaveIfModified(SaveSettingsEventArgs args)
+        {
+            if (Modified)
+            {
+                Save(args);
+            }
+        }
     }
 }

@@ -15,6 +15,8 @@ namespace TalraLio.Client.Common.Infrastructure.Interaction.Models
 
         public string Caption { get; set; }
 
+        public MessageType MessageType { get; set; }
+
         public bool ShowDoNotShowAgainCheckBox { get; set; }
 
         public bool DoNotShowAgain { get; set; }

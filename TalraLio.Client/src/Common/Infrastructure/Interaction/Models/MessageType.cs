@@ -1,11 +1,13 @@
 namespace TalraLio.Client.Common.Infrastructure.Interaction.Models
 {
     /// <summary>
-    /// The answers a confirmation offers.
+    /// The answers a confirmation offers, or the kind of a notification (a warning or an error).
     /// </summary>
     public enum MessageType
     {
         OkCancel,
-        YesNo
+        YesNo,
+        Warning,
+        Error
     }
 }

@@ -1,0 +1,6 @@
+namespace TalraLio.Client.Common.Infrastructure.Events
+{
+    public class NowTaskOpenedEventArgs
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using Microsoft.Practices.Prism.PubSubEvents;
+
+namespace TalraLio.Client.Infrastructure.Events
+{
+    /// <summary>
+    /// Published to attach files to the open task.
+    /// </summary>
+    public class AttachmentEvent : PubSubEvent<AttachmentEventArgs>
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using TalraLio.NetCommon;
+
+namespace TalraLio.Client.Infrastructure.Events
+{
+    public class NewTaskEventArgs
+    {
+        public TaskType TaskType { get; set; }
+    }
+}

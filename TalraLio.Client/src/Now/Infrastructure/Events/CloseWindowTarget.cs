@@ -1,0 +1,10 @@
+namespace TalraLio.Now.Infrastructure.Events
+{
+    /// <summary>
+    /// The client's windows.
+    /// </summary>
+    public enum CloseWindowTarget
+    {
+        NowTask
+    }
+}

@@ -1,0 +1,6 @@
+namespace TalraLio.Now.Infrastructure.Events
+{
+    public class SaveFormTemplateEventArgs
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace TalraLio.Now.Infrastructure.Events
+{
+    public class WorkflowChangedEventArgs
+    {
+        public Guid WorkflowId { get; set; }
+    }
+}

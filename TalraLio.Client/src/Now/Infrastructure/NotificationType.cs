@@ -1,0 +1,10 @@
+namespace TalraLio.Now.Infrastructure
+{
+    /// <summary>
+    /// The kind of a Now task notification.
+    /// </summary>
+    public enum NotificationType
+    {
+        Warning
+    }
+}

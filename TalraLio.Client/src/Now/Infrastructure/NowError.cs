@@ -1,0 +1,24 @@
+namespace TalraLio.Now.Infrastructure
+{
+    /// <summary>
+    /// The errors of Now task creation, each shown to the user through NowErrorLookup.
+    /// </summary>
+    public enum NowError
+    {
+        None,
+        FailedToSave,
+        CancellationFailed,
+        TaskManagerFailedToOpen,
+        TaskManagerNotAllowed,
+        TaskManagerOldTaskOpen,
+        DeadlineStateIdNotAvailableForTask,
+        DueByCannotBeInPast,
+        SubmittedByUserNoRightsToTaskWorkType,
+        PageValidationFailed,
+        RequiredFieldMissing,
+        NoAuthorMode,
+        NotAuthorised,
+        NowSearchServiceError,
+        NowDeleteTaskError
+    }
+}
