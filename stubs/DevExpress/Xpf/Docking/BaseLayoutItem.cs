@@ -1,15 +1,22 @@
 // Stand-in for DevExpress.Xpf.Docking.BaseLayoutItem (DevExpress WPF docking): an item of a dock
-// layout, with the group that holds it and its dock state. Nothing is rendered.
+// layout, with the group that holds it (its logical and visual parent) and its dock state. It
+// shows no caption: a group shows its items, a panel its content.
 using System.Windows.Controls;
 
 namespace DevExpress.Xpf.Docking
 {
     public abstract class BaseLayoutItem : Control
     {
+        protected BaseLayoutItem()
+        {
+            // No tab stop: focus goes to the content.
+            Focusable = false;
+        }
+
         /// <summary>
         /// The group whose Items hold this item, or null.
         /// </summary>
-        public new LayoutGroup Parent { get; internal set; }
+        public new LayoutGroup Parent => base.Parent as LayoutGroup;
 
         public abstract LayoutItemType ItemType { get; }
 

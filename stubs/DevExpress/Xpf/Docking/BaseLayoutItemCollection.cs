@@ -1,34 +1,39 @@
-// Stand-in for the item collection of DevExpress.Xpf.Docking.LayoutGroup (DevExpress WPF docking):
-// it keeps each item's Parent the group that holds it.
+// Stand-in for the item collections of DevExpress.Xpf.Docking.LayoutGroup and DockLayoutManager
+// (DevExpress WPF docking: a group's Items, the manager's AutoHideGroups): it links each item into
+// the element tree of the element that holds it, and unlinks it when it leaves.
+using System;
 using System.Collections.ObjectModel;
 
 namespace DevExpress.Xpf.Docking
 {
-    internal class BaseLayoutItemCollection : ObservableCollection<BaseLayoutItem>
+    internal class BaseLayoutItemCollection<T> : ObservableCollection<T>
+        where T : BaseLayoutItem
     {
-        private readonly LayoutGroup _owner;
+        private readonly Action<T> _link;
+        private readonly Action<T> _unlink;
 
-        internal BaseLayoutItemCollection(LayoutGroup owner)
+        internal BaseLayoutItemCollection(Action<T> link, Action<T> unlink)
         {
-            _owner = owner;
+            _link = link;
+            _unlink = unlink;
         }
 
-        protected override void InsertItem(int index, BaseLayoutItem item)
+        protected override void InsertItem(int index, T item)
         {
-            item.Parent = _owner;
+            _link(item);
             base.InsertItem(index, item);
         }
 
-        protected override void SetItem(int index, BaseLayoutItem item)
+        protected override void SetItem(int index, T item)
         {
-            this[index].Parent = null;
-            item.Parent = _owner;
+            _unlink(this[index]);
+            _link(item);
             base.SetItem(index, item);
         }
 
         protected override void RemoveItem(int index)
         {
-            this[index].Parent = null;
+            _unlink(this[index]);
             base.RemoveItem(index);
         }
 
@@ -36,7 +41,7 @@ namespace DevExpress.Xpf.Docking
         {
             foreach (var item in this)
             {
-                item.Parent = null;
+                _unlink(item);
             }
 
             base.ClearItems();

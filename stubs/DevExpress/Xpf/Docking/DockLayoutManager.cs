@@ -1,11 +1,15 @@
 // Stand-in for DevExpress.Xpf.Docking.DockLayoutManager (DevExpress WPF docking): a dock layout (a
-// root group and the auto-hide groups), its dock controller and the dock events. Nothing is
-// rendered, so no item is expanded or dragged by the user.
+// root group and the auto-hide groups), its dock controller and the dock events. The root group and
+// the auto-hide groups are its logical children; it shows the root group across its whole area. The
+// auto-hide groups are not shown, so no item is expanded or dragged by the user.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Media;
 using DevExpress.Xpf.Docking.Base;
 using DevExpress.Xpf.Layout.Core;
 
@@ -13,9 +17,14 @@ namespace DevExpress.Xpf.Docking
 {
     public class DockLayoutManager : Control
     {
+        private LayoutGroup _layoutRoot;
+
         public DockLayoutManager()
         {
+            // No tab stop: focus goes to the content.
+            Focusable = false;
             DockController = new DockController(this);
+            AutoHideGroups = new BaseLayoutItemCollection<AutoHideGroup>(AddLogicalChild, RemoveLogicalChild);
         }
 
         public event EventHandler<DockItemExpandedEventArgs> DockItemExpanded;
@@ -30,17 +39,38 @@ namespace DevExpress.Xpf.Docking
 
         public IDockController DockController { get; }
 
-        public LayoutGroup LayoutRoot { get; set; }
+        public LayoutGroup LayoutRoot
+        {
+            get => _layoutRoot;
+            set
+            {
+                RemoveLogicalChild(_layoutRoot);
+                RemoveVisualChild(_layoutRoot);
+                _layoutRoot = value;
+                AddLogicalChild(value);
+                AddVisualChild(value);
+                InvalidateMeasure();
+            }
+        }
 
-        public ObservableCollection<AutoHideGroup> AutoHideGroups { get; } = new ObservableCollection<AutoHideGroup>();
+        public ObservableCollection<AutoHideGroup> AutoHideGroups { get; }
+
+        protected override IEnumerator LogicalChildren => Groups.GetEnumerator();
+
+        // Control's own measure and arrange give the one visual child the whole area.
+        protected override int VisualChildrenCount => LayoutRoot == null ? 0 : 1;
+
+        protected override Visual GetVisualChild(int index) => LayoutRoot;
+
+        private IEnumerable<BaseLayoutItem> Groups =>
+            new BaseLayoutItem[] { LayoutRoot }.Concat(AutoHideGroups).Where(item => item != null);
 
         /// <summary>
         /// Every group and panel of the layout root and the auto-hide groups, each before its items.
         /// </summary>
         public BaseLayoutItem[] GetItems()
         {
-            return new BaseLayoutItem[] { LayoutRoot }.Concat(AutoHideGroups).Where(item => item != null)
-                .SelectMany(WithItems).ToArray();
+            return Groups.SelectMany(WithItems).ToArray();
         }
 
         internal bool OnDockItemHiding(BaseLayoutItem item)
