@@ -75,7 +75,7 @@ namespace TalraLio.Module.TaskCreation
                     args => args.Task?.TaskType == 2 && (args.Task?.Status?.Id != PelriRo.DictationState.Archived));
             eventAggregator.GetEvent<NewTaskEvent>()
                 .Subscribe(OnCreateTask, threadOptionProvider.UserInterface, true,
-                    args => args.TaskType == TaskType.Dictation);
+                    args => args.TaskType == TaskType.Now);
         }
 
         private void OnLogin(LoggedInEventArgs args)
@@ -198,7 +198,7 @@ namespace TalraLio.Module.TaskCreation
                 // Otherwise the window loads with null options.
                 if ((_session.SessionInfo.UserInfo.UserRole & UserRoleMask.CanUseNow) != 0)
                 {
-                    taskOptions = _taskService.GetTaskOptions(TaskType.Dictation, _session.SessionInfo.UserInfo.UserId);
+                    taskOptions = _taskService.GetTaskOptions(TaskType.Now, _session.SessionInfo.UserInfo.UserId);
                 }
 
                 var loadEventArgs = new TaskWindowLoadEventArgs(_clientApplication, NowTaskAction.Create, null,

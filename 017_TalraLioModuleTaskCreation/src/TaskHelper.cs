@@ -42,7 +42,7 @@ namespace TalraLio.Module.TaskCreation
 
                 // taskOptions comes back through the out parameter and is handed to the view model
                 // factory below, so the task and its options stay paired.
-                var task = _taskService.Create(TaskType.Dictation, out var taskOptions, parameters);
+                var task = _taskService.Create(TaskType.Now, out var taskOptions, parameters);
 
                 //  commit and update task locally, grab the ID to force save to DB
                 var now = _dateTimeWrapper.Now;

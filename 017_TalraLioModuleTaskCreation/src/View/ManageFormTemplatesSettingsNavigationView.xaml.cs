@@ -15,8 +15,9 @@ namespace TalraLio.Module.TaskCreation.View
         /// Prism uses the ViewSortHint value to order this view among the other views registered in
         /// the same region.
         /// </summary>
-        public ManageFormTemplatesSettingsNavigationView()
+        public ManageFormTemplatesSettingsNavigationView(IManageFormTemplatesSettingsNavigationViewModel viewModel)
         {
+            DataContext = viewModel;
             InitializeComponent();
         }
 

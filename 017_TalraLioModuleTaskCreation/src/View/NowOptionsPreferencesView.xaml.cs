@@ -1,5 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
+using TalraLio.Module.TaskCreation.Interfaces;
 
 namespace TalraLio.Module.TaskCreation.View
 {
@@ -11,8 +12,9 @@ namespace TalraLio.Module.TaskCreation.View
         /// <summary>
         /// This view has no code-behind logic beyond loading its XAML.
         /// </summary>
-        public NowOptionsPreferencesView()
+        public NowOptionsPreferencesView(INowOptionsPreferencesViewModel viewModel)
         {
+            DataContext = viewModel;
             InitializeComponent();
         }
     }

@@ -13,8 +13,9 @@ namespace TalraLio.Module.TaskCreation.View
         /// Toolbar view for starting a new task; the sort hint places it among other toolbar views,
         /// and all behaviour lives in the XAML.
         /// </summary>
-        public NowToolbarView()
+        public NowToolbarView(INowToolbarViewModel viewModel)
         {
+            DataContext = viewModel;
             InitializeComponent();
         }
     }

@@ -285,8 +285,8 @@ namespace TalraLio.Module.TaskCreation.ViewModel
             {
                 Title = Resources.AppTitle,
                 MessageType = MessageType.Error,
-                Caption = Resources.DeleteFormTemplateConfirmationContent,
-                Content = Resources.DeleteFormTemplateConfirmationTitle
+                Caption = Resources.DeleteFormTemplateConfirmationTitle,
+                Content = Resources.DeleteFormTemplateConfirmationContent
             };
 
             // Starts as true, so if the callback never runs the deletion goes ahead.

@@ -277,6 +277,7 @@ namespace TalraLio.Module.TaskCreation.ViewModel
                                    args.TaskViewModel.Status == PelriRo.DictationState.Draft;
             Context = _contextFactory.Create(args.Action, contextCreating);
             Context.TaskLoaded += OnTaskUpdated;
+            Visibility = Visibility.Visible;
 
             SetupNotification(_taskSource);
 
@@ -445,9 +446,9 @@ namespace TalraLio.Module.TaskCreation.ViewModel
                     _context.Send();
                     VerifySaveAndClose(SelectedState);
                 }
-                else if (PageViewControl.CurrentPage.ValidationError == NowError.PageValidationFailed)
+                else if (PageViewControl.CurrentPage.ValidationError != NowError.None)
                 {
-                    _notificationService.RaiseNotification(NowErrorLookup.GetNotification(NowError.PageValidationFailed));
+                    _notificationService.RaiseNotification(NowErrorLookup.GetNotification(PageViewControl.CurrentPage.ValidationError));
                     PageViewControl.CurrentPage.ValidationError = NowError.None;
                 }
             }
@@ -630,6 +631,7 @@ namespace TalraLio.Module.TaskCreation.ViewModel
 
             TearDownInterationRequests();
 
+            Visibility = Visibility.Hidden;
             HideView();
 
             _notificationSubToken?.Dispose();
@@ -930,7 +932,7 @@ namespace TalraLio.Module.TaskCreation.ViewModel
             }
         }
 
-        public Visibility Visibility { get; set; }
+        public Visibility Visibility { get; set; } = Visibility.Hidden;
 
         public INowContext Context
         {

@@ -1,11 +1,19 @@
 // Stands in for Prism 5's Microsoft.Practices.Prism.Regions.RegionManager.
 using System;
+using System.Linq;
 using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Markup;
+using System.Windows.Media;
+
+[assembly: XmlnsDefinition("http://www.codeplex.com/prism", "Microsoft.Practices.Prism.Regions")]
 
 namespace Microsoft.Practices.Prism.Regions
 {
     /// <summary>
-    /// Region manager that keeps view registrations in a region view registry.
+    /// Region manager that keeps view registrations in a region view registry. A content control
+    /// named as a region (RegionName) shows the region's first view once it is loaded, made by the
+    /// region manager set on it or on an element above it.
     /// </summary>
     public class RegionManager : IRegionManager
     {
@@ -14,6 +22,9 @@ namespace Microsoft.Practices.Prism.Regions
         /// </summary>
         public static readonly DependencyProperty RegionManagerProperty = DependencyProperty.RegisterAttached(
             "RegionManager", typeof(IRegionManager), typeof(RegionManager));
+
+        public static readonly DependencyProperty RegionNameProperty = DependencyProperty.RegisterAttached(
+            "RegionName", typeof(string), typeof(RegionManager), new PropertyMetadata(null, OnRegionNameChanged));
 
         private readonly IRegionViewRegistry _regionViewRegistry;
 
@@ -31,6 +42,34 @@ namespace Microsoft.Practices.Prism.Regions
         public static void SetRegionManager(DependencyObject target, IRegionManager value)
         {
             target.SetValue(RegionManagerProperty, value);
+        }
+
+        public static string GetRegionName(DependencyObject target)
+        {
+            return (string)target.GetValue(RegionNameProperty);
+        }
+
+        public static void SetRegionName(DependencyObject target, string regionName)
+        {
+            target.SetValue(RegionNameProperty, regionName);
+        }
+
+        private static void OnRegionNameChanged(DependencyObject target, DependencyPropertyChangedEventArgs args)
+        {
+            if (target is ContentControl region)
+            {
+                region.Loaded += (sender, loaded) =>
+                {
+                    for (var element = (DependencyObject)region; element != null && region.Content == null;
+                         element = LogicalTreeHelper.GetParent(element) ?? (element is Visual visual ? VisualTreeHelper.GetParent(visual) : null))
+                    {
+                        if (element.GetValue(RegionManagerProperty) is RegionManager manager)
+                        {
+                            region.Content = manager._regionViewRegistry.GetContents(GetRegionName(region)).FirstOrDefault();
+                        }
+                    }
+                };
+            }
         }
     }
 }

@@ -42,7 +42,12 @@ namespace TalraLio.Tests.Modules
         public event EventHandler<ConnectionStatusChangedArgs> ConnectionStatusChanged;
         public event Action<object> RightsModified;
 
-        public T GetService<T>() => (T)(this is T ? this : (object)Services);
+        /// <summary>
+        /// More of the client's services, asked for before Services.
+        /// </summary>
+        public object Host { get; set; }
+
+        public T GetService<T>() => (T)(this is T ? this : Host is T ? Host : (object)Services);
         public void Connect(ConnectionStatus status) => ConnectionStatusChanged?.Invoke(this, new ConnectionStatusChangedArgs(status));
         public void ChangeRights() => RightsModified?.Invoke(this);
         public bool UserHasRight(Guid right) => Rights.Contains(right);
@@ -51,7 +56,7 @@ namespace TalraLio.Tests.Modules
         public User GetUser(Guid userId, bool refresh) => GetUser(userId);
         public bool UserHasSubsetOfRights(IEnumerable<Guid> rights) => rights.All(UserHasRight);
 
-        public ThreadOption UserInterface => ThreadOption.PublisherThread;
+        public ThreadOption UserInterface { get; set; } = ThreadOption.PublisherThread;
         public ThreadOption Publisher => ThreadOption.PublisherThread;
         public int Delay => 0;
         public DateTime Now => DateTime.Now;

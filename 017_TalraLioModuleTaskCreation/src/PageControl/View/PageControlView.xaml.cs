@@ -13,8 +13,9 @@ namespace TalraLio.Module.TaskCreation.PageControl.View
         /// <summary>
         /// Hosts the page views; behaviour lives in PageControlViewModel.
         /// </summary>
-        public PageControlView()
+        public PageControlView(IPageControlViewModel viewModel)
         {
+            DataContext = viewModel;
             InitializeComponent();
         }
     }

@@ -244,10 +244,8 @@ namespace TalraLio.Module.TaskCreation.Pages.ViewModel
                                      _rightsService.UserHasRight(PelriRo.UserRights.OverrideSubmittedBy);
 
             _canEditTitleField = _rightsService.UserHasRight(PelriRo.UserRights.ManuallyEditNowTaskTitle);
-            // Here both ReadOnly and Enabled are set to the negation of the edit right. The
-            // constructor sets IsEnabled to the edit right itself, so the two places leave the
-            // field in different states.
-            TaskTitleField.IsReadOnly = TaskTitleField.IsEnabled = !_canEditTitleField;
+            TaskTitleField.IsReadOnly = !_canEditTitleField;
+            TaskTitleField.IsEnabled = _canEditTitleField;
 
             // In triage the title stays visible even without the edit right.
             _canShowTitleField = _canEditTitleField || _context.Mode.RequiresTriage;
@@ -448,7 +446,8 @@ namespace TalraLio.Module.TaskCreation.Pages.ViewModel
             {
                 TaskTitleField.DefaultValue = task.Title;
                 TaskTitleField.SetDefaultIfNecessary(true);
-                TaskTitleField.IsReadOnly = TaskTitleField.IsEnabled = !_canEditTitleField;
+                TaskTitleField.IsReadOnly = !_canEditTitleField;
+                TaskTitleField.IsEnabled = _canEditTitleField;
 
                 RequestedByField.DefaultValue = task.AuthorName;
                 RequestedByField.SetDefaultIfNecessary(true);
@@ -626,10 +625,6 @@ namespace TalraLio.Module.TaskCreation.Pages.ViewModel
                 ConfigureSubmittedByField();
 
                 WorkTypeField.SelectedItemUpdated += OnWorkTypeChanged;
-
-                // This handler is also added again after the if/else, so in detail mode
-                // SizeChanged runs twice for each resize. Close removes only one of the two.
-                DeadlineFields.SizeChanged += SizeChanged;
 
                 RequestedDeadlineField.DateUpdated += OnRequestedDeadlineChanged;
 

@@ -1,0 +1,89 @@
+using System;
+using System.Linq;
+using System.Windows;
+using TalraLio.Client.API.Model;
+using TalraLio.Client.Common.Infrastructure.Events;
+using TalraLio.Client.Infrastructure.Events;
+using TalraLio.Module.TaskCreation;
+using TalraLio.Module.TaskCreation.Events;
+using TalraLio.Module.TaskCreation.Interfaces;
+using TalraLio.Module.TaskCreation.Models;
+using TalraLio.Module.TaskCreation.Pages.ViewModel;
+using TalraLio.Module.TaskCreation.ViewModel;
+using TalraLio.NetCommon;
+using Xunit;
+using Task = TalraLio.Client.API.Model.Task;
+
+namespace TalraLio.Tests.TaskCreation
+{
+    /// <summary>
+    /// Creating and opening Now tasks, from the toolbar and the client's events to the task window.
+    /// </summary>
+    public class NowTaskTests
+    {
+        [Fact]
+        public void ToolbarCreatesATaskThroughTheWindowAndSendsItWithTheFormAnswers()
+        {
+            var host = new TaskCreationHost();
+            host.AddWorkType("Letter");
+            var window = host.Resolve<ITaskWindowViewModel>();
+            var toolbar = host.Resolve<INowToolbarViewModel>();
+            var loads = host.Watch<TaskWindowLoadEvent, TaskWindowLoadEventArgs>();
+            host.Events.GetEvent<LoggedInEvent>().Publish(new LoggedInEventArgs());
+
+            toolbar.CreateNowTaskCommand.Execute(null);
+            host.Pump();
+
+            Assert.Equal(NowTaskAction.Create, loads.Single().Action);
+            Assert.Same(host.Options, loads.Single().TaskOptions);
+            Assert.Equal(Visibility.Visible, host.Visibility);
+            var details = Assert.IsType<TaskDetailsPageViewModel>(window.PageViewControl.CurrentPage);
+            Assert.Equal("Letter", details.WorkTypeField.SelectedItem.DisplayName);
+
+            window.NextCommand.Execute(null);
+            host.Pump();
+
+            var parameters = Assert.Single(host.Created);
+            Assert.Equal(TalraLio.Core.DictationSource.Now, parameters.Source);
+            Assert.True(window.Context.Task.IsNew);
+            var form = Assert.IsType<FormPageViewModel>(window.PageViewControl.CurrentPage);
+            host.WaitFor(() => form.ShowForm);
+            form.SectionViewModels.Last().FormFields.First().CurrentValue = "Acme";
+
+            window.NextCommand.Execute(null);
+            host.Pump();
+
+            Assert.Equal("Acme", host.Committed.Last().CustomAttributes["Client"]);
+            Assert.Equal(Visibility.Hidden, window.Visibility);
+        }
+
+        [Fact]
+        public void OpenTaskEventOpensNowTasksInTheirModeAndRefusesAMismatchedDeadline()
+        {
+            var host = new TaskCreationHost();
+            var workType = host.AddWorkType("Letter");
+            host.Resolve<INowTaskManager>();
+            host.Events.GetEvent<LoggedInEvent>().Publish(new LoggedInEventArgs());
+            var loads = host.Watch<TaskWindowLoadEvent, TaskWindowLoadEventArgs>();
+            var notices = host.Watch<NotificationEvent, Microsoft.Practices.Prism.Interactivity.InteractionRequest.INotification>();
+            Task NowTask() => new Task { Id = Guid.NewGuid(), TaskType = (int)TaskType.Now, Status = new Status(), Author = host.CurrentUser.UserGuid };
+
+            host.Events.GetEvent<OpenTaskEvent>().Publish(new OpenTaskEventArgs { Task = NowTask() });
+            var opened = NowTask();
+            opened.WorkTypeId = workType.Id;
+            host.Events.GetEvent<OpenTaskEvent>().Publish(new OpenTaskEventArgs { Task = opened });
+            var archived = NowTask();
+            archived.Status.Id = PelriRo.DictationState.Archived;
+            host.Events.GetEvent<OpenTaskEvent>().Publish(new OpenTaskEventArgs { Task = archived });
+            var missed = NowTask();
+            missed.DeadlineInformation = new[] { new DeadlineInformation { StateId = Guid.NewGuid() } };
+            host.Events.GetEvent<OpenTaskEvent>().Publish(new OpenTaskEventArgs { Task = missed });
+            host.Pump();
+
+            Assert.Equal(new[] { NowTaskAction.OpenTriage, NowTaskAction.Open }, loads.Select(load => load.Action).ToArray());
+            Assert.True(loads.All(load => load.TaskViewModel.OpenLocally && load.TaskOptions == host.Options));
+            Assert.Equal("Letter", loads[1].TaskViewModel.WorkType.Name);
+            Assert.Equal("Deadline State Id Not Available For Task", ((Client.Common.Infrastructure.Interaction.Models.DetailedNotification)notices.Single()).Caption);
+        }
+    }
+}
