@@ -143,7 +143,13 @@ namespace TalraLio.Tests.AddIns
         public bool OpenLocally { get; set; }
         public List<string> Calls { get; } = new List<string>();
         public void Update() => Calls.Add(nameof(Update));
-        public void SaveChanges() => Calls.Add(nameof(SaveChanges));
+        public Exception SaveFailure { get; set; }
+        public void SaveChanges()
+        {
+            Calls.Add(nameof(SaveChanges));
+            if (SaveFailure != null) throw SaveFailure;
+        }
+
         public void SaveAndDelete() => Calls.Add(nameof(SaveAndDelete));
         public void StartTimeCapture() => Calls.Add(nameof(StartTimeCapture));
         public void StopTimeCapture() => Calls.Add(nameof(StopTimeCapture));

@@ -31,6 +31,9 @@ namespace TalraLio.Client.Forms.ViewModels
 
         public Action<IMultipleChoiceFormField<T>> FieldOptionsUpdated { get; set; }
 
+        /// <summary>
+        /// Choosing an option (not clearing the choice) calls SelectedItemUpdated.
+        /// </summary>
         public T SelectedItem
         {
             get { return _selectedItem; }
@@ -38,7 +41,10 @@ namespace TalraLio.Client.Forms.ViewModels
             {
                 _selectedItem = value;
                 CurrentValue = value?.DisplayName;
-                SelectedItemUpdated?.Invoke(value);
+                if (value != null)
+                {
+                    SelectedItemUpdated?.Invoke(value);
+                }
             }
         }
 

@@ -1,0 +1,115 @@
+using System;
+using System.Linq;
+using TalraLio.Client.API.Model;
+using TalraLio.Client.Common.Infrastructure.Events;
+using TalraLio.Client.Common.Infrastructure.FormFieldOptions;
+using TalraLio.Client.Common.Infrastructure.Interaction;
+using TalraLio.Client.Common.Infrastructure.Interaction.Models;
+using TalraLio.Client.Forms.Validation;
+using TalraLio.Client.Infrastructure.Commands;
+using TalraLio.Client.Infrastructure.Events;
+using TalraLio.Module.TaskCreation.Context;
+using TalraLio.Module.TaskCreation.Events;
+using TalraLio.Module.TaskCreation.Interfaces;
+using TalraLio.Module.TaskCreation.Models;
+using TalraLio.Module.TaskCreation.PageControl;
+using TalraLio.Module.TaskCreation.Pages.ViewModel;
+using TalraLio.Module.TaskCreation.ViewModel;
+using TalraLio.NetCommon;
+using TalraLio.Tests.AddIns;
+using Xunit;
+using Task = TalraLio.Client.API.Model.Task;
+
+namespace TalraLio.Tests.TaskCreation
+{
+    /// <summary>
+    /// The task window's pages: the page control, the task-details page and the window's rules
+    /// around them.
+    /// </summary>
+    public class TaskPagesTests
+    {
+        [Fact]
+        public void PageControlStepsThroughTheDetailsAndFormPagesOfANewTask()
+        {
+            var host = new TaskCreationHost();
+            var task = new TaskModel { WorkTypeList = { host.AddWorkType("Letter") } };
+            var pages = host.Resolve<IPageControlViewModel>();
+            var context = host.Resolve<IContextFactory>().Create(NowTaskAction.Create, true);
+
+            pages.Initialise(context, host.Options);
+            host.Pump();
+            var title = pages.CurrentPageTitle;
+            context.Load(task);
+            Assert.True(pages.MoveNext());
+            var form = Assert.IsType<FormPageViewModel>(pages.CurrentPage);
+            host.WaitFor(() => form.ShowForm);
+
+            Assert.Equal("Now Task Creation", title);
+            Assert.True(pages.AtEnd);
+            Assert.False(pages.MoveNext());
+            Assert.False(pages.AllPagesValid(new ValidationContext(null)));
+            form.SectionViewModels.Last().FormFields.First().CurrentValue = "Acme";
+            Assert.True(pages.AnyPageModified());
+            Assert.True(pages.AllPagesValid(new ValidationContext(null)));
+            pages.Close(false);
+            Assert.Null(pages.CurrentPage);
+
+            pages.Initialise(host.Resolve<IContextFactory>().Create(NowTaskAction.Open, false), host.Options);
+            Assert.IsType<OpenTaskPageViewModel>(pages.CurrentPage);
+            Assert.True(pages.AtEnd);
+        }
+
+        [Fact]
+        public void DetailsPageEnablesTheTitleForTheEditRightAndWatchesTheDeadlineFieldsOnce()
+        {
+            var host = new TaskCreationHost(UserRole.Secretary);
+            host.Session.Rights.Add(PelriRo.UserRights.ManuallyEditNowTaskTitle);
+            var opened = (TaskDetailsPageViewModel)host.Resolve<ITaskDetailsPageViewModel>();
+            var context = host.Resolve<IContextFactory>().Create(NowTaskAction.Open, false);
+
+            opened.Initialise(context, host.Options);
+            context.Load(new TaskModel { Title = "Lease", Workflow = new Choice(), Priority = new Choice() }, false);
+            var loaded = opened.TaskTitleField.IsEnabled && !opened.TaskTitleField.IsReadOnly;
+            host.Session.ChangeRights();
+            var created = (TaskDetailsPageViewModel)host.Resolve<ITaskDetailsPageViewModel>();
+            created.Initialise(host.Resolve<IContextFactory>().Create(NowTaskAction.Create, true), host.Options);
+
+            Assert.True(loaded);
+            Assert.True(opened.TaskTitleField.IsEnabled && !opened.TaskTitleField.IsReadOnly);
+            Assert.Single(created.DeadlineFields.SizeChanged.GetInvocationList());
+        }
+
+        [Fact]
+        public void WindowTellsTheUserWhyAPageIsInvalidAndLetsTheAppShutDownWhenClosed()
+        {
+            var host = new TaskCreationHost(UserRole.Secretary);
+            host.Session.Rights.Add(PelriRo.UserRights.OverrideSubmittedBy);
+            host.AddWorkType("Letter");
+            var window = host.Resolve<ITaskWindowViewModel>();
+            var shutdown = new BeginShutdownEventArgs();
+            Assert.True(GlobalClientCommands.CloseCommand.CanExecute(shutdown));
+            host.UpdateTasks(new Task());
+
+            host.Events.GetEvent<TaskWindowLoadEvent>().Publish(new TaskWindowLoadEventArgs(TalraLioApplication.Now, NowTaskAction.Create, null, host.Options));
+            var details = (TaskDetailsPageViewModel)window.PageViewControl.CurrentPage;
+            var submitter = new UserSearchFieldOption { Id = Guid.NewGuid(), DisplayName = "Sam Typist" };
+            details.AuthorField.SearchItemSelected(new UserSearchFieldOption { Id = host.CurrentUser.UserGuid, DisplayName = "Alex Author" });
+            details.OverrideSubmittedByField.SearchUpdated(details.OverrideSubmittedByField, submitter);
+            host.Pump();
+            window.NextCommand.Execute(null);
+            var form = (FormPageViewModel)window.PageViewControl.CurrentPage;
+            host.WaitFor(() => form.ShowForm);
+            form.SectionViewModels.Last().FormFields.First().CurrentValue = "Acme";
+            details.OverrideSubmittedByField.Clear();
+            host.Session.ChangeRights();
+            var raised = host.Resolve<INotificationService>().NotificationRequest;
+            DetailedNotification shown = null;
+            raised.Raised += (sender, args) => shown = (DetailedNotification)args.Context;
+            window.NextCommand.Execute(null);
+
+            Assert.Equal(submitter.Id, host.Created.Single().SubmittedBy);
+            Assert.Equal("Submitted By User No Rights To Task Work Type", shown.Caption);
+            Assert.DoesNotContain(host.Committed, task => task.CustomAttributes.ContainsKey("Client"));
+        }
+    }
+}
