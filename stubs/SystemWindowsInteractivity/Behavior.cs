@@ -1,10 +1,30 @@
-// Stand-in for System.Windows.Interactivity.Behavior<T> of the Blend SDK: the base of a behaviour
-// attached to one element of type T. The WPF host that attaches behaviours is not rebuilt here.
+// Stand-in for System.Windows.Interactivity.Behavior and Behavior<T> of the Blend SDK: a behaviour
+// attached to one element (of type T) through Interaction.Behaviors, told when it is attached and
+// when it is detached.
 namespace System.Windows.Interactivity
 {
-    public abstract class Behavior<T> : DependencyObject where T : DependencyObject
+    public abstract class Behavior : DependencyObject
     {
-        protected T AssociatedObject { get; }
+        internal abstract void Attach(DependencyObject associatedObject);
+
+        internal abstract void Detach();
+    }
+
+    public abstract class Behavior<T> : Behavior where T : DependencyObject
+    {
+        protected T AssociatedObject { get; private set; }
+
+        internal override void Attach(DependencyObject associatedObject)
+        {
+            AssociatedObject = (T)associatedObject;
+            OnAttached();
+        }
+
+        internal override void Detach()
+        {
+            OnDetaching();
+            AssociatedObject = null;
+        }
 
         protected virtual void OnAttached()
         {
