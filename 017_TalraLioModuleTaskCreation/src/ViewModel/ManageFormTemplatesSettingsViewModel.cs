@@ -98,7 +98,7 @@ namespace TalraLio.Module.TaskCreation.ViewModel
 
             // Seeds the offline flag from the current state, since the status event only reports
             // later changes.
-            this._isDisconnected = session.SessionInfo.State != States.State.Connected;
+            this._isDisconnected = session.SessionInfo.State != States.State.Up;
             session.ConnectionStatusChanged += this.Session_ConnectionStatusChanged;
             this._loggerService = session.GetService<ILoggerService>();
             Modified = false;

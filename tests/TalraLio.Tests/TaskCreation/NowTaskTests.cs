@@ -58,6 +58,33 @@ namespace TalraLio.Tests.TaskCreation
         }
 
         [Fact]
+        public void ToolbarRefusesUsersWhoMayNotCreateOfflineOrWithoutTheRight()
+        {
+            var host = new TaskCreationHost(UserRole.Secretary);
+            var toolbar = host.Resolve<INowToolbarViewModel>();
+            var created = host.Watch<NewTaskEvent, NewTaskEventArgs>();
+            var notices = host.Watch<NotificationEvent, Microsoft.Practices.Prism.Interactivity.InteractionRequest.INotification>();
+            host.Events.GetEvent<LoggedInEvent>().Publish(new LoggedInEventArgs());
+            host.Pump();
+
+            host.Session.Connect(Client.API.ConnectionStatus.Disconnected);
+            toolbar.CreateNowTaskCommand.Execute(null);
+            host.Events.GetEvent<DisableClientFeatureEvent>().Publish(new DisableClientFeatureEventArgs { Features = ClientFeatures.NowTaskCreation });
+            host.Pump();
+            var disabled = !toolbar.CreateNowTaskCommand.CanExecute(null);
+            host.MayCreateNowTasks = false;
+            host.Session.ChangeRights();
+            toolbar.CreateNowTaskCommand.Execute(null);
+
+            Assert.Empty(created);
+            Assert.True(disabled);
+            Assert.False(toolbar.CanCreateNowTask);
+            Assert.Equal(new[] { "No Author Mode", "Not Authorised" },
+                notices.Cast<Client.Common.Infrastructure.Interaction.Models.DetailedNotification>().Select(notice => notice.Caption).ToArray());
+            Assert.Equal("Now Error", notices[0].Title);
+        }
+
+        [Fact]
         public void OpenTaskEventOpensNowTasksInTheirModeAndRefusesAMismatchedDeadline()
         {
             var host = new TaskCreationHost();

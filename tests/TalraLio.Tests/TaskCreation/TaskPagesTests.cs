@@ -5,6 +5,7 @@ using TalraLio.Client.Common.Infrastructure.Events;
 using TalraLio.Client.Common.Infrastructure.FormFieldOptions;
 using TalraLio.Client.Common.Infrastructure.Interaction;
 using TalraLio.Client.Common.Infrastructure.Interaction.Models;
+using TalraLio.Client.Forms;
 using TalraLio.Client.Forms.Validation;
 using TalraLio.Client.Infrastructure.Commands;
 using TalraLio.Client.Infrastructure.Events;
@@ -57,6 +58,32 @@ namespace TalraLio.Tests.TaskCreation
             pages.Initialise(host.Resolve<IContextFactory>().Create(NowTaskAction.Open, false), host.Options);
             Assert.IsType<OpenTaskPageViewModel>(pages.CurrentPage);
             Assert.True(pages.AtEnd);
+        }
+
+        [Fact]
+        public void FormPageSavesTheAnswersAsANamedFormTemplate()
+        {
+            var host = new TaskCreationHost();
+            var workType = host.AddWorkType("Letter");
+            var window = host.Resolve<ITaskWindowViewModel>();
+            host.Events.GetEvent<TaskWindowLoadEvent>().Publish(new TaskWindowLoadEventArgs(TalraLioApplication.Now, NowTaskAction.Create, null, host.Options));
+            host.Pump();
+            window.NextCommand.Execute(null);
+            var form = (FormPageViewModel)window.PageViewControl.CurrentPage;
+            host.WaitFor(() => form.ShowForm);
+            form.SectionViewModels.Last().FormFields.First().CurrentValue = "Acme";
+
+            window.SaveFormTemplateCommand.Execute(null);
+            var input = (UserInputNotification)host.Raised.Single();
+            var blank = input.ValidationCallback("use blank form");
+            var saved = input.ValidationCallback(" Acme letters ");
+            var again = input.ValidationCallback("ACME LETTERS");
+
+            Assert.Equal(new[] { false, true, false }, new[] { blank, saved, again });
+            var template = FormTemplateStore.Templates.Single(stored => stored.AuthorId == host.CurrentUser.UserGuid);
+            Assert.Equal("Acme letters", template.Reference.FormTemplateName);
+            Assert.Equal(workType.Id, template.WorkTypeId);
+            Assert.Equal("Acme", template.Answers["Client"]);
         }
 
         [Fact]

@@ -97,7 +97,7 @@ namespace TalraLio.Module.TaskCreation.Pages.ViewModel
             session.ConnectionStatusChanged += (OnConnectionStatusChanged);
             // Offline counts as connected at start-up. Later status changes count only Up as
             // connected.
-            IsConnected = session.SessionInfo.State == State.Authenticated || session.SessionInfo.State == State.Offline;
+            IsConnected = session.SessionInfo.State == State.Up || session.SessionInfo.State == State.Offline;
         }
 
         private void OnConnectionStatusChanged(object sender, ConnectionStatusChangedArgs args)

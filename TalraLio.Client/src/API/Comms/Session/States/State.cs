@@ -1,14 +1,11 @@
 namespace TalraLio.Client.API.Comms.Session.States
 {
     /// <summary>
-    /// Where the session stands: connecting, connected to the server, signed in, up and running, or working
-    /// offline.
+    /// Where the session stands: connecting, up (connected and signed in), or working offline.
     /// </summary>
     public enum State
     {
         Connecting,
-        Connected,
-        Authenticated,
         Up,
         Offline
     }
