@@ -80,7 +80,12 @@ namespace TalraLio.Tests.TaskCreation
             var again = input.ValidationCallback("ACME LETTERS");
 
             Assert.Equal(new[] { false, true, false }, new[] { blank, saved, again });
-            var template = FormTemplateStore.Templates.Single(stored => stored.AuthorId == host.CurrentUser.UserGuid);
+            StoredFormTemplate template;
+            lock (FormTemplateStore.Templates)
+            {
+                template = FormTemplateStore.Templates.Single(stored => stored.AuthorId == host.CurrentUser.UserGuid);
+            }
+
             Assert.Equal("Acme letters", template.Reference.FormTemplateName);
             Assert.Equal(workType.Id, template.WorkTypeId);
             Assert.Equal("Acme", template.Answers["Client"]);

@@ -7,6 +7,7 @@ using TalraLio.Client.Common.Infrastructure.Events;
 using TalraLio.Client.Common.Infrastructure.FormFieldOptions;
 using TalraLio.Client.Common.Infrastructure.Interaction.Models;
 using TalraLio.Client.Forms;
+using TalraLio.Client.Forms.Interfaces;
 using TalraLio.Module.TaskCreation.Interfaces;
 using TalraLio.Module.TaskCreation.ViewModel;
 using TalraLio.NetCommon;
@@ -26,18 +27,25 @@ namespace TalraLio.Tests.TaskCreation
             var workType = host.AddWorkType("Letter");
             var author = Guid.NewGuid();
             var template = new FormTemplateRef { Id = Guid.NewGuid(), FormTemplateName = "Standard" };
-            FormTemplateStore.Templates.Add(new StoredFormTemplate { Reference = template, AuthorId = author, WorkTypeId = workType.Id, FormId = workType.FormId.Value });
+            lock (FormTemplateStore.Templates)
+            {
+                FormTemplateStore.Templates.Add(new StoredFormTemplate { Reference = template, AuthorId = author, WorkTypeId = workType.Id, FormId = workType.FormId.Value });
+            }
+
             var page = (ManageFormTemplatesSettingsViewModel)host.Resolve<IManageFormTemplatesSettingsViewModel>();
+            var loads = 0;
+            page.OnSearchUpdated += (sender, args) => loads++;
 
             page.AuthorField.SearchItemSelected(new UserSearchFieldOption { Id = author });
+            host.WaitFor(() => loads == 1);
             page.WorkTypeField.SelectedItem = page.WorkTypeField.Items.Single();
-            host.WaitFor(() => page.FormTemplates.Count == 1);
+            host.WaitFor(() => loads == 2 && page.FormTemplates.Count == 1);
             page.DeleteCommand.Execute(template.Id);
             host.Session.Connect(ConnectionStatus.Disconnected);
             var offline = new SaveSettingsEventArgs();
             page.SaveCommand.Execute(offline);
             host.Session.Connect(ConnectionStatus.Up);
-            host.WaitFor(() => page.FormTemplates.Count == 1);
+            host.WaitFor(() => loads == 3 && page.FormTemplates.Count == 1);
             page.DeleteCommand.Execute(template.Id);
             page.SaveCommand.Execute(new SaveSettingsEventArgs());
 
@@ -45,7 +53,7 @@ namespace TalraLio.Tests.TaskCreation
             var confirmation = (DetailedConfirmation)host.Raised.Last();
             Assert.Equal(new[] { "Delete form", "Are you sure you want to delete the selected basic forms?" },
                 new[] { confirmation.Caption, confirmation.Content });
-            Assert.DoesNotContain(FormTemplateStore.Templates, stored => stored.Reference == template);
+            Assert.Empty(host.Resolve<IFormTemplateController>().GetFormTemplateInfo(author, workType.Id, workType.FormId.Value));
             Assert.False(page.Modified);
         }
 
