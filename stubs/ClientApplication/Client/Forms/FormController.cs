@@ -1,4 +1,6 @@
-// Stand-in for the client application's FormController: makes the current form from its definition (through the form data provider) and the task's answers, validates it, and keeps form templates in the template store.
+// Stand-in for the client application's FormController: makes the current form from its definition
+// (through the form data provider) and the task's answers, validates it, and keeps form templates
+// in the template store.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

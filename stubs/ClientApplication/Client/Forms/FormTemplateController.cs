@@ -1,4 +1,5 @@
-// Stand-in for the client application's FormTemplateController: lists and deletes the form templates of the template store.
+// Stand-in for the client application's FormTemplateController: lists and deletes the form
+// templates of the template store.
 using System;
 using System.Collections.Generic;
 using System.Linq;

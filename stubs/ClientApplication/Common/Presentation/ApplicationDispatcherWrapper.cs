@@ -1,4 +1,5 @@
-// Stand-in for the client application's ApplicationDispatcherWrapper: runs actions through the application's dispatcher.
+// Stand-in for the client application's ApplicationDispatcherWrapper: runs actions through the
+// application's dispatcher.
 using System;
 using System.Windows.Threading;
 

@@ -1,4 +1,5 @@
-// Stand-in for the client application's CancellationTokenProvider: makes tokens over a CancellationTokenSource.
+// Stand-in for the client application's CancellationTokenProvider: makes tokens over a
+// CancellationTokenSource.
 namespace TalraLio.Common.Threading
 {
     public class CancellationTokenProvider : ICancellationTokenProvider

@@ -1,4 +1,5 @@
-// Stand-in for the client application's NotifyUnlockHelper: closes the open task when an update shows it moved on elsewhere.
+// Stand-in for the client application's NotifyUnlockHelper: closes the open task when an update
+// shows it moved on elsewhere.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,5 @@
-// Stand-in for the client application's NowTaskNotification: shows Now task notifications through the notification service unless they are off.
+// Stand-in for the client application's NowTaskNotification: shows Now task notifications through
+// the notification service unless they are off.
 using TalraLio.Client.Common.Infrastructure.Interaction;
 using TalraLio.Client.Common.Infrastructure.Interaction.Models;
 

@@ -1,4 +1,5 @@
-// Stand-in for the client application's PersistedAuthorDataProvider: keeps a secretary's last author as a local user setting.
+// Stand-in for the client application's PersistedAuthorDataProvider: keeps a secretary's last
+// author as a local user setting.
 using TalraLio.Client.API;
 using TalraLio.Client.API.Services.Interfaces;
 using TalraLio.Client.Common.Infrastructure.FormFieldOptions;

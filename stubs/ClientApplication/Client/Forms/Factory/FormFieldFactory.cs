@@ -1,4 +1,5 @@
-// Stand-in for the client application's FormFieldFactory: makes the task-detail fields, whose options come from the task service, and the fields of forms.
+// Stand-in for the client application's FormFieldFactory: makes the task-detail fields, whose
+// options come from the task service, and the fields of forms.
 using System;
 using System.Linq;
 using TalraLio.Client.API;

@@ -1,4 +1,5 @@
-// Stand-in for the client application's IFormFieldUpdaterProvider: provides field updaters; no caller in this code uses it.
+// Stand-in for the client application's IFormFieldUpdaterProvider: provides field updaters; no
+// caller in this code uses it.
 namespace TalraLio.Client.Forms.Updater
 {
     public interface IFormFieldUpdaterProvider

@@ -1,4 +1,5 @@
-// Stand-in for the client application's ProfilingFieldUpdater: reloads the registered fields for an author, then reports completion.
+// Stand-in for the client application's ProfilingFieldUpdater: reloads the registered fields for an
+// author, then reports completion.
 using System;
 using System.Collections.Generic;
 using TalraLio.Client.Forms.Interfaces;

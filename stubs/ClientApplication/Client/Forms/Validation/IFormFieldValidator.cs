@@ -1,4 +1,5 @@
-// Stand-in for the client application's IFormFieldValidator: validates fields; no caller in this code uses it.
+// Stand-in for the client application's IFormFieldValidator: validates fields; no caller in this
+// code uses it.
 namespace TalraLio.Client.Forms.Validation
 {
     public interface IFormFieldValidator

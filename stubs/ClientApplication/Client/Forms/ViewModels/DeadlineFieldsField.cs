@@ -1,4 +1,5 @@
-// Stand-in for the client application's DeadlineFieldsField: the deadline fields of a deadline-managed task.
+// Stand-in for the client application's DeadlineFieldsField: the deadline fields of a deadline-
+// managed task.
 using System;
 using TalraLio.Client.Common.Infrastructure.Enum;
 using TalraLio.Client.Forms.Interfaces;

@@ -1,4 +1,5 @@
-// Stand-in for the client application's EffortField: the effort estimate field: days, hours and minutes.
+// Stand-in for the client application's EffortField: the effort estimate field: days, hours and
+// minutes.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,5 @@
-// Stand-in for the client application's FormField: a form field holding a text value; dirty once the value differs from the last accepted one.
+// Stand-in for the client application's FormField: a form field holding a text value; dirty once
+// the value differs from the last accepted one.
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;

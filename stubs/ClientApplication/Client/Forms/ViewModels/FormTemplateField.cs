@@ -1,4 +1,5 @@
-// Stand-in for the client application's FormTemplateField: the choice of form template for the author and work type.
+// Stand-in for the client application's FormTemplateField: the choice of form template for the
+// author and work type.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -10,6 +11,7 @@ namespace TalraLio.Client.Forms.ViewModels
 {
     public class FormTemplateField : MultipleChoiceField<FormTemplateFormFieldOption>, IFormTemplateBaseFormField
     {
+        private readonly IFormTemplateController _formTemplateController;
         private Guid _authorId;
         private WorkTypeFormFieldOption _workType;
 
@@ -18,8 +20,6 @@ namespace TalraLio.Client.Forms.ViewModels
         {
             _formTemplateController = formTemplateController;
         }
-
-        private readonly IFormTemplateController _formTemplateController;
 
         public void SetAuthor(Guid authorId)
         {

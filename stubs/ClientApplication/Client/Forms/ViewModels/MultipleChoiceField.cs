@@ -1,4 +1,5 @@
-// Stand-in for the client application's MultipleChoiceField: a field whose value is chosen from the options loaded for an author.
+// Stand-in for the client application's MultipleChoiceField: a field whose value is chosen from the
+// options loaded for an author.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,5 @@
-// Stand-in for the client application's RequestedDeadlineField: the field where the requester asks for a deadline.
+// Stand-in for the client application's RequestedDeadlineField: the field where the requester asks
+// for a deadline.
 using System;
 using TalraLio.Client.Forms.Interfaces;
 using static TalraLio.NetCommon.Forms;

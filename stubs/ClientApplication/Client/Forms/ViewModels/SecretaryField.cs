@@ -1,4 +1,5 @@
-// Stand-in for the client application's SecretaryField: the field that names who submits a task for its author.
+// Stand-in for the client application's SecretaryField: the field that names who submits a task for
+// its author.
 using System;
 using TalraLio.Client.Common.Infrastructure.FormFieldOptions;
 using TalraLio.Client.Forms.Interfaces;

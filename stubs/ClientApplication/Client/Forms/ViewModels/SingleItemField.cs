@@ -1,4 +1,5 @@
-// Stand-in for the client application's SingleItemField: a field of one text value, such as the title or a section header.
+// Stand-in for the client application's SingleItemField: a field of one text value, such as the
+// title or a section header.
 using TalraLio.Client.Forms.Interfaces;
 using static TalraLio.NetCommon.Forms;
 

@@ -1,4 +1,5 @@
-// Stand-in for the client application's GlobalClientCommandsProxy: hands out the client's global close command.
+// Stand-in for the client application's GlobalClientCommandsProxy: hands out the client's global
+// close command.
 using Microsoft.Practices.Prism.Commands;
 using TalraLio.Now.Infrastructure;
 

@@ -1,4 +1,5 @@
-// Stand-in for the client application's OpenFileDialogFactory: makes open-file dialogs; no caller in this code uses it.
+// Stand-in for the client application's OpenFileDialogFactory: makes open-file dialogs; no caller
+// in this code uses it.
 namespace TalraLio.Client.Infrastructure.Factories
 {
     public class OpenFileDialogFactory : IOpenFileDialogFactory

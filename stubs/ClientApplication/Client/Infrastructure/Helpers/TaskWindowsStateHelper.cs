@@ -1,4 +1,5 @@
-// Stand-in for the client application's TaskWindowsStateHelper: asks the standard Now task window whether it is open.
+// Stand-in for the client application's TaskWindowsStateHelper: asks the standard Now task window
+// whether it is open.
 using System;
 using TalraLio.Now.Infrastructure;
 

@@ -1,4 +1,5 @@
-// Stand-in for the client application's TaskViewModel: a task as the client shows it: the task model with what the user changes, saved through the task service.
+// Stand-in for the client application's TaskViewModel: a task as the client shows it: the task
+// model with what the user changes, saved through the task service.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

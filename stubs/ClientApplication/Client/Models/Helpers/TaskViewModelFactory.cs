@@ -1,4 +1,5 @@
-// Stand-in for the client application's TaskViewModelFactory: makes a task view model over the task and its options.
+// Stand-in for the client application's TaskViewModelFactory: makes a task view model over the task
+// and its options.
 using TalraLio.Client.API;
 using TalraLio.Client.API.Model;
 using TalraLio.Client.API.Services.Interfaces;

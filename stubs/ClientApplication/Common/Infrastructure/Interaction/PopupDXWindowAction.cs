@@ -1,4 +1,5 @@
-// Stand-in for the client's PopupDXWindowAction (TalraLio.Client.Common.Infrastructure.Interaction),
+// Stand-in for the client's PopupDXWindowAction
+// (TalraLio.Client.Common.Infrastructure.Interaction),
 // the trigger action that shows an interaction request's message in a popup window. Showing may
 // cancel it; the window itself is a bare WPF window.
 using System.ComponentModel;

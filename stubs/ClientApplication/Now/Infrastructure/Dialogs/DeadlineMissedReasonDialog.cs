@@ -1,4 +1,5 @@
-// Stand-in for the client application's DeadlineMissedReasonDialog: the window that asks why a deadline was missed, bare.
+// Stand-in for the client application's DeadlineMissedReasonDialog: the window that asks why a
+// deadline was missed, bare.
 using System.Windows;
 using TalraLio.Now.Infrastructure.Dialogs.Interfaces;
 

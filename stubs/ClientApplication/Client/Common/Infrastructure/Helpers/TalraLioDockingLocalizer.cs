@@ -1,4 +1,5 @@
-// Stand-in for the client application's TalraLioDockingLocalizer: the product's texts of the docking panels; it keeps the stand-in's built-in ones.
+// Stand-in for the client application's TalraLioDockingLocalizer: the product's texts of the
+// docking panels; it keeps the stand-in's built-in ones.
 using DevExpress.Utils.Localization;
 using DevExpress.Xpf.Docking.Base;
 

@@ -1,4 +1,6 @@
-// Stand-in for the client application's NotificationService: raises each message through its interaction request, which the task window shows; the message's callback runs once it is answered.
+// Stand-in for the client application's NotificationService: raises each message through its
+// interaction request, which the task window shows; the message's callback runs once it is
+// answered.
 using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 using TalraLio.Client.Common.Infrastructure.Interaction.Models;
 

@@ -1,4 +1,5 @@
-// Stand-in for the client application's DatePicker: the date and time picker control, bare; it keeps the date picked.
+// Stand-in for the client application's DatePicker: the date and time picker control, bare; it
+// keeps the date picked.
 using System;
 using System.Windows.Controls;
 using TalraLio.Client.Common.UI.DatePicker.Interfaces;

@@ -1,4 +1,5 @@
-// Stand-in for the client application's IFieldDataProviderFactory: makes the data providers of fields; no caller in this code uses it.
+// Stand-in for the client application's IFieldDataProviderFactory: makes the data providers of
+// fields; no caller in this code uses it.
 namespace TalraLio.Client.Forms.DataProviders.Interfaces
 {
     public interface IFieldDataProviderFactory

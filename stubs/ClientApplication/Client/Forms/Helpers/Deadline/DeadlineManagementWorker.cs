@@ -1,4 +1,5 @@
-// Stand-in for the client application's DeadlineManagementWorker: shows the deadline fields for deadline-managed work types and writes the requested deadline into the task.
+// Stand-in for the client application's DeadlineManagementWorker: shows the deadline fields for
+// deadline-managed work types and writes the requested deadline into the task.
 using System;
 using System.Linq;
 using TalraLio.Client.API.Model;

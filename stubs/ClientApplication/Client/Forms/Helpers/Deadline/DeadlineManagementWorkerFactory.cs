@@ -1,4 +1,5 @@
-// Stand-in for the client application's DeadlineManagementWorkerFactory: makes a deadline worker over a page's fields.
+// Stand-in for the client application's DeadlineManagementWorkerFactory: makes a deadline worker
+// over a page's fields.
 namespace TalraLio.Client.Forms.Helpers.Deadline
 {
     public class DeadlineManagementWorkerFactory : IDeadlineManagementWorkerFactory

@@ -1,4 +1,5 @@
-// Stand-in for the client application's TaskPropertiesFormatHelper: formats task properties for display; no caller in this code uses it.
+// Stand-in for the client application's TaskPropertiesFormatHelper: formats task properties for
+// display; no caller in this code uses it.
 namespace TalraLio.Client.UI.TaskCreation.Helpers
 {
     public class TaskPropertiesFormatHelper : ITaskPropertiesFormatHelper

@@ -1,4 +1,5 @@
-// Stand-in for the client application's DeadlineDialogFactory: makes the deadline dialogs; no caller in this code uses it.
+// Stand-in for the client application's DeadlineDialogFactory: makes the deadline dialogs; no
+// caller in this code uses it.
 using TalraLio.Now.Infrastructure.Dialogs.Interfaces;
 
 namespace TalraLio.Now.Infrastructure.Dialogs.Factories

@@ -1,4 +1,5 @@
-// Stand-in for the client application's ErrorDispatcher: tells the user of a task error through the notification service.
+// Stand-in for the client application's ErrorDispatcher: tells the user of a task error through the
+// notification service.
 using System;
 using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 using TalraLio.Client.API;

@@ -1,4 +1,5 @@
-// Stand-in for the client application's IPasswordInputNotification: a message asking for a password; no caller in this code uses it.
+// Stand-in for the client application's IPasswordInputNotification: a message asking for a
+// password; no caller in this code uses it.
 namespace TalraLio.Client.Common.Infrastructure.Interaction.Models
 {
     public interface IPasswordInputNotification

@@ -1,4 +1,5 @@
-// Stand-in for the client application's IDatePickerViewModel: the view model of the date picker; no caller in this code uses it.
+// Stand-in for the client application's IDatePickerViewModel: the view model of the date picker; no
+// caller in this code uses it.
 namespace TalraLio.Client.Common.UI.DatePicker.Interfaces
 {
     public interface IDatePickerViewModel

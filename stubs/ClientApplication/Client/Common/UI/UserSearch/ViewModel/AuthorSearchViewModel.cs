@@ -1,4 +1,5 @@
-// Stand-in for the client application's AuthorSearchViewModel: the search of authors behind the user search control.
+// Stand-in for the client application's AuthorSearchViewModel: the search of authors behind the
+// user search control.
 using TalraLio.Client.Common.UI.UserSearch.Interfaces;
 
 namespace TalraLio.Client.Common.UI.UserSearch.ViewModel
