@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Threading;
+using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 using Microsoft.Practices.Prism.PubSubEvents;
 using Microsoft.Practices.Prism.Regions;
@@ -30,7 +31,6 @@ using TalraLio.Client.Forms.Factory.Interfaces;
 using TalraLio.Client.Forms.Helpers.Deadline;
 using TalraLio.Client.Forms.Interfaces;
 using TalraLio.Client.Forms.Updater;
-using TalraLio.Client.Infrastructure.Commands;
 using TalraLio.Client.Infrastructure.Helpers;
 using TalraLio.Client.Models.Helpers;
 using TalraLio.Common.Presentation;
@@ -62,7 +62,7 @@ namespace TalraLio.Tests.TaskCreation
     /// </summary>
     internal class TaskCreationHost : ITaskService, ICompanyService, IFormService, IDataValueService, ICurrentUserManager,
         IClientApplication, IUISettingsHelper, IScreenCalculator, IApplicationWrapper, IApplicationDispatcherWrapper,
-        IInteractionRequestService, ITaskWindowView, IDatePicker
+        IInteractionRequestService, ITaskWindowView, IDatePicker, IGlobalCloseCommandProxy
     {
         public TaskCreationHost(UserRole role = UserRole.Author)
         {
@@ -81,7 +81,8 @@ namespace TalraLio.Tests.TaskCreation
                 .RegisterInstance<IUISettingsHelper>(this).RegisterInstance<IScreenCalculator>(this)
                 .RegisterInstance<IApplicationWrapper>(this).RegisterInstance<IApplicationDispatcherWrapper>(this)
                 .RegisterInstance<IInteractionRequestService>(this).RegisterInstance<ITaskWindowView>(this)
-                .RegisterInstance<IDatePicker>(this).RegisterInstance<TaskScheduler>(new InlineScheduler());
+                .RegisterInstance<IDatePicker>(this).RegisterInstance<TaskScheduler>(new InlineScheduler())
+                .RegisterInstance<IGlobalCloseCommandProxy>(this);
             // As TaskCreationModule.Initialize registers them.
             Container.RegisterType<ITaskViewModelFactory, TaskViewModelFactory>()
                 .RegisterType<IDeadlineManagementWorkerFactory, DeadlineManagementWorkerFactory>(Single())
@@ -110,8 +111,7 @@ namespace TalraLio.Tests.TaskCreation
                 .RegisterType<INowTaskManager, NowTaskManager>(Single())
                 .RegisterType<ITaskWindowsStateHelper, TaskWindowsStateHelper>(Single())
                 .RegisterType<IErrorDispatcher, ErrorDispatcher>()
-                .RegisterType<IPersistedAuthorDataProvider, PersistedAuthorDataProvider>()
-                .RegisterType<IGlobalCloseCommandProxy, GlobalClientCommandsProxy>();
+                .RegisterType<IPersistedAuthorDataProvider, PersistedAuthorDataProvider>();
             Container.RegisterInstance<INowStandardWindowStateService>(Container.Resolve<INowTaskManager>());
         }
 
@@ -124,6 +124,11 @@ namespace TalraLio.Tests.TaskCreation
         public TalraLioApplication Application { get; set; } = TalraLioApplication.Now;
         public User CurrentUser { get; } = new User { UserGuid = Guid.NewGuid(), DisplayName = "Alex Author" };
         public bool MayCreateNowTasks { get; set; } = true;
+
+        /// <summary>
+        /// The application's close command (the client's global one, here one per host).
+        /// </summary>
+        public CompositeCommand CloseCommand { get; } = new CompositeCommand();
 
         /// <summary>
         /// The task service: the options of any author, tasks by id, and what was created, committed

@@ -7,7 +7,6 @@ using TalraLio.Client.Common.Infrastructure.Interaction;
 using TalraLio.Client.Common.Infrastructure.Interaction.Models;
 using TalraLio.Client.Forms;
 using TalraLio.Client.Forms.Validation;
-using TalraLio.Client.Infrastructure.Commands;
 using TalraLio.Client.Infrastructure.Events;
 using TalraLio.Module.TaskCreation.Context;
 using TalraLio.Module.TaskCreation.Events;
@@ -119,7 +118,7 @@ namespace TalraLio.Tests.TaskCreation
             host.AddWorkType("Letter");
             var window = host.Resolve<ITaskWindowViewModel>();
             var shutdown = new BeginShutdownEventArgs();
-            Assert.True(GlobalClientCommands.CloseCommand.CanExecute(shutdown));
+            Assert.True(host.CloseCommand.CanExecute(shutdown));
             host.UpdateTasks(new Task());
 
             host.Events.GetEvent<TaskWindowLoadEvent>().Publish(new TaskWindowLoadEventArgs(TalraLioApplication.Now, NowTaskAction.Create, null, host.Options));
