@@ -7,8 +7,8 @@ namespace Microsoft.Practices.Prism.PubSubEvents
 {
     /// <summary>
     /// An event with a payload: Publish calls every subscriber whose filter accepts the payload, in
-    /// the order they subscribed, on the thread each asked for. Subscribers are held until they
-    /// unsubscribe or the event is gone.
+    /// the order they subscribed, on the thread each asked for. A subscriber is held until it
+    /// unsubscribes, weakly unless it asks to be kept alive: one that was collected is dropped.
     /// </summary>
     public class PubSubEvent<TPayload> : EventBase
     {
@@ -25,8 +25,7 @@ namespace Microsoft.Practices.Prism.PubSubEvents
         }
 
         /// <summary>
-        /// A subscriber whose filter returns false for a payload is not called for it. Subscribers
-        /// are held strongly whatever keepSubscriberReferenceAlive says.
+        /// A subscriber whose filter returns false for a payload is not called for it.
         /// </summary>
         public SubscriptionToken Subscribe(Action<TPayload> action, ThreadOption threadOption,
             bool keepSubscriberReferenceAlive, Predicate<TPayload> filter)
@@ -39,7 +38,8 @@ namespace Microsoft.Practices.Prism.PubSubEvents
             var token = new SubscriptionToken(Unsubscribe);
             lock (_subscribers)
             {
-                _subscribers.Add(new Subscription(token, action, threadOption, filter ?? (_ => true)));
+                _subscribers.Add(new Subscription(token, Reference(action, keepSubscriberReferenceAlive), threadOption,
+                    Reference(filter ?? (_ => true), keepSubscriberReferenceAlive)));
             }
 
             return token;
@@ -61,9 +61,21 @@ namespace Microsoft.Practices.Prism.PubSubEvents
                 subscribers = _subscribers.ToArray();
             }
 
-            foreach (var subscriber in subscribers.Where(subscriber => subscriber.Filter(payload)))
+            foreach (var subscriber in subscribers)
             {
-                var action = subscriber.Action;
+                var action = subscriber.Action();
+                var filter = subscriber.Filter();
+                if (action == null || filter == null)
+                {
+                    Unsubscribe(subscriber.Token);
+                    continue;
+                }
+
+                if (!filter(payload))
+                {
+                    continue;
+                }
+
                 switch (subscriber.ThreadOption)
                 {
                     case ThreadOption.UIThread when SynchronizationContext != null:
@@ -76,10 +88,25 @@ namespace Microsoft.Practices.Prism.PubSubEvents
             }
         }
 
+        /// <summary>
+        /// The delegate, or for a weak reference the delegate while its target lives (null after).
+        /// </summary>
+        private static Func<T> Reference<T>(T handler, bool keepAlive) where T : Delegate
+        {
+            if (keepAlive || handler.Target == null)
+            {
+                return () => handler;
+            }
+
+            var target = new WeakReference(handler.Target);
+            var method = handler.Method;
+            return () => target.Target is object alive ? (T)Delegate.CreateDelegate(typeof(T), alive, method) : null;
+        }
+
         private class Subscription
         {
-            public Subscription(SubscriptionToken token, Action<TPayload> action, ThreadOption threadOption,
-                Predicate<TPayload> filter)
+            public Subscription(SubscriptionToken token, Func<Action<TPayload>> action, ThreadOption threadOption,
+                Func<Predicate<TPayload>> filter)
             {
                 Token = token;
                 Action = action;
@@ -89,11 +116,11 @@ namespace Microsoft.Practices.Prism.PubSubEvents
 
             public SubscriptionToken Token { get; }
 
-            public Action<TPayload> Action { get; }
+            public Func<Action<TPayload>> Action { get; }
 
             public ThreadOption ThreadOption { get; }
 
-            public Predicate<TPayload> Filter { get; }
+            public Func<Predicate<TPayload>> Filter { get; }
         }
     }
 }

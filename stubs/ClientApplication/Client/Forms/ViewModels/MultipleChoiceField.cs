@@ -70,13 +70,14 @@ namespace TalraLio.Client.Forms.ViewModels
 
         /// <summary>
         /// Chooses the option named by the default value, or else the first, when none is chosen or
-        /// when forced.
+        /// when forced; a default is no choice of the user's, so SelectedItemUpdated is not called.
         /// </summary>
         public override void SetDefaultIfNecessary(bool force)
         {
             if (force || SelectedItem == null)
             {
-                SelectedItem = Items.FirstOrDefault(item => item.DisplayName == DefaultValue) ?? Items.FirstOrDefault();
+                _selectedItem = Items.FirstOrDefault(item => item.DisplayName == DefaultValue) ?? Items.FirstOrDefault();
+                CurrentValue = _selectedItem?.DisplayName;
             }
         }
 
