@@ -11,6 +11,7 @@ using TalraLio.Module.TaskCreation.Models;
 using TalraLio.Module.TaskCreation.Pages.ViewModel;
 using TalraLio.Module.TaskCreation.ViewModel;
 using TalraLio.NetCommon;
+using TalraLio.Now.Infrastructure;
 using Xunit;
 using Task = TalraLio.Client.API.Model.Task;
 
@@ -106,11 +107,14 @@ namespace TalraLio.Tests.TaskCreation
             missed.DeadlineInformation = new[] { new DeadlineInformation { StateId = Guid.NewGuid() } };
             host.Events.GetEvent<OpenTaskEvent>().Publish(new OpenTaskEventArgs { Task = missed });
             host.Pump();
+            var open = host.Resolve<INowStandardWindowStateService>().IsNowTaskOpen(true);
 
             Assert.Equal(new[] { NowTaskAction.OpenTriage, NowTaskAction.Open }, loads.Select(load => load.Action).ToArray());
             Assert.True(loads.All(load => load.TaskViewModel.OpenLocally && load.TaskOptions == host.Options));
             Assert.Equal("Letter", loads[1].TaskViewModel.WorkType.Name);
-            Assert.Equal("Deadline State Id Not Available For Task", ((Client.Common.Infrastructure.Interaction.Models.DetailedNotification)notices.Single()).Caption);
+            Assert.True(open);
+            Assert.Equal(new[] { "Deadline State Id Not Available For Task", "Task Manager Old Task Open" },
+                notices.Cast<Client.Common.Infrastructure.Interaction.Models.DetailedNotification>().Select(notice => notice.Caption).ToArray());
         }
     }
 }
