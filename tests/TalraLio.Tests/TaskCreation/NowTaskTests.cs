@@ -48,7 +48,7 @@ namespace TalraLio.Tests.TaskCreation
             Assert.Equal(TalraLio.Core.DictationSource.Now, parameters.Source);
             Assert.True(window.Context.Task.IsNew);
             var form = Assert.IsType<FormPageViewModel>(window.PageViewControl.CurrentPage);
-            host.WaitFor(() => form.ShowForm && form.SectionViewModels != null);
+            host.WaitForForm(form);
             form.SectionViewModels.Last().FormFields.First().CurrentValue = "Acme";
 
             window.NextCommand.Execute(null);

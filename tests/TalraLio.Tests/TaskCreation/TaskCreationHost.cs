@@ -25,6 +25,7 @@ using TalraLio.Client.Common.Infrastructure.Interfaces;
 using TalraLio.Client.Common.UI.DatePicker.Interfaces;
 using TalraLio.Client.Forms;
 using TalraLio.Client.Forms.DataProviders;
+using TalraLio.Client.Forms.Events;
 using TalraLio.Client.Forms.DataProviders.Interfaces;
 using TalraLio.Client.Forms.Factory;
 using TalraLio.Client.Forms.Factory.Interfaces;
@@ -39,6 +40,7 @@ using TalraLio.Core.Wrappers;
 using TalraLio.Module.TaskCreation;
 using TalraLio.Module.TaskCreation.Business;
 using TalraLio.Module.TaskCreation.Context;
+using TalraLio.Module.TaskCreation.Events;
 using TalraLio.Module.TaskCreation.Interfaces;
 using TalraLio.Module.TaskCreation.PageControl;
 using TalraLio.Module.TaskCreation.Pages.ViewModel;
@@ -70,6 +72,8 @@ namespace TalraLio.Tests.TaskCreation
             SynchronizationContext.SetSynchronizationContext(_userInterface);
             Events = new EventAggregator();
             SynchronizationContext.SetSynchronizationContext(previous);
+            Events.GetEvent<WorkTypeChangedEvent>().Subscribe(workType => _workTypeChanges++, ThreadOption.UIThread, true, null);
+            Events.GetEvent<FormLoadEvent>().Subscribe(loaded => Interlocked.Increment(ref _formLoads), ThreadOption.PublisherThread, true, null);
             Session.UserInterface = ThreadOption.UIThread;
             Session.Host = this;
             Session.SessionInfo.UserInfo = new UserInfo { UserId = CurrentUser.UserGuid, UserRole = role };
@@ -193,6 +197,16 @@ namespace TalraLio.Tests.TaskCreation
         }
 
         /// <summary>
+        /// Runs the user interface thread until the form page shows the form of the work type last
+        /// chosen: every load that a work type change started has ended (an author's new task
+        /// loads it twice, and the earlier load may still be showing its form).
+        /// </summary>
+        public void WaitForForm(FormPageViewModel form)
+        {
+            WaitFor(() => form.ShowForm && form.SectionViewModels != null && Volatile.Read(ref _formLoads) == _workTypeChanges);
+        }
+
+        /// <summary>
         /// The payloads of the event published from now on.
         /// </summary>
         public List<T> Watch<TEvent, T>() where TEvent : PubSubEvent<T>, new()
@@ -268,6 +282,8 @@ namespace TalraLio.Tests.TaskCreation
         public bool UserNeedsToSetDate { get; set; }
 
         private readonly UserInterfaceQueue _userInterface = new UserInterfaceQueue();
+        private int _workTypeChanges;
+        private int _formLoads;
 
         /// <summary>
         /// Runs what was posted to the user interface thread, until nothing is left.

@@ -42,7 +42,7 @@ namespace TalraLio.Tests.TaskCreation
             context.Load(task);
             Assert.True(pages.MoveNext());
             var form = Assert.IsType<FormPageViewModel>(pages.CurrentPage);
-            host.WaitFor(() => form.ShowForm && form.SectionViewModels != null);
+            host.WaitForForm(form);
 
             Assert.Equal("Now Task Creation", title);
             Assert.True(pages.AtEnd);
@@ -69,7 +69,7 @@ namespace TalraLio.Tests.TaskCreation
             host.Pump();
             window.NextCommand.Execute(null);
             var form = (FormPageViewModel)window.PageViewControl.CurrentPage;
-            host.WaitFor(() => form.ShowForm && form.SectionViewModels != null);
+            host.WaitForForm(form);
             form.SectionViewModels.Last().FormFields.First().CurrentValue = "Acme";
 
             window.SaveFormTemplateCommand.Execute(null);
@@ -129,7 +129,7 @@ namespace TalraLio.Tests.TaskCreation
             host.Pump();
             window.NextCommand.Execute(null);
             var form = (FormPageViewModel)window.PageViewControl.CurrentPage;
-            host.WaitFor(() => form.ShowForm && form.SectionViewModels != null);
+            host.WaitForForm(form);
             form.SectionViewModels.Last().FormFields.First().CurrentValue = "Acme";
             details.OverrideSubmittedByField.Clear();
             host.Session.ChangeRights();

@@ -22,6 +22,7 @@ namespace TalraLio.Client.Forms
     {
         private readonly IFormDataProvider _formDataProvider;
         private readonly IFormFieldFactory _formFieldFactory;
+        private readonly object _formLock = new object();
         private Dictionary<IFormField, string> _answerFields = new Dictionary<IFormField, string>();
         private Guid _formId;
 
@@ -83,9 +84,15 @@ namespace TalraLio.Client.Forms
                 }
 
                 IFormViewModel formViewModel = new FormViewModel(sections, sections.Count == 0 ? "The form has no sections." : null);
-                _formId = form.Id;
-                _answerFields = answerFields;
-                OnFormCreated?.Invoke(this, formViewModel);
+                lock (_formLock)
+                {
+                    // A load cancelled by a newer one leaves the form to the newer load.
+                    token.ThrowIfCancellationRequested();
+                    _formId = form.Id;
+                    _answerFields = answerFields;
+                    OnFormCreated?.Invoke(this, formViewModel);
+                }
+
                 return formViewModel;
             }, token);
         }
