@@ -63,11 +63,13 @@ namespace TalraLio.Tests.Wcf
         public void CachedChannelFactoryIsKeptUntilTheCredentialsOrTheConfigFileChange()
         {
             var service = new TestUtilitiesService();
-            var tcp = Loopback.Tcp("Utilities");
-            var config = Loopback.WriteClientConfig(Loopback.TempFile(".config"), "Tcp", ("UtilitiesServiceTcp", typeof(IUtilitiesService), tcp));
+            // Basic HTTP: Mono's net.tcp listener now and then leaves one of several quick
+            // connections unanswered, and the call then waits for ever.
+            var http = $"http://127.0.0.1:{Loopback.FreePort()}/Utilities";
+            var config = Loopback.WriteClientConfig(Loopback.TempFile(".config"), "Http", ("UtilitiesServiceHttp", typeof(IUtilitiesService), http));
             var otherConfig = Loopback.TempFile(".config");
             File.Copy(config, otherConfig);
-            var host = Loopback.Open(service, typeof(IUtilitiesService), tcp);
+            var host = Loopback.Open(service, typeof(IUtilitiesService), http);
             var provider = new RecordingProvider();
             var credentials = new EditableCredentialsProvider();
             credentials.SetCredentials(new UserCredentials("ann", "pw"));
@@ -177,9 +179,10 @@ namespace TalraLio.Tests.Wcf
         [Fact]
         public void InterceptorsHandServiceErrorsToTheHandlerAndAttachTokens()
         {
-            var tcp = Loopback.Tcp("Utilities");
-            var config = Loopback.WriteClientConfig(Loopback.TempFile(".config"), "Tcp", ("UtilitiesServiceTcp", typeof(IUtilitiesService), tcp));
-            var host = Loopback.Open(new TestUtilitiesService(), typeof(IUtilitiesService), tcp);
+            // Basic HTTP, as in CachedChannelFactoryIsKeptUntilTheCredentialsOrTheConfigFileChange.
+            var http = $"http://127.0.0.1:{Loopback.FreePort()}/Utilities";
+            var config = Loopback.WriteClientConfig(Loopback.TempFile(".config"), "Http", ("UtilitiesServiceHttp", typeof(IUtilitiesService), http));
+            var host = Loopback.Open(new TestUtilitiesService(), typeof(IUtilitiesService), http);
             var provider = new RecordingProvider();
             var handler = new RecordingErrorHandler();
             var factory = ServiceFactory2.Instance;
