@@ -38,7 +38,7 @@ namespace TalraLio.Tests.Wcf
         public void ProxiesBuiltFromTheAppConfigCallTheServiceOverBasicHttpAndNetTcp()
         {
             var service = new TestUtilitiesService();
-            var http = $"http://127.0.0.1:{Loopback.FreePort()}/Utilities";
+            var http = Loopback.Http("Utilities");
             var tcp = Loopback.Tcp("Utilities");
             var config = Loopback.WriteClientConfig(Loopback.TempFile(".config"), "Tcp",
                 ("UtilitiesService", typeof(IUtilitiesService), http), ("UtilitiesServiceTcp", typeof(IUtilitiesService), tcp));
@@ -65,7 +65,7 @@ namespace TalraLio.Tests.Wcf
             var service = new TestUtilitiesService();
             // Basic HTTP: Mono's net.tcp listener now and then leaves one of several quick
             // connections unanswered, and the call then waits for ever.
-            var http = $"http://127.0.0.1:{Loopback.FreePort()}/Utilities";
+            var http = Loopback.Http("Utilities");
             var config = Loopback.WriteClientConfig(Loopback.TempFile(".config"), "Http", ("UtilitiesServiceHttp", typeof(IUtilitiesService), http));
             var otherConfig = Loopback.TempFile(".config");
             File.Copy(config, otherConfig);
@@ -180,7 +180,7 @@ namespace TalraLio.Tests.Wcf
         public void InterceptorsHandServiceErrorsToTheHandlerAndAttachTokens()
         {
             // Basic HTTP, as in CachedChannelFactoryIsKeptUntilTheCredentialsOrTheConfigFileChange.
-            var http = $"http://127.0.0.1:{Loopback.FreePort()}/Utilities";
+            var http = Loopback.Http("Utilities");
             var config = Loopback.WriteClientConfig(Loopback.TempFile(".config"), "Http", ("UtilitiesServiceHttp", typeof(IUtilitiesService), http));
             var host = Loopback.Open(new TestUtilitiesService(), typeof(IUtilitiesService), http);
             var provider = new RecordingProvider();

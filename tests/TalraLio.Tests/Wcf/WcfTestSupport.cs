@@ -31,6 +31,8 @@ namespace TalraLio.Tests.Wcf
 
         public static string Tcp(string path) => $"net.tcp://127.0.0.1:{FreePort()}/{path}";
 
+        public static string Http(string path) => $"http://127.0.0.1:{FreePort()}/{path}";
+
         public static NetTcpBinding TcpBinding() => new NetTcpBinding(SecurityMode.None);
 
         /// <summary>Opens a host for the service on the given endpoints (http:// or net.tcp://).</summary>
