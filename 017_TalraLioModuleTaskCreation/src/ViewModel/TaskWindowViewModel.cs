@@ -256,7 +256,7 @@ namespace TalraLio.Module.TaskCreation.ViewModel
         private void OnWorkFlowUpdate(WorkflowChangedEventArgs args)
         {
             _context.WorkflowChanged = !_context.Mode.Creating &&
-                                       args.WorkflowId != _context.Task.Workflow.Id;
+                                       args.WorkflowId != _context.Task.Workflow?.Id;
         }
 
         private void OnLoadTaskWindow(TaskWindowLoadEventArgs args)

@@ -53,6 +53,17 @@ namespace Microsoft.Practices.Prism.PubSubEvents
             }
         }
 
+        /// <summary>
+        /// Removes the subscriptions of the delegate.
+        /// </summary>
+        public void Unsubscribe(Action<TPayload> subscriber)
+        {
+            lock (_subscribers)
+            {
+                _subscribers.RemoveAll(subscription => Equals(subscription.Action(), subscriber));
+            }
+        }
+
         public void Publish(TPayload payload)
         {
             Subscription[] subscribers;

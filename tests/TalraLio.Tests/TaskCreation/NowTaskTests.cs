@@ -116,5 +116,80 @@ namespace TalraLio.Tests.TaskCreation
             Assert.Equal(new[] { "Deadline State Id Not Available For Task", "Task Manager Old Task Open" },
                 notices.Cast<Client.Common.Infrastructure.Interaction.Models.DetailedNotification>().Select(notice => notice.Caption).ToArray());
         }
+
+        [Fact]
+        public void OpenedTaskWindowShowsTheTaskAndCommitsAChangedAnswerOrAChosenState()
+        {
+            var host = new TaskCreationHost();
+            host.Session.Rights.Add(PelriRo.UserRights.EditExistingNowTask);
+            var workType = host.AddWorkType("Letter");
+            var window = host.Resolve<ITaskWindowViewModel>();
+            host.Resolve<INowTaskManager>();
+            host.Events.GetEvent<LoggedInEvent>().Publish(new LoggedInEventArgs());
+            var pending = new Status { Id = PelriRo.DictationState.Pending, DisplayName = "Pending" };
+            var done = new Status { Id = Guid.NewGuid(), DisplayName = "Done" };
+            var task = new Task
+            {
+                Id = Guid.NewGuid(), TaskType = (int)TaskType.Now, Author = host.CurrentUser.UserGuid, AuthorName = "Alex Author",
+                Title = "Lease", WorkTypeId = workType.Id, WorkflowId = workType.WorkflowId.Value, Priority = host.Options.Priorities[0].Priority,
+                Status = pending, AvailableStates = { pending, done }, DeadlineInformation = new[] { new DeadlineInformation { StateId = pending.Id } },
+                CustomAttributes = { ["Client"] = "Acme" }, TimeTracker = new TaskCreationHost.TimeTracker()
+            };
+            FormPageViewModel Open()
+            {
+                host.Events.GetEvent<OpenTaskEvent>().Publish(new OpenTaskEventArgs { Task = task });
+                host.Pump();
+                var form = (FormPageViewModel)Assert.IsType<OpenTaskPageViewModel>(window.PageViewControl.CurrentPage).FormViewModel;
+                host.WaitFor(() => form.ShowForm && form.SectionViewModels != null);
+                return form;
+            }
+
+            var answers = Open().SectionViewModels.Single().FormFields;
+            var details = (TaskDetailsPageViewModel)((OpenTaskPageViewModel)window.PageViewControl.CurrentPage).TaskDetailsView;
+            Assert.Equal(new[] { "Lease", "Alex Author", "Standard", "Acme" },
+                new[] { details.TaskTitleField.CurrentValue, details.FormFields[1].CurrentValue, details.WorkflowField.SelectedItem.DisplayName, answers[0].CurrentValue });
+            Assert.Equal(new[] { "Pending", "Done" }, window.States.Select(state => state.Name));
+            Assert.Equal(pending.Id, window.SelectedState.Id);
+            answers[0].CurrentValue = "Acme Ltd";
+            window.SaveAndCloseTaskCommand.Execute(null);
+            Assert.Equal("Acme Ltd", host.Committed.Single().CustomAttributes["Client"]);
+            Assert.Equal(Visibility.Hidden, window.Visibility);
+
+            Open();
+            Assert.True(window.ChangeWorkflowState(window.States.Last()));
+
+            Assert.Equal(2, host.Committed.Count);
+            Assert.Equal(done, task.Status);
+            Assert.Equal("Lease", task.Title);
+        }
+
+        [Fact]
+        public void TriageTaskGetsAWorkTypeAndItsAnswersAndIsSent()
+        {
+            var host = new TaskCreationHost(UserRole.Secretary);
+            var workType = host.AddWorkType("Letter");
+            var window = host.Resolve<ITaskWindowViewModel>();
+            host.Resolve<INowTaskManager>();
+            host.Events.GetEvent<LoggedInEvent>().Publish(new LoggedInEventArgs());
+            var task = new Task { Id = Guid.NewGuid(), TaskType = (int)TaskType.Now, Author = Guid.NewGuid(), AuthorName = "Alex Author",
+                Status = new Status { Id = PelriRo.DictationState.Draft }, TimeTracker = new TaskCreationHost.TimeTracker() };
+
+            host.Events.GetEvent<OpenTaskEvent>().Publish(new OpenTaskEventArgs { Task = task });
+            host.Pump();
+            var details = Assert.IsType<TaskDetailsPageViewModel>(window.PageViewControl.CurrentPage);
+            host.WaitFor(() => details.WorkTypeField.Items?.Any() == true);
+            details.WorkTypeField.SelectedItem = details.WorkTypeField.Items.Single();
+            Assert.True(window.NextCommand.CanExecute(null));
+            window.NextCommand.Execute(null);
+            var form = Assert.IsType<FormPageViewModel>(window.PageViewControl.CurrentPage);
+            host.WaitForForm(form);
+            form.SectionViewModels.Last().FormFields.First().CurrentValue = "Acme";
+            window.NextCommand.Execute(null);
+
+            Assert.Same(task, host.Committed.Last());
+            Assert.Equal(workType.Id, task.WorkTypeId);
+            Assert.Equal("Acme", task.CustomAttributes["Client"]);
+            Assert.Equal(Visibility.Hidden, window.Visibility);
+        }
     }
 }

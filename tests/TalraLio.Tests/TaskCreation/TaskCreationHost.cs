@@ -236,7 +236,12 @@ namespace TalraLio.Tests.TaskCreation
         public void Commit(Task task) => Committed.Add(task);
         public void UpdateTasks(params Task[] tasks) => TasksUpdated?.Invoke(this, tasks, Guid.NewGuid());
         public Client.API.Model.Office GetOfficeById(Guid officeId) => Offices[officeId];
-        public Form GetFormDefinitionById(Guid formId) => Forms[formId];
+        /// <summary>
+        /// Form definitions are served while the gate is open.
+        /// </summary>
+        public ManualResetEventSlim FormGate { get; } = new ManualResetEventSlim(true);
+
+        public Form GetFormDefinitionById(Guid formId) => FormGate.Wait(10000) ? Forms[formId] : null;
         public Form GetFormDefinitionByInstanceId(Guid formInstanceId) => Forms[formInstanceId];
         public IEnumerable<DataValue> GetValues(Guid dataSourceId) => new[] { new DataValue { SourceId = dataSourceId, Value = "value" } };
         public bool CanUserCreateNowTasks() => MayCreateNowTasks;

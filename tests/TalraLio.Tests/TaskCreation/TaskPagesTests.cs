@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using TalraLio.Client.API.Model;
 using TalraLio.Client.Common.Infrastructure.Events;
@@ -88,6 +89,58 @@ namespace TalraLio.Tests.TaskCreation
             Assert.Equal("Acme letters", template.Reference.FormTemplateName);
             Assert.Equal(workType.Id, template.WorkTypeId);
             Assert.Equal("Acme", template.Answers["Client"]);
+        }
+
+        [Fact]
+        public void LaterWindowsOfferTheAuthorsTemplatesAfterTheBlankFormAndAskOnlyWhatConcernsThem()
+        {
+            var host = new TaskCreationHost();
+            host.Session.Rights.Add(PelriRo.UserRights.EnableEncoreForm);
+            host.AddWorkType("Letter");
+            var window = host.Resolve<ITaskWindowViewModel>();
+            var asked = new List<string>();
+            host.Resolve<INotificationService>().ConfirmationRequest.Raised += (sender, args) =>
+            {
+                asked.Add(((DetailedConfirmation)args.Context).Caption);
+                ((DetailedConfirmation)args.Context).Confirmed = true;
+                args.Callback();
+            };
+            TaskDetailsPageViewModel NewTask()
+            {
+                host.Events.GetEvent<TaskWindowLoadEvent>().Publish(new TaskWindowLoadEventArgs(TalraLioApplication.Now, NowTaskAction.Create, null, host.Options));
+                host.Pump();
+                return (TaskDetailsPageViewModel)window.PageViewControl.CurrentPage;
+            }
+
+            FormPageViewModel NextToTheForm()
+            {
+                window.NextCommand.Execute(null);
+                var form = (FormPageViewModel)window.PageViewControl.CurrentPage;
+                host.WaitForForm(form);
+                return form;
+            }
+
+            NewTask();
+            NextToTheForm().SectionViewModels.Last().FormFields.First().CurrentValue = "Acme";
+            window.SaveFormTemplateCommand.Execute(null);
+            ((UserInputNotification)host.Raised.Single()).ValidationCallback("Acme letters");
+            window.CloseCommand.Execute(null);
+            host.FormGate.Reset();
+            var details = NewTask();
+            details.WorkTypeField.SelectedItem = details.WorkTypeField.Items.Single();
+            var offered = details.FormTemplateField.Items.Select(template => template.DisplayName).ToArray();
+            var chosen = details.FormTemplateField.SelectedItem.FormTemplateRef;
+            window.CloseCommand.Execute(null);
+            host.FormGate.Set();
+            host.Raised.Clear();
+            NewTask();
+            NextToTheForm();
+            window.SaveFormTemplateCommand.Execute(null);
+
+            Assert.Equal(new[] { "Use Blank Form", "Acme letters" }, offered);
+            Assert.Same(FormTemplate.Empty, chosen);
+            Assert.Equal(new[] { "Window Close Warning" }, asked);
+            Assert.IsType<UserInputNotification>(host.Raised.Single());
         }
 
         [Fact]

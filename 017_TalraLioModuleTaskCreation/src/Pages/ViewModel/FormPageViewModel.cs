@@ -397,7 +397,7 @@ namespace TalraLio.Module.TaskCreation.Pages.ViewModel
             return IsReadOnly && (!workflowStateId.HasValue || workflowStateId.Value == PelriRo.DictationState.Pending || workflowStateId.Value == PelriRo.DictationState.InProgress) || !IsLoading && !LoadFailure && _formController.ValidateCurrentForm(validationContext);
         }
 
-        public bool Modified => _formController.Modified;
+        public bool Modified => SectionViewModels != null && _formController.Modified;
 
         public void Initialise(INowContext context, TaskOptions taskOptions)
         {
@@ -503,10 +503,14 @@ namespace TalraLio.Module.TaskCreation.Pages.ViewModel
                 }
             }
 
-            // Unsubscribing releases this page's handlers from the longer-lived controller and
-            // event aggregator.
+            // Unsubscribing releases this page's handlers from the longer-lived controller, event
+            // aggregator and session.
             if (_formController.OnFormCreated != null) _formController.OnFormCreated -= OnFormCreated;
             if (_subToken != null) _eventAggregator.GetEvent<WorkTypeChangedEvent>().Unsubscribe(_subToken);
+            _eventAggregator.GetEvent<SaveFormTemplateEvent>().Unsubscribe(OnSaveFormTemplateEvent);
+            _eventAggregator.GetEvent<FormTemplateApplied>().Unsubscribe(OnFormTemplateApplied);
+            _eventAggregator.GetEvent<NowFormPrintStateEvent>().Unsubscribe(OnNowFormPrintEventChanged);
+            _session.ConnectionStatusChanged -= OnConnectionStatusChanged;
         }
 
         public void ConnectionStateChanged(ConnectionStatus status)

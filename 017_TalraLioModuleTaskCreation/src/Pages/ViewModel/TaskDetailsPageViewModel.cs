@@ -877,7 +877,7 @@ namespace TalraLio.Module.TaskCreation.Pages.ViewModel
         private void WorkflowOptionsUpdated(
             IMultipleChoiceFormField<WorkflowFormFieldOption> multipleChoiceFormField)
         {
-            WorkflowField.SetItemByOptionId(_context.Task.Workflow.Id);
+            WorkflowField.SetItemByOptionId(_context.Task.Workflow?.Id ?? Guid.Empty);
             WorkflowField.AcceptPendingChanges();
         }
 
@@ -1157,7 +1157,7 @@ namespace TalraLio.Module.TaskCreation.Pages.ViewModel
             }
 
             // The worker's check runs only for tasks whose work type uses deadline management.
-            if (_context.Task != null && _context.Task.WorkType.DeadlineManagement)
+            if (_context.Task != null && _context.Task.WorkType?.DeadlineManagement == true)
             {
                 if (!_deadlineManagementWorker.Validate(validationContext?.SelectedWorkflowState?.Status))
                 {
@@ -1364,7 +1364,7 @@ namespace TalraLio.Module.TaskCreation.Pages.ViewModel
             {
                 // When editing, an unchanged workflow is left alone, so the task keeps its
                 // existing workflow object.
-                if (!_context.Mode.Creating && _context.Task.Workflow.Id == workflowFieldOption.Id)
+                if (!_context.Mode.Creating && _context.Task.Workflow?.Id == workflowFieldOption.Id)
                 {
                     return;
                 }

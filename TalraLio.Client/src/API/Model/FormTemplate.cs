@@ -5,6 +5,6 @@ namespace TalraLio.Client.API.Model
         /// <summary>
         /// The blank form: applying it clears the answers.
         /// </summary>
-        public static readonly FormTemplateRef Empty = new FormTemplateRef();
+        public static readonly FormTemplateRef Empty = new FormTemplateRef { FormTemplateName = "Use Blank Form" };
     }
 }

@@ -18,11 +18,31 @@ namespace TalraLio.Client.API.Model
 
         public Guid Author { get; set; }
 
+        public string AuthorName { get; set; }
+
+        public string Title { get; set; }
+
         public Status Status { get; set; }
 
         public Priority Priority { get; set; }
 
         public Guid WorkTypeId { get; set; }
+
+        public Guid WorkflowId { get; set; }
+
+        /// <summary>
+        /// The states the task can move to from its workflow step.
+        /// </summary>
+        public IList<Status> AvailableStates { get; set; } = new List<Status>();
+
+        /// <summary>
+        /// Due date and escalation, in UTC.
+        /// </summary>
+        public DateTime? RequiredBy { get; set; }
+
+        public DateTime? PriorityEscalate { get; set; }
+
+        public TimeSpan? EffortEstimate { get; set; }
 
         public IDictionary<string, string> CustomAttributes { get; set; } = new Dictionary<string, string>();
 

@@ -16,7 +16,8 @@ namespace TalraLio.Common.Presentation
 
         public void Invoke(Action action)
         {
-            _dispatcher.Invoke(action);
+            // Invoke(Action) runs at Send priority; Mono's WindowsBase has only this overload of it.
+            _dispatcher.Invoke(DispatcherPriority.Send, action);
         }
 
         public void BeginInvoke(Action action)

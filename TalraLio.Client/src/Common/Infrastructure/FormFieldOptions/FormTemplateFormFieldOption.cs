@@ -8,7 +8,7 @@ namespace TalraLio.Client.Common.Infrastructure.FormFieldOptions
     public class FormTemplateFormFieldOption : FormFieldOption
     {
         /// <summary>
-        /// Null for the blank form.
+        /// FormTemplate.Empty for the blank form.
         /// </summary>
         public FormTemplateRef FormTemplateRef { get; set; }
     }

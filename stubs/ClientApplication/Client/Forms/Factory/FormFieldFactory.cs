@@ -42,7 +42,7 @@ namespace TalraLio.Client.Forms.Factory
                     DisplayName = priority.Priority.DisplayName,
                     EscalateType = (EscalateType)priority.Priority.EscalateType
                 }));
-            FormTemplateBaseField = new FormTemplateField(formTemplateController);
+            FormTemplateBaseField = new FormTemplateField(formTemplateController, session);
         }
 
         public IAuthorFormField AuthorFormField { get; } = new AuthorField();

@@ -3,6 +3,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using TalraLio.Client.API;
+using TalraLio.Client.API.Model;
 using TalraLio.Client.Common.Infrastructure.FormFieldOptions;
 using TalraLio.Client.Forms.Interfaces;
 using static TalraLio.NetCommon.Forms;
@@ -12,13 +14,15 @@ namespace TalraLio.Client.Forms.ViewModels
     public class FormTemplateField : MultipleChoiceField<FormTemplateFormFieldOption>, IFormTemplateBaseFormField
     {
         private readonly IFormTemplateController _formTemplateController;
+        private readonly ISession _session;
         private Guid _authorId;
         private WorkTypeFormFieldOption _workType;
 
-        public FormTemplateField(IFormTemplateController formTemplateController)
+        public FormTemplateField(IFormTemplateController formTemplateController, ISession session)
             : base(ControlType.ComboBox, _ => Enumerable.Empty<FormTemplateFormFieldOption>())
         {
             _formTemplateController = formTemplateController;
+            _session = session;
         }
 
         public void SetAuthor(Guid authorId)
@@ -34,13 +38,15 @@ namespace TalraLio.Client.Forms.ViewModels
         }
 
         /// <summary>
-        /// Lists the author's templates of the work type's form.
+        /// Lists the blank form, then the author's templates of the work type's form (Guid.Empty: the
+        /// signed-in user's).
         /// </summary>
         public void RefreshTemplateList()
         {
+            var authorId = _authorId == Guid.Empty ? _session.SessionInfo.UserInfo.UserId : _authorId;
             Items = _workType?.FormId == null
                 ? new List<FormTemplateFormFieldOption>()
-                : _formTemplateController.GetFormTemplateInfo(_authorId, _workType.Id, _workType.FormId.Value)
+                : new[] { FormTemplate.Empty }.Concat(_formTemplateController.GetFormTemplateInfo(authorId, _workType.Id, _workType.FormId.Value))
                     .Select(template => new FormTemplateFormFieldOption
                     {
                         Id = template.Id,

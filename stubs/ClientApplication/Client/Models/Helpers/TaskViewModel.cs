@@ -95,24 +95,45 @@ namespace TalraLio.Client.Models.Helpers
         public bool OpenLocally { get; set; }
 
         /// <summary>
-        /// Takes the work type and priority from the task again.
+        /// Takes the task's values again: its title, author, work type, workflow, priority, workflow
+        /// step and current state (with the deadline on that state, if the task has one), due date and
+        /// effort.
         /// </summary>
         public void Update()
         {
+            Title = _task.Title;
+            AuthorName = _task.AuthorName;
             WorkType = WorkTypes.FirstOrDefault(workType => workType.Id == _task.WorkTypeId);
+            Workflow = Workflows.FirstOrDefault(workflow => workflow.Id == _task.WorkflowId);
             Priority = _task.Priority == null
                 ? null
                 : Priorities.FirstOrDefault(priority => priority.Id == _task.Priority.Id) ?? new PriorityViewModel(_task.Priority);
+            WorkflowStep = new WorkflowStepViewModel(_task.AvailableStates.Select((status, order) => new WorkflowStateViewModel(status, order)).ToList());
+            WorkflowStepState = _task.Status == null
+                ? null
+                : WorkflowStep.AvailableStates.FirstOrDefault(state => state.Id == Status) ?? new WorkflowStateViewModel(_task.Status, -1);
+            DeadlineInformation = _task.DeadlineInformation?.Any(deadline => deadline.StateId == Status) == true
+                ? new DeadlineInformationViewModel(WorkflowStepState)
+                : null;
+            RequiredBy = _task.RequiredBy;
+            PriorityEscalate = _task.PriorityEscalate;
+            EffortEstimate = _task.EffortEstimate;
         }
 
         /// <summary>
-        /// Writes the work type, priority and workflow state into the task and commits it.
+        /// Writes what the user changes (title, work type, workflow, priority, workflow state, due
+        /// date and effort) into the task and commits it.
         /// </summary>
         public void SaveChanges()
         {
+            _task.Title = Title;
             _task.WorkTypeId = WorkType?.Id ?? _task.WorkTypeId;
+            _task.WorkflowId = Workflow?.Id ?? _task.WorkflowId;
             _task.Priority = Priority?.Priority ?? _task.Priority;
             _task.Status = WorkflowStepState?.Status ?? _task.Status;
+            _task.RequiredBy = RequiredBy;
+            _task.PriorityEscalate = PriorityEscalate;
+            _task.EffortEstimate = EffortEstimate;
             _taskService.Commit(_task);
         }
 
