@@ -8,7 +8,8 @@ namespace System.Windows.Interactivity
     {
         public static readonly DependencyProperty SourceObjectProperty = DependencyProperty.Register(
             nameof(SourceObject), typeof(object), typeof(EventTrigger),
-            new PropertyMetadata(null, (d, e) => ((EventTrigger)d).Listen(e.OldValue, e.NewValue)));
+            new PropertyMetadata(null, (d, e) => ((EventTrigger)d).Listen(
+                e.OldValue ?? ((EventTrigger)d).AssociatedObject, e.NewValue ?? ((EventTrigger)d).AssociatedObject)));
 
         private static readonly MethodInfo OnEventMethod =
             typeof(EventTrigger).GetMethod(nameof(OnEvent), BindingFlags.Instance | BindingFlags.NonPublic);
@@ -24,6 +25,17 @@ namespace System.Windows.Interactivity
         protected virtual string GetEventName()
         {
             return EventName;
+        }
+
+        /// <summary>
+        /// Without a source object the trigger listens to the element it is attached to.
+        /// </summary>
+        protected override void OnAttached()
+        {
+            if (SourceObject == null)
+            {
+                Listen(null, AssociatedObject);
+            }
         }
 
         private void Listen(object oldSource, object newSource)

@@ -23,6 +23,11 @@ namespace System.Windows.Interactivity
         internal void Attach(DependencyObject associatedObject)
         {
             AssociatedObject = associatedObject;
+            OnAttached();
+        }
+
+        protected virtual void OnAttached()
+        {
         }
 
         protected override Freezable CreateInstanceCore()
