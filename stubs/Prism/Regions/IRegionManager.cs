@@ -10,5 +10,10 @@ namespace Microsoft.Practices.Prism.Regions
     public interface IRegionManager
     {
         IRegionManager RegisterViewWithRegion(string regionName, Type viewType);
+
+        /// <summary>
+        /// Shows in the region the view registered under the source's name.
+        /// </summary>
+        void RequestNavigate(string regionName, Uri source);
     }
 }

@@ -1,5 +1,6 @@
 // Stands in for Prism 5's Microsoft.Practices.Prism.Regions.RegionManager.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -13,7 +14,8 @@ namespace Microsoft.Practices.Prism.Regions
     /// <summary>
     /// Region manager that keeps view registrations in a region view registry. A content control
     /// named as a region (RegionName) shows the region's first view once it is loaded, made by the
-    /// region manager set on it or on an element above it.
+    /// region manager set on it or on an element above it; navigating that region shows the view
+    /// named in its place.
     /// </summary>
     public class RegionManager : IRegionManager
     {
@@ -27,6 +29,7 @@ namespace Microsoft.Practices.Prism.Regions
             "RegionName", typeof(string), typeof(RegionManager), new PropertyMetadata(null, OnRegionNameChanged));
 
         private readonly IRegionViewRegistry _regionViewRegistry;
+        private readonly Dictionary<string, Action<object>> _regions = new Dictionary<string, Action<object>>();
 
         public RegionManager(IRegionViewRegistry regionViewRegistry)
         {
@@ -37,6 +40,17 @@ namespace Microsoft.Practices.Prism.Regions
         {
             _regionViewRegistry.RegisterViewWithRegion(regionName, viewType);
             return this;
+        }
+
+        /// <summary>
+        /// The view is made by the registry's factory from the type named by the source; a view
+        /// model that is INavigationAware is then told.
+        /// </summary>
+        public void RequestNavigate(string regionName, Uri source)
+        {
+            var view = ((RegionViewRegistry)_regionViewRegistry).CreateView(source.OriginalString);
+            _regions[regionName](view);
+            ((view as FrameworkElement)?.DataContext as INavigationAware)?.OnNavigatedTo(new NavigationContext(source));
         }
 
         public static void SetRegionManager(DependencyObject target, IRegionManager value)
@@ -65,6 +79,7 @@ namespace Microsoft.Practices.Prism.Regions
                     {
                         if (element.GetValue(RegionManagerProperty) is RegionManager manager)
                         {
+                            manager._regions[GetRegionName(region)] = view => region.Content = view;
                             region.Content = manager._regionViewRegistry.GetContents(GetRegionName(region)).FirstOrDefault();
                         }
                     }

@@ -37,6 +37,15 @@ namespace Microsoft.Practices.Prism.Regions
                 : new List<object>();
         }
 
+        /// <summary>
+        /// Makes the view of the type of that full name, through the factory.
+        /// </summary>
+        internal object CreateView(string viewName)
+        {
+            return _createView(AppDomain.CurrentDomain.GetAssemblies()
+                .Select(assembly => assembly.GetType(viewName)).First(type => type != null));
+        }
+
         private static string SortHint(Type viewType)
         {
             var hint = (ViewSortHintAttribute)Attribute.GetCustomAttribute(viewType, typeof(ViewSortHintAttribute));

@@ -1,4 +1,6 @@
 using System;
+using System.Windows.Input;
+using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Mvvm;
 using Microsoft.Practices.Prism.Regions;
 
@@ -14,12 +16,19 @@ namespace TalraLio.Client.Common.Infrastructure.ViewModel
         protected SettingsNavigationViewModelBase(IRegionManager regionManager)
         {
             RegionManager = regionManager;
+            NavigateCommand = new DelegateCommand(() =>
+                RegionManager.RequestNavigate(SettingsRegionNames.ContentRegion, SettingsViewUri));
         }
 
         /// <summary>
         /// The settings page the entry opens.
         /// </summary>
         public Uri SettingsViewUri { get; protected set; }
+
+        /// <summary>
+        /// Opens the settings page in the settings window's content region.
+        /// </summary>
+        public ICommand NavigateCommand { get; }
 
         public bool IsVisible
         {
