@@ -13,7 +13,6 @@ namespace TalraLio.Client.Forms.ViewModels
     {
         private readonly Func<Guid, IEnumerable<T>> _loadOptions;
         private Guid _authorId;
-        private T _selectedItem;
 
         /// <summary>
         /// loadOptions gives the options for an author (Guid.Empty: the signed-in user).
@@ -22,9 +21,10 @@ namespace TalraLio.Client.Forms.ViewModels
             : base(type)
         {
             _loadOptions = loadOptions;
+            Items = new List<T>();
         }
 
-        public IEnumerable<T> Items { get; protected set; } = new List<T>();
+        public IEnumerable<T> Items { get => Get<IEnumerable<T>>(); protected set => Set(value); }
 
         public bool IsSorted { get; set; }
 
@@ -37,10 +37,10 @@ namespace TalraLio.Client.Forms.ViewModels
         /// </summary>
         public T SelectedItem
         {
-            get { return _selectedItem; }
+            get { return Get<T>(); }
             set
             {
-                _selectedItem = value;
+                Set(value);
                 CurrentValue = value?.DisplayName;
                 if (value != null)
                 {
@@ -76,8 +76,8 @@ namespace TalraLio.Client.Forms.ViewModels
         {
             if (force || SelectedItem == null)
             {
-                _selectedItem = Items.FirstOrDefault(item => item.DisplayName == DefaultValue) ?? Items.FirstOrDefault();
-                CurrentValue = _selectedItem?.DisplayName;
+                Set(Items.FirstOrDefault(item => item.DisplayName == DefaultValue) ?? Items.FirstOrDefault(), nameof(SelectedItem));
+                CurrentValue = SelectedItem?.DisplayName;
             }
         }
 

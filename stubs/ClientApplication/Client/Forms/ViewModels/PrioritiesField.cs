@@ -27,6 +27,7 @@ namespace TalraLio.Client.Forms.ViewModels
             set
             {
                 DatePicker.SelectedDateTime = value;
+                Set(value);
                 SelectedDateChanged?.Invoke();
             }
         }
