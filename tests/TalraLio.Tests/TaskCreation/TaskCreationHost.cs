@@ -158,7 +158,7 @@ namespace TalraLio.Tests.TaskCreation
 
         /// <summary>
         /// A work type of the author's options, with its workflow, priority and a form of two
-        /// answers, the first required.
+        /// answers, the first required, the second with a default.
         /// </summary>
         public WorkTypeModel AddWorkType(string name)
         {
@@ -170,7 +170,7 @@ namespace TalraLio.Tests.TaskCreation
                 Controls =
                 {
                     new FormControl { DisplayName = "Client", CustomAttributeName = "Client", Required = true, Visible = true, Type = (int)NetCommon.Forms.ControlType.TextBox },
-                    new FormControl { DisplayName = "Notes", CustomAttributeName = "Notes", Visible = true, Type = (int)NetCommon.Forms.ControlType.LargeTextBox, Order = 1 }
+                    new FormControl { DisplayName = "Notes", CustomAttributeName = "Notes", DefaultValue = "Copies 1", Visible = true, Type = (int)NetCommon.Forms.ControlType.LargeTextBox, Order = 1 }
                 }
             } } } } });
             Forms[form.Id] = form;
@@ -205,6 +205,11 @@ namespace TalraLio.Tests.TaskCreation
         {
             WaitFor(() => form.ShowForm && form.SectionViewModels != null && Volatile.Read(ref _formLoads) == _workTypeChanges);
         }
+
+        /// <summary>
+        /// Runs the user interface thread until every load that a work type change started has ended.
+        /// </summary>
+        public void WaitForFormLoads() => WaitFor(() => Volatile.Read(ref _formLoads) == _workTypeChanges);
 
         /// <summary>
         /// The payloads of the event published from now on.

@@ -133,12 +133,17 @@ namespace TalraLio.Tests.TaskCreation
             window.CloseCommand.Execute(null);
             host.FormGate.Set();
             host.Raised.Clear();
-            NewTask();
-            NextToTheForm();
+            details = NewTask();
+            details.WorkTypeField.SelectedItem = details.WorkTypeField.Items.Single();
+            var blank = details.FormTemplateField.SelectedItem.FormTemplateRef;
+            host.WaitForFormLoads();
+            var notes = NextToTheForm().SectionViewModels.Last().FormFields.Last().CurrentValue;
             window.SaveFormTemplateCommand.Execute(null);
 
             Assert.Equal(new[] { "Use Blank Form", "Acme letters" }, offered);
             Assert.Same(FormTemplate.Empty, chosen);
+            Assert.Same(FormTemplate.Empty, blank);
+            Assert.Equal("Copies 1", notes);
             Assert.Equal(new[] { "Window Close Warning" }, asked);
             Assert.IsType<UserInputNotification>(host.Raised.Single());
         }

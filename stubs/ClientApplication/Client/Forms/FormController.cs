@@ -149,8 +149,9 @@ namespace TalraLio.Client.Forms
         }
 
         /// <summary>
-        /// Puts the template's answers in the form; the empty template clears them. A template that no
-        /// longer exists throws ApiException (FormTemplateRefOutOfDate).
+        /// Puts the template's answers in the form; a field the template gives no answer (every field,
+        /// for the empty template) gets its default value: the form's default, or the opened task's own
+        /// answer. A template that no longer exists throws ApiException (FormTemplateRefOutOfDate).
         /// </summary>
         public void ApplyFormTemplate(FormTemplateRef formTemplate)
         {
@@ -166,7 +167,7 @@ namespace TalraLio.Client.Forms
 
             foreach (var field in _answerFields)
             {
-                field.Key.CurrentValue = answers.TryGetValue(field.Value, out var answer) ? answer : null;
+                field.Key.CurrentValue = answers.TryGetValue(field.Value, out var answer) ? answer : field.Key.DefaultValue;
             }
         }
 
