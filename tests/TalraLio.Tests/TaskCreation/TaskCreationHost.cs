@@ -203,13 +203,15 @@ namespace TalraLio.Tests.TaskCreation
         /// </summary>
         public void WaitForForm(FormPageViewModel form)
         {
-            WaitFor(() => form.ShowForm && form.SectionViewModels != null && Volatile.Read(ref _formLoads) == _workTypeChanges);
+            WaitFor(() => form.ShowForm && form.SectionViewModels != null && FormLoadsEnded);
         }
 
         /// <summary>
         /// Runs the user interface thread until every load that a work type change started has ended.
         /// </summary>
-        public void WaitForFormLoads() => WaitFor(() => Volatile.Read(ref _formLoads) == _workTypeChanges);
+        public void WaitForFormLoads() => WaitFor(() => FormLoadsEnded);
+
+        private bool FormLoadsEnded => Volatile.Read(ref _formLoads) == _workTypeChanges;
 
         /// <summary>
         /// The payloads of the event published from now on.
