@@ -3,8 +3,9 @@ using System;
 #if BRANCHADD_6_1_99
 #if BRANCHADD_6_1_4_2
 [assembly: TalraLio.NetCommon.AssemblyBuildNumberTypeAttribute("Branch-6.1.4.2.12")]
-#endif
+#else
 [assembly: TalraLio.NetCommon.AssemblyBuildNumberTypeAttribute("Branch-6.1.99.10")]
+#endif
 #elif BRANCHADD_6_1_3_20
 [assembly: TalraLio.NetCommon.AssemblyBuildNumberTypeAttribute("Branch-6.1.3.20.0")]
 #elif BRANCHADD_6_1
