@@ -129,10 +129,32 @@ namespace TalraLio.WcfServices.Factory45
     {
       // Without both an address and a binding, this falls back to the config-name overload, using
       // the endpoint's Name.
-      return endpoint.Address != null && endpoint.Binding != null
-        ? new DuplexChannelFactoryWrapper<T>(
-          new CustomDuplexChannelFactory<T>(callbackType, endpoint.Binding, endpoint.Address))
-        : Create<T>(callbackType, endpoint.Name);
+      if (endpoint.Address != null && endpoint.Binding != null)
+      {
+        var channelFactory = new CustomDuplexChannelFactory<T>(callbackType, endpoint.Binding, endpoint.Address);
+
+        // ToList is really important here to cache the enumerable
+        // results since the collection may otherwise be modified.
+        var customBehaviours = endpoint.Behaviours.ToList();
+        if (customBehaviours.Exists(e => e is ClientCredentials))
+        {
+          channelFactory.Endpoint.EndpointBehaviors.Remove(typeof(ClientCredentials));
+        }
+
+        foreach (var behavior in customBehaviours)
+        {
+          channelFactory.Endpoint.EndpointBehaviors.Add(behavior);
+        }
+
+        if (channelFactory.Credentials != null)
+        {
+          channelFactory.Credentials.UseIdentityConfiguration = _useIdentityConfiguration;
+        }
+
+        return new DuplexChannelFactoryWrapper<T>(channelFactory);
+      }
+
+      return Create<T>(callbackType, endpoint.Name);
     }
 
     public override IDuplexChannelFactory<T> Create<T>(object callbackObject, ServiceEndpoint endpoint)
