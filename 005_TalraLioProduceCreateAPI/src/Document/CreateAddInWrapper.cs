@@ -30,6 +30,9 @@ namespace TalraLio.Produce.Create.API.Document
         /// </summary>
         private static object CreateAddInWrapperLock = new object();
 
+        [DllImport("user32.dll", EntryPoint = "SystemParametersInfo", SetLastError = true)]
+        private static extern bool SystemParametersInfoValue(uint uiAction, uint uiParam, IntPtr pvParam, uint fWinIni);
+
         public Task<bool> AddInIsAvailable
         {
             get
@@ -184,7 +187,7 @@ namespace TalraLio.Produce.Create.API.Document
             WindowHelper.SystemParametersInfo(WindowHelper.SPI_GETFOREGROUNDLOCKTIMEOUT, 0, ref pvOldTimeout, 0);
             // The lock timeout is set to zero for the switch and put back afterwards; the old
             // value is read first so it can be restored.
-            WindowHelper.SystemParametersInfo(WindowHelper.SPI_SETFOREGROUNDLOCKTIMEOUT, 0, ref pvNewTimeout, 0);
+            SystemParametersInfoValue(WindowHelper.SPI_SETFOREGROUNDLOCKTIMEOUT, 0, new IntPtr((long)pvNewTimeout), 0);
             WindowHelper.LockSetForegroundWindow(WindowHelper.LSFW_UNLOCK);
             WindowHelper.AllowSetForegroundWindow(WindowHelper.ASFW_ANY);
 
@@ -194,7 +197,7 @@ namespace TalraLio.Produce.Create.API.Document
             WindowHelper.SetFocus(clsWindowwrap.Handle);
 
             // restore the original timeout
-            WindowHelper.SystemParametersInfo(WindowHelper.SPI_SETFOREGROUNDLOCKTIMEOUT, 0, ref pvOldTimeout, 0);
+            SystemParametersInfoValue(WindowHelper.SPI_SETFOREGROUNDLOCKTIMEOUT, 0, new IntPtr((long)pvOldTimeout), 0);
 
             // Dettach the threads
             if (currentThread != activeThread)
