@@ -31,6 +31,7 @@ namespace TalraLio.Audio.FileConverter.Bhf
         private readonly IBHCommand _bhfFile;
         private readonly NativeStreamWrapper _nativeStream;
         private IBhfFileHelper _bhfFileHelper;
+        private bool _disposed;
 
         /// <summary>
         /// Byte offset of the wave format block in the header, directly after the 4-byte format
@@ -263,6 +264,12 @@ namespace TalraLio.Audio.FileConverter.Bhf
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (_disposed)
+            {
+                return;
+            }
+
+            _disposed = true;
             if (disposing)
             {
                 _bhfFile.Close();
