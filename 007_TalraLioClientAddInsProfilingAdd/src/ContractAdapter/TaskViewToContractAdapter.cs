@@ -49,6 +49,9 @@ namespace TalraLio.Client.AddIns.Profiling.AddInAdapter.ContractAdapter
     public void SetWorkflowAndPriorityById(Guid? workflowId, Guid? priorityId)
     {
       _view.SetWorkflowAndPriorityById(workflowId, priorityId);
+      _workflow = null;
+      _state = null;
+      _priority = null;
     }
 
 
