@@ -89,7 +89,7 @@ namespace TalraLio.Core
                 builder.AppendFormat("{0},", value);
             }
 
-            return builder.ToString().TrimEnd(',');
+            return builder.Length > 0 ? builder.ToString(0, builder.Length - 1) : string.Empty;
         }
 
         public virtual void WriteLine(params string[] values)

@@ -57,13 +57,13 @@ public class CsvTests
             using (var writer = new CsvWriter(path, true))
             {
                 writer.WriteLine();
-                writer.WriteLine("ann", "7");
+                writer.WriteLine("ann", "7", "");
             }
 
             using (var reader = new CsvReader(path) { IgnoreBlankLines = true })
             {
                 Assert.Equal(new[] { "name", "age" }, reader.ReadLine());
-                Assert.Equal(new[] { "ann", "7" }, reader.ReadLine());
+                Assert.Equal(new[] { "ann", "7", "" }, reader.ReadLine());
                 Assert.Null(reader.ReadLine());
                 Assert.Throws<BHException>(() => reader.OpenFile(path));
             }
