@@ -6,6 +6,7 @@ namespace TalraLio.Core.Data
     /// <summary>
     /// Only the members marked DataMember are serialised; FilePath is local only.
     /// </summary>
+    [DataContract]
     public class Attachment : IAttachment
     {
         [DataMember]
