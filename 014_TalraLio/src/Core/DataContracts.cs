@@ -626,7 +626,7 @@ namespace TalraLio.Core
 	    {
 	        if (sessionId != null)
 	        {
-	            return sessionId.GetHashCode();
+	            return StringComparer.InvariantCultureIgnoreCase.GetHashCode(sessionId);
 	        }
 	        else
 	        {
