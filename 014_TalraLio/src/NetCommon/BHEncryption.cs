@@ -258,6 +258,7 @@ namespace TalraLio.NetCommon
 				userId = unicode.GetString(encodedLogon, startPosition, endPosition - startPosition);
 				// Strip out the 0xFF,0xFD pair at the end of strings if they exist.
 				userId = StripInvalidCharacters(userId);
+				userId = userId.TrimEnd('\0');
 
 				// If a unicode string is shorter than the minimum size then we'll have a weird password position
 				if (userId.Length * 2 < confusionByteLength)
@@ -267,7 +268,7 @@ namespace TalraLio.NetCommon
 				}
 				else
 				{
-					endPosition ++;
+					endPosition = startPosition + (userId.Length + 1) * 2;
 				}
 			}
 			else
@@ -329,6 +330,7 @@ namespace TalraLio.NetCommon
 				password = unicode.GetString(encodedLogon, startPosition, endPosition - startPosition);
 				// Strip out the 0xFF,0xFD pair at the end of strings if they exist.
 				password = StripInvalidCharacters(password);
+				password = password.TrimEnd('\0');
 			}
 			else
 			{
