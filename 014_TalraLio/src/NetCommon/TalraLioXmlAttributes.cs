@@ -54,7 +54,7 @@ namespace TalraLio.NetCommon
 	public class BHIconAttributes
 	{
 		public const string Ts				= "ts";
-		public const string Deleted			= "deleted ";
+		public const string Deleted			= "deleted";
 		public const string TranType		= "trantype";
 		public const string RollbackRcd		= "rollbackrcd";
 		public const string IconGuid		= "iconguid";
