@@ -124,7 +124,7 @@ namespace TalraLio.Module.TaskCreation.Context
                 Task = task;
             }
 
-            if (Attachments != null && Task != null && Attachments != Task)
+            if (Attachments is AttachmentTaskViewModel && Task != null && Attachments != Task)
             {
                 CopyAttachmentsToTask();
             }
