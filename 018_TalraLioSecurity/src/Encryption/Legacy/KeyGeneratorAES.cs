@@ -15,7 +15,11 @@ namespace TalraLio.Security.Encryption.Legacy
         {
             // Create the key from the given value.
             var rawKey = Encoding.UTF8.GetBytes(value.ToString());
-            var computeHash = Convert.ToBase64String(Hash.ComputeHash(rawKey));
+            string computeHash;
+            lock (Hash)
+            {
+                computeHash = Convert.ToBase64String(Hash.ComputeHash(rawKey));
+            }
             var key = computeHash.Substring(0, 32);
 
             // Convert to a byte array (as compatible with the AES algorithm).
