@@ -481,9 +481,9 @@ namespace TalraLio.WcfServices.Common
                 // value and then moves on to the next entry.
                 uint dwToken = 0;
 
-                // The loop ends only when HTTP.sys reports that there are no more entries. Any
-                // other result moves on to the next token.
-                while (ERROR_NO_MORE_ITEMS != unchecked((int)errorCode))
+                // The loop moves on to the next token while each query succeeds. Running out of
+                // entries, or any other result, ends it.
+                while (NOERROR == unchecked((int)errorCode))
                 {
                     // Query Structure Initialization
                     var httpSslQuery = new HTTP_SERVICE_CONFIG_SSL_QUERY
