@@ -180,7 +180,7 @@ namespace TalraLio.WcfServices.Common
                     LsaClose(PolicyHandle);
                 }
 
-                FreeSid(ptrSid);
+                System.Runtime.InteropServices.Marshal.FreeHGlobal(ptrSid);
             }
 
             return success;
