@@ -117,7 +117,11 @@ namespace TalraLio.WcfServices.Common
                     object[] paramList = new object[11];
                     paramList[6] = userName;
                     paramList[7] = password;
-                    service.InvokeMethod("Change", paramList);
+                    object result = service.InvokeMethod("Change", paramList);
+                    if (result != null && Convert.ToUInt32(result) != 0)
+                    {
+                        throw new InvalidOperationException(string.Format("Changing the service account returned status {0}.", result));
+                    }
                 }
             }
             catch (Exception ex)
