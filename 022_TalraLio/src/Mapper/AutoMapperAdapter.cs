@@ -107,9 +107,9 @@ namespace TalraLio.Mapper
         {
             try
             {
-                // The existing destination object is filled in place, so callers can keep their
-                // own reference or use the return value.
-                Mapper.Map(from, to);
+                // The existing destination object is filled in place where possible; callers
+                // should use the return value, which is the mapped result.
+                to = Mapper.Map(from, to);
             }
             catch (Exception exception)
             {

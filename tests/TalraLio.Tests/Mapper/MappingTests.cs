@@ -35,6 +35,7 @@ namespace TalraLio.Tests.Mapper
             var into = new PersonDto();
             Assert.Same(into, people[1].Map(into, id));
             Assert.Equal("Bob", into.Name);
+            Assert.Equal("Bob", people[1].Map((PersonDto)null, id).Name);
             Assert.Equal(new[] { 1, 2 }, people.Map<Person, PersonDto>().Select(p => p.Id));
             Assert.Equal(new[] { "Ann", "Bob" }, people.AsQueryable().ProjectTo<Person, PersonDto>(id).Select(p => p.Name).ToArray());
             Assert.True(MappingManager.MapperInstances[id].CanMap<Person, PersonDto>());
