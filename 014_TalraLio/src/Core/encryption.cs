@@ -221,6 +221,7 @@ namespace TalraLio.Core
 
                 userId = unicodeEncoding.GetString(dataByteArray, endIndex, startIndex - endIndex);
                 userId = StripInvalidCharacters(userId);
+                userId = userId.TrimEnd('\0');
 
                 // As we're removing terminating unicode characters, we may need to increase the size of the data size after this one.
                 if (userId.Length * 2 < confusionByteLength)
@@ -229,7 +230,7 @@ namespace TalraLio.Core
                 }
                 else
                 {
-                    ++startIndex;
+                    startIndex = endIndex + (userId.Length + 1) * 2;
                 }
             }
             else
@@ -275,6 +276,7 @@ namespace TalraLio.Core
                 startIndex += 2;
                 password = unicodeEncoding.GetString(dataByteArray, endIndex, startIndex - endIndex);
                 password = StripInvalidCharacters(password);
+                password = password.TrimEnd('\0');
             }
             else
             {

@@ -46,6 +46,7 @@ public class DataProtectionTests
     [Theory]
     [InlineData("bob", "secret", true)]
     [InlineData("a.much.longer.user.id", "x", true)]
+    [InlineData("пользователь", "пароль", true)]
     [InlineData("bob", "secret", false)]
     public void LogonDetailsRoundTripUnderTheCurrentUserAndAreForgottenUnlessRemembered(string userId, string password, bool remember)
     {
