@@ -268,9 +268,8 @@ namespace TalraLio.Module.TaskCreation
             // is first shown, through the container mappings made above.
             _regionViewRegistry.RegisterViewWithRegion( Now.Infrastructure.RegionNames.ProfilingFormRegion, typeof( PageControlView ) );
             _regionViewRegistry.RegisterViewWithRegion( Client.Infrastructure.RegionNames.ToolBarRegion, typeof( NowToolbarView ) );
-            // The toolbar view type is also recorded for the settings content region, so that
-            // region shows its own transient toolbar instance.
-            _regionViewRegistry.RegisterViewWithRegion( Client.Common.Infrastructure.SettingsRegionNames.ContentRegion, typeof( NowToolbarView ) );
+            // The form template settings view type is recorded for the settings content region.
+            _regionViewRegistry.RegisterViewWithRegion( Client.Common.Infrastructure.SettingsRegionNames.ContentRegion, typeof( ManageFormTemplatesSettingsView ) );
             _regionViewRegistry.RegisterViewWithRegion( Client.Common.Infrastructure.SettingsRegionNames.NavigationRegion, typeof( ManageFormTemplatesSettingsNavigationView ) );
         }
 
