@@ -72,7 +72,7 @@ namespace TalraLio.Module.TaskCreation
             // argument keeps a strong reference to the subscriber.
             eventAggregator.GetEvent<OpenTaskEvent>()
                 .Subscribe(OnOpenNowTask, threadOptionProvider.UserInterface, true,
-                    args => args.Task?.TaskType == 2 && (args.Task?.Status?.Id != PelriRo.DictationState.Archived));
+                    args => args.Task?.TaskType == (int)TaskType.Now && (args.Task?.Status?.Id != PelriRo.DictationState.Archived));
             eventAggregator.GetEvent<NewTaskEvent>()
                 .Subscribe(OnCreateTask, threadOptionProvider.UserInterface, true,
                     args => args.TaskType == TaskType.Now);

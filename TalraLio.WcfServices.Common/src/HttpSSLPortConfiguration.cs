@@ -312,7 +312,7 @@ namespace TalraLio.WcfServices.Common
             uint errorCode = (uint)NOERROR;
 
             //// Initialize the HTTP API library. On Successful initialization, NO_ERROR (ERROR_SUCCESS) (defined at http.sys.h) is returned.
-            errorCode = HttpInitialize(new HTTPAPI_VERSION(1, 0), 0x00000002, IntPtr.Zero);
+            errorCode = HttpInitialize(new HTTPAPI_VERSION(1, 0), HTTP_INITIALIZE_CONFIG, IntPtr.Zero);
 
             // HTTP_INITIALIZE_CONFIG: Used to initialize the scope of the application's Http.sys action in this call. - Defined at http.sys.h
             if (NOERROR == unchecked((int)errorCode))
@@ -381,7 +381,7 @@ namespace TalraLio.WcfServices.Common
                 sslHashHandle.Free();
 
                 // clean up the HTTP API library.
-                HttpTerminate(0x00000002, IntPtr.Zero);
+                HttpTerminate(HTTP_INITIALIZE_CONFIG, IntPtr.Zero);
             }
 
             // Either the HttpInitialize failure or the result of the last set or delete call ends
@@ -403,7 +403,7 @@ namespace TalraLio.WcfServices.Common
             uint errorCode = (uint)NOERROR;
 
             //// Initialize the HTTP API library. On Successful initialization, NO_ERROR (ERROR_SUCCESS) (defined at http.sys.h) is returned.
-            errorCode = HttpInitialize(new HTTPAPI_VERSION(1, 0), 0x00000002, IntPtr.Zero);
+            errorCode = HttpInitialize(new HTTPAPI_VERSION(1, 0), HTTP_INITIALIZE_CONFIG, IntPtr.Zero);
 
             // HTTP_INITIALIZE_CONFIG: Used to initialize the scope of the application's Http.sys action in this call. - Defined at http.sys.h
             if (NOERROR == unchecked((int)errorCode))
@@ -452,7 +452,7 @@ namespace TalraLio.WcfServices.Common
                 sockAddrHandle.Free();
 
                 // clean up the HTTP API library.
-                HttpTerminate(0x00000002, IntPtr.Zero);
+                HttpTerminate(HTTP_INITIALIZE_CONFIG, IntPtr.Zero);
             }
 
             // Deleting a binding that does not exist counts as success, so this call can be
@@ -473,7 +473,7 @@ namespace TalraLio.WcfServices.Common
         {
             // An empty list is returned when no entry matches.
             var ipAddresses = new List<IPAddress>();
-            uint errorCode = HttpInitialize(new HTTPAPI_VERSION(1, 0), 0x00000002, IntPtr.Zero);
+            uint errorCode = HttpInitialize(new HTTPAPI_VERSION(1, 0), HTTP_INITIALIZE_CONFIG, IntPtr.Zero);
 
             if (NOERROR == unchecked((int)errorCode))
             {
@@ -547,7 +547,7 @@ namespace TalraLio.WcfServices.Common
                 }
 
                 // clean up the HTTP API library.
-                HttpTerminate(0x00000002, IntPtr.Zero);
+                HttpTerminate(HTTP_INITIALIZE_CONFIG, IntPtr.Zero);
             }
 
             // Running out of entries is the normal way the enumeration ends, so it is not treated

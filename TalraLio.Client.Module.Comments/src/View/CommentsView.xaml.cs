@@ -189,7 +189,7 @@ namespace TalraLio.Client.Module.Comments.View
 			if (e.Key == Key.Return || e.SystemKey == Key.Return)
 			{
 				// Return with any modifier closes the editor; plain Return is left to the editor.
-				if (e.KeyboardDevice.Modifiers != 0 && TreeListView.IsEditing)
+				if (e.KeyboardDevice.Modifiers != ModifierKeys.None && TreeListView.IsEditing)
 				{
 					TreeListView.CloseEditor();
 				}

@@ -11,55 +11,55 @@ namespace TalraLio.NetCommon
         #region AuthorisationFailure
         public static class AuthorisationFailure
         {
-            public static readonly Int32 TaskNotAccessible = -903872009;
-            public static readonly Int32 TaskNotViewable = -903872007;
-            public static readonly Int32 FileNotAccessible = -903872006;
-            public static readonly Int32 FileNotViewable = -903872005;
+            public static readonly Int32 TaskNotAccessible = HRESULT.E_AUTH_TASK_NOT_ACCESSIBLE;
+            public static readonly Int32 TaskNotViewable = HRESULT.E_AUTH_TASK_NOT_VIEWABLE;
+            public static readonly Int32 FileNotAccessible = HRESULT.E_AUTH_FILE_NOT_ACCESSIBLE;
+            public static readonly Int32 FileNotViewable = HRESULT.E_AUTH_FILE_NOT_VIEWABLE;
 
-            public static readonly Int32 UserNotAccessible = -903872004;
+            public static readonly Int32 UserNotAccessible = HRESULT.E_AUTH_USER_NOT_ACCESSIBLE;
         }
         #endregion
 
         #region AuthenticationFailure
         public static class AuthenticationFailure
         {
-            public static readonly Int32 PasswordExpired = -903871957;
+            public static readonly Int32 PasswordExpired = HRESULT.E_AUTHENTICATION_PASSWORD_EXPIRED;
         }
         #endregion
 
         #region AdminPortal
         public static class AdminPortal
         {
-            public static readonly Int32 CompanyAdded = 1249904193;
-            public static readonly Int32 UserAdded = 1249904195;
+            public static readonly Int32 CompanyAdded = HRESULT.I_ADMIN_PORTAL_COMPANY_ADDED;
+            public static readonly Int32 UserAdded = HRESULT.I_ADMIN_PORTAL_USER_ADDED;
         }
         #endregion
 
         #region SystemAdmin
         public static class SystemAdmin
         {
-            public static readonly Int32 CompanyUpdated = 1249904196;
+            public static readonly Int32 CompanyUpdated = HRESULT.I_COMPANY_UPDATED;
 
-            public static readonly Int32 UserUpdated = 1241514393;
-            public static readonly Int32 UserDeleted = 1241514392;
+            public static readonly Int32 UserUpdated = HRESULT.I_SYSTEM_ADMIN_UPDATE_USER;
+            public static readonly Int32 UserDeleted = HRESULT.I_SYSTEM_ADMIN_DELETE_USER;
 
-            public static readonly Int32 GroupUpdated = 1241514391;
-            public static readonly Int32 GroupDeleted = 1241514390;
+            public static readonly Int32 GroupUpdated = HRESULT.I_SYSTEM_ADMIN_UPDATE_GROUP;
+            public static readonly Int32 GroupDeleted = HRESULT.I_SYSTEM_ADMIN_DELETE_GROUP;
 
-            public static readonly Int32 DeptUpdated = 1241514420;
-            public static readonly Int32 DeptDeleted = 1241514419;
+            public static readonly Int32 DeptUpdated = HRESULT.I_SYSTEM_ADMIN_UPDATE_DEPT;
+            public static readonly Int32 DeptDeleted = HRESULT.I_SYSTEM_ADMIN_DELETE_DEPT;
 
-            public static readonly Int32 JobScheduled = 1241514395;
+            public static readonly Int32 JobScheduled = HRESULT.I_SYSTEM_ADMIN_SCHEDULE_JOB;
 
-            public static readonly Int32 PropertyUpdated = 1241514433;
+            public static readonly Int32 PropertyUpdated = HRESULT.I_SYSTEM_ADMIN_UPDATE_PROPERTY;
         }
         #endregion
 
         #region AnonymiseData
         public static class AnonymiseData
         {
-            public static readonly Int32 AnonymisedClients = 1073741981;
-            public static readonly Int32 AnonymisedUsers = 1073741982;
+            public static readonly Int32 AnonymisedClients = HRESULT.I_ANONYMISE_HISTORIC_CLIENT_DATA;
+            public static readonly Int32 AnonymisedUsers = HRESULT.I_ANONYMISE_HISTORIC_USERS_DATA;
         }
         #endregion AnonymiseData
     }

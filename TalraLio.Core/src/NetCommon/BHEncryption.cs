@@ -34,9 +34,9 @@ namespace TalraLio.NetCommon
         [System.Obsolete("Use the Encryption class in VelvoLia instead")]
 		public BHEncryption(byte [] newKey)
 		{
-			if (newKey.Length == 5)
+			if (newKey.Length == keyLength)
 			{
-				fixedKey = new byte[5];
+				fixedKey = new byte[keyLength];
 				newKey.CopyTo(fixedKey, 0);
 			}
 			else

@@ -70,7 +70,7 @@ namespace TalraLio.NetCommon
         /// <summary>
         /// Fixes the error code at 500, so the entry is logged under event id 500.
         /// </summary>
-        public BHSecurityException(string message) : base(message, string.Empty, 500, null)
+        public BHSecurityException(string message) : base(message, string.Empty, EventIDs.Security.General, null)
         {
         }
     }

@@ -453,7 +453,7 @@ namespace TalraLio.NetCommon
         public static void Security(string message)
         {
             // Security events use event id 500, the same code BHSecurityException passes.
-            LoggerInstance.LogError(message, 500);
+            LoggerInstance.LogError(message, EventIDs.Security.General);
         }
 
         public static void Error(string message)

@@ -303,7 +303,7 @@ namespace TalraLio.Module.TaskCreation.View
             {
                 // Expanded width is the side-panel cap plus the 600 form width, 355 + 600 = 955.
                 // MinWidth equals MaxWidth, which fixes the window at that width.
-                MaxWidth = HorizontalAutoHideGroupMaxWidth + 600;
+                MaxWidth = HorizontalAutoHideGroupMaxWidth + DefaultWidth;
                 MinWidth = MaxWidth;
             }
             else

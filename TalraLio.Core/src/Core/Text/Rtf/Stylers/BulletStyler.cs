@@ -153,7 +153,7 @@ namespace TalraLio.Core.Text.Rtf.Stylers
                 return false;
             }
             // 0x20 is PFM_NUMBERING; numbering type 2 is checked here as the numbered-list value.
-            return fmt.wNumbering == 2 && (fmt.dwMask & 0x20) != 0;
+            return fmt.wNumbering == (int)AdvRichTextBulletType.Number && (fmt.dwMask & (int)PFM_NUMBERING) != 0;
         }
     }
 }
