@@ -88,11 +88,11 @@ namespace TalraLio.Audio.FileConverter.Grundig
         /// <summary>
         /// Resolves the error code from the converter
         /// </summary>
-        /// <param name="noError"></param>
+        /// <param name="returnCode"></param>
         /// <returns></returns>
-        private string GetErrorMessage(GrundigReturnCodes noError)
+        private string GetErrorMessage(GrundigReturnCodes returnCode)
         {
-            return GetErrorMessage((int)noError);
+            return GetErrorMessage((int)returnCode);
         }
 
         /// <summary>
@@ -105,31 +105,31 @@ namespace TalraLio.Audio.FileConverter.Grundig
             string message = string.Empty;
             switch (ret)
             {
-                case 4:
+                case (int)GrundigReturnCodes.GrundigConvLibraryNotFound:
                     message = Properties.Resources.GrundigConvLibraryNotFound;
                     break;
-                case 1:
+                case (int)GrundigReturnCodes.FileAccessError:
                     message = Properties.Resources.FileAccessError;
                     break;
-                case 2:
+                case (int)GrundigReturnCodes.InputFileError:
                     message = Properties.Resources.InputFileError;
                     break;
-                case 3:
+                case (int)GrundigReturnCodes.OutputFileAccessError:
                     message = Properties.Resources.OutputFileAccessError;
                     break;
-                case 12:
+                case (int)GrundigReturnCodes.InvalidVendorDSS:
                     message = Properties.Resources.InvalidVendorDSS;
                     break;
-                case 42:
+                case (int)GrundigReturnCodes.OutputFreqUnknown:
                     message = Properties.Resources.OutputFreqUnknown;
                     break;
-                case 77:
+                case (int)GrundigReturnCodes.InvalidPassword:
                     message = Properties.Resources.InvalidPassword;
                     break;
-                case 103:
+                case (int)GrundigReturnCodes.NoDictationParts:
                     message = Properties.Resources.NoDictationParts;
                     break;
-                case 104:
+                case (int)GrundigReturnCodes.NoInfoParts:
                     message = Properties.Resources.NoInfoParts;
                     break;
                 default:
