@@ -146,16 +146,16 @@ namespace TalraLio.WcfServices.Common {
         }
 
 
-        private static XmlElement AppendElement(XmlDocument config, XmlNode allowAccounts, string name) {
-            var allowAccountsNode = config.CreateElement(name);
-            allowAccounts.AppendChild(allowAccountsNode);
-            return allowAccountsNode;
+        private static XmlElement AppendElement(XmlDocument document, XmlNode parent, string name) {
+            var element = document.CreateElement(name);
+            parent.AppendChild(element);
+            return element;
         }
 
         private static void AppendAttribute(XmlDocument document, XmlNode element, string name, string value) {
-            var attributeName = document.CreateAttribute(name);
-            attributeName.Value = value;
-            element.Attributes.Append(attributeName);
+            var attribute = document.CreateAttribute(name);
+            attribute.Value = value;
+            element.Attributes.Append(attribute);
         }
 
     }

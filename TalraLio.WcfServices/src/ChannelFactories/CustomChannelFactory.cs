@@ -61,31 +61,31 @@ namespace TalraLio.WcfServices.ChannelFactories
 
             // The lookup is keyed by the contract's configuration name together with the endpoint
             // name, which may be null.
-            var closElientEndpoint = _configEditor
+            var clientEndpoint = _configEditor
                 .GetClientEndpoint(serviceEndpoint.Contract.ConfigurationName, _endpointName);
 
-            if (closElientEndpoint == null) return serviceEndpoint;
+            if (clientEndpoint == null) return serviceEndpoint;
 
             if (serviceEndpoint.Binding == null)
             {
                 // A null result leaves the endpoint without a binding when the configured binding
                 // type is not one GetBinding knows.
-                serviceEndpoint.Binding = CreateBinding(closElientEndpoint.Binding, closElientEndpoint.BindingConfiguration);
+                serviceEndpoint.Binding = CreateBinding(clientEndpoint.Binding, clientEndpoint.BindingConfiguration);
             }
 
             // Create only if endpoint address is not set
             if (serviceEndpoint.Address == null)
             {
                 serviceEndpoint.Address = new
-                    EndpointAddress(closElientEndpoint.Address,
-                                    GetIdentity(closElientEndpoint.Identity),
-                                    closElientEndpoint.Headers.Headers);
+                    EndpointAddress(clientEndpoint.Address,
+                                    GetIdentity(clientEndpoint.Identity),
+                                    clientEndpoint.Headers.Headers);
             }
 
             // Add behaviors only if not already set
             if (serviceEndpoint.Behaviors.Count == 0)
             {
-                var bahaviorConfiguration = closElientEndpoint.BehaviorConfiguration;
+                var bahaviorConfiguration = clientEndpoint.BehaviorConfiguration;
 
                 if (!string.IsNullOrEmpty(bahaviorConfiguration))
                 {
@@ -95,7 +95,7 @@ namespace TalraLio.WcfServices.ChannelFactories
 
             // The final name is the configured contract name, replacing the name set earlier in
             // this method.
-            serviceEndpoint.Name = closElientEndpoint.Contract;
+            serviceEndpoint.Name = clientEndpoint.Contract;
 
             return serviceEndpoint;
         }

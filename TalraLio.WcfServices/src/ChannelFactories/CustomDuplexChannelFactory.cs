@@ -58,16 +58,16 @@ namespace TalraLio.WcfServices.ChannelFactories
 
             // The lookup is keyed by the contract's configuration name together with the endpoint
             // name.
-            var closElientEndpoint = _configEditor
+            var clientEndpoint = _configEditor
                 .GetClientEndpoint(serviceEndpoint.Contract.ConfigurationName, _endpointName);
 
-            if (closElientEndpoint == null) return serviceEndpoint;
+            if (clientEndpoint == null) return serviceEndpoint;
 
             if (serviceEndpoint.Binding == null)
             {
                 // CreateBinding can return null when the configured binding type is not one of
                 // those GetBinding knows.
-                serviceEndpoint.Binding = CreateBinding(closElientEndpoint.Binding, closElientEndpoint.BindingConfiguration);
+                serviceEndpoint.Binding = CreateBinding(clientEndpoint.Binding, clientEndpoint.BindingConfiguration);
             }
 
             // Create only if endpoint address is not set
@@ -76,15 +76,15 @@ namespace TalraLio.WcfServices.ChannelFactories
                 // The identity can be null when no identity attribute is set, which leaves the
                 // address without an explicit identity.
                 serviceEndpoint.Address = new
-                    EndpointAddress(closElientEndpoint.Address,
-                                    GetIdentity(closElientEndpoint.Identity),
-                                    closElientEndpoint.Headers.Headers);
+                    EndpointAddress(clientEndpoint.Address,
+                                    GetIdentity(clientEndpoint.Identity),
+                                    clientEndpoint.Headers.Headers);
             }
 
             // Add behaviors only if not already set
             if (serviceEndpoint.Behaviors.Count == 0)
             {
-                var bahaviorConfiguration = closElientEndpoint.BehaviorConfiguration;
+                var bahaviorConfiguration = clientEndpoint.BehaviorConfiguration;
 
                 if (!string.IsNullOrEmpty(bahaviorConfiguration))
                 {
@@ -94,7 +94,7 @@ namespace TalraLio.WcfServices.ChannelFactories
 
             // The endpoint name ends up as the configured contract name, replacing the name set
             // earlier in this method.
-            serviceEndpoint.Name = closElientEndpoint.Contract;
+            serviceEndpoint.Name = clientEndpoint.Contract;
 
             return serviceEndpoint;
         }

@@ -160,10 +160,10 @@ namespace TalraLio.Core.ActiveDirectory
 
                 if (schedule.Unit == AdSchedule.ScheduleUnits.Days || schedule.Unit == AdSchedule.ScheduleUnits.Weeks)
                 {
-                    string formatAtTija = Resources.FormatAtTime;
+                    string formatAtTime = Resources.FormatAtTime;
                     // The time of day is wrapped in a DateTime on day one so that format strings
                     // can use time specifiers.
-                    summary += string.Format(formatAtTija, new DateTime(schedule.AtTime.Ticks));
+                    summary += string.Format(formatAtTime, new DateTime(schedule.AtTime.Ticks));
                 }
 
                 if (schedule.Unit == AdSchedule.ScheduleUnits.Weeks)
