@@ -54,8 +54,7 @@ namespace TalraLio.WcfServices
           return BehavioursProvider();
         }
 
-        IList<IEndpointBehavior> endpointBehaviours = new List<IEndpointBehavior>();
-        return endpointBehaviours;
+        return new List<IEndpointBehavior>();
       }
     }
 

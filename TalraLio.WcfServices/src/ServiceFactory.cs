@@ -47,9 +47,7 @@ namespace TalraLio.WcfServices
 			var endpoint = _resolver.Resolve<T>(GetCommunicationType());
 			var serviceCallInterceptor = new ServiceCallInterceptor<T>(endpoint.Name, _configEditor, CredentialsProvider);
 			
-			var locked = _proxyGenerator.CreateInterfaceProxyWithoutTarget<T>(serviceCallInterceptor);
-			
-			return locked;
+			return _proxyGenerator.CreateInterfaceProxyWithoutTarget<T>(serviceCallInterceptor);
 		}
 
 		/// <summary>

@@ -57,8 +57,7 @@ namespace TalraLio.Client.AddIns.Profiling.HostAdapter.ContractAdapter
         /// </summary>
         public void Activate(IProfilingDataProviderContract profilingDataProvider)
         {
-            var view = new ProfilingDataProviderContractToHostViewAdapter(profilingDataProvider);
-            _view.Activate(view);
+            _view.Activate(new ProfilingDataProviderContractToHostViewAdapter(profilingDataProvider));
         }
 
         public void Deactivate()

@@ -71,8 +71,7 @@ namespace TalraLio.Client.AddIns.Profiling.HostAdapter.ContractAdapter
         {
             // The contract list is turned back into an IList for the view; its elements remain
             // IDataValueContract instances.
-            var list = CollectionAdapters.ToIList(values);
-            _view.SetDataValues(list);
+            _view.SetDataValues(CollectionAdapters.ToIList(values));
         }
 
         public ISearchResultsContract GetDataValues(Guid sourceId, ISearchConditionContract searchCondition)

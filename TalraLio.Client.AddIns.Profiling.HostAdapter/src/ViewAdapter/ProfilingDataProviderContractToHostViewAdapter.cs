@@ -76,10 +76,9 @@ namespace TalraLio.Client.AddIns.Profiling.HostAdapter.ViewAdapter
         /// </summary>
         public void SetDataValues(IEnumerable<IDataValueContract> values)
         {
-            var result =
+            _contract.SetDataValues(
                 CollectionAdapters.ToIListContract(
-                    values.ToList());
-            _contract.SetDataValues(result);
+                    values.ToList()));
         }
 
         public string GetSetting(string key)

@@ -17,9 +17,7 @@ namespace TalraLio.Core
         /// <returns>The endpoint address</returns>
         public static EndpointAddress GenerateEndpointAddress(string server, string portAndServiceName)
         {
-            var endpointAddress = new EndpointAddress(new Uri("net.tcp://" + server + ":" + portAndServiceName), EndpointIdentity.CreateSpnIdentity(""), new AddressHeader[] { });
-
-            return endpointAddress;
+            return new EndpointAddress(new Uri("net.tcp://" + server + ":" + portAndServiceName), EndpointIdentity.CreateSpnIdentity(""), new AddressHeader[] { });
         }
 
         /// <summary>

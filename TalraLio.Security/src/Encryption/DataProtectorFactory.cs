@@ -16,27 +16,21 @@ public class DataProtectorFactory : IDataProtectorFactory
 
     public IDataProtector CreateSymmetric(byte[] key, byte[] iv)
     {
-        var dataProtector = new DataProtectorSymmetric
+        return new DataProtectorSymmetric
         {
             Key = key,
             IV = iv
         };
-
-        return dataProtector;
     }
 
     public IDataProtector CreateAsymmetric(IKeyProvider keyProvider)
     {
-        var dataProtector = new DataProtectorRSA(keyProvider);
-
-        return dataProtector;
+        return new DataProtectorRSA(keyProvider);
     }
 
     public IDataProtector CreateDPAPI(DataProtectionScope scope, byte[] entropy)
     {
-        var dataProtector = new DataProtectorDPAPI(scope, entropy);
-
-        return dataProtector;
+        return new DataProtectorDPAPI(scope, entropy);
     }
     public IDataProtector CreateDPAPI(DataProtectionScope scope)
     {

@@ -36,8 +36,7 @@ namespace TalraLio.Core.Json
             }
 
             var settings = _settings.Value as Newtonsoft.Json.JsonSerializerSettings;
-            var result = JsonConvert.SerializeObject(value, settings);
-            return result;
+            return JsonConvert.SerializeObject(value, settings);
         }
 
         public T Deserialize<T>(string value)
@@ -48,13 +47,12 @@ namespace TalraLio.Core.Json
             }
 
             var settings = _settings.Value as Newtonsoft.Json.JsonSerializerSettings;
-            var result = JsonConvert.DeserializeObject<T>(value, settings);
-            return result;
+            return JsonConvert.DeserializeObject<T>(value, settings);
         }
 
         private Newtonsoft.Json.JsonSerializerSettings CreateSettings(JsonSerializerSettings settings)
         {
-            var newtonSettings = new Newtonsoft.Json.JsonSerializerSettings
+            return new Newtonsoft.Json.JsonSerializerSettings
             {
                 DateTimeZoneHandling = DateTimeZoneHandling.Utc,
                 ContractResolver = settings.UseJsTimeSpanFormat ? new CustomContractResolver() : new DefaultContractResolver(),
@@ -62,8 +60,6 @@ namespace TalraLio.Core.Json
                 NullValueHandling = settings.IgnoreNullValues ? NullValueHandling.Ignore : NullValueHandling.Include,
                 Formatting = settings.UseIndentation ? Formatting.Indented : Formatting.None,
             };
-
-            return newtonSettings;
         }
     }
 
