@@ -158,7 +158,7 @@ namespace TalraLio.Module.TaskCreation
         {
             var result = true;
 
-            // PLATFORM N-3505 - ensure that when opening the task, at least one deadline exists and the DeadlineStateId is match otherwise allowing the task to open will break the task
+            // ensure that when opening the task, at least one deadline exists and the DeadlineStateId is match otherwise allowing the task to open will break the task
             if (task.DeadlineInformation != null && task.DeadlineInformation.Any())
             {
                 // When the task has deadlines, the view model must have deadline information whose

@@ -2,7 +2,7 @@ namespace TalraLio.NetCommon
 {
     /// <summary>
     /// Defines ActionID's used to queue up Transcription Jobs
-    /// Used as part of NET-1629 Optimising TCS Queues.
+    /// Used as part of Optimising TCS Queues.
     /// </summary>
     public enum TranscriptionJobType
     {
