@@ -90,12 +90,12 @@ namespace TalraLio.NetCommon
 			userId = null;
 			password = null;
 
-			using (Microsoft.Win32.RegistryKey rkLM = Microsoft.Win32.Registry.CurrentUser)
+			using (Microsoft.Win32.RegistryKey rkCU = Microsoft.Win32.Registry.CurrentUser)
 			{
 				StringBuilder keyName = new StringBuilder();
 				keyName.AppendFormat(@"{0}\enc", subKey);
 
-				using (Microsoft.Win32.RegistryKey rkUserId = rkLM.OpenSubKey(keyName.ToString()))
+				using (Microsoft.Win32.RegistryKey rkUserId = rkCU.OpenSubKey(keyName.ToString()))
 				{
 					if (rkUserId != null)
 					{
@@ -143,13 +143,13 @@ namespace TalraLio.NetCommon
         [System.Obsolete("Use the Encryption class in VelvoLia instead")]
 		public void SaveCurrentUserLogonDetailsToRegistry(string subKey, bool bRemember, string userId, string password)
 		{
-			using (Microsoft.Win32.RegistryKey rkLM = Microsoft.Win32.Registry.CurrentUser)
+			using (Microsoft.Win32.RegistryKey rkCU = Microsoft.Win32.Registry.CurrentUser)
 			{
 				StringBuilder keyName = new StringBuilder();
 				keyName.AppendFormat(@"{0}\enc", subKey);
 
 				// Write new values!
-				using (Microsoft.Win32.RegistryKey rkUserId = rkLM.CreateSubKey(keyName.ToString()))
+				using (Microsoft.Win32.RegistryKey rkUserId = rkCU.CreateSubKey(keyName.ToString()))
 				{
 					byte[] encodedArray = EncryptLogonDetails(bRemember, userId, password);
 					rkUserId.SetValue("1", encodedArray);

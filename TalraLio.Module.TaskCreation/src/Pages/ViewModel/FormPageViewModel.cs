@@ -232,10 +232,9 @@ namespace TalraLio.Module.TaskCreation.Pages.ViewModel
 
         private bool ValidateFormTemplateName(string formTemplateName, Guid authorId, Guid workTypeId)
         {
-            // The controller's result means the name is available, despite the local variable's
-            // name. When it is taken, the user must confirm overwriting it.
-            var nameExists = _formController.IsFormTemplateNameAvailable(formTemplateName, authorId, workTypeId);
-            if (!nameExists)
+            // When the name is taken, the user must confirm overwriting it.
+            var nameAvailable = _formController.IsFormTemplateNameAvailable(formTemplateName, authorId, workTypeId);
+            if (!nameAvailable)
             {
                 var confirmation = new DetailedConfirmation
                 {
