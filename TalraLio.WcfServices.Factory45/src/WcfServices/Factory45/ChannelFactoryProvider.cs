@@ -132,26 +132,7 @@ namespace TalraLio.WcfServices.Factory45
       if (endpoint.Address != null && endpoint.Binding != null)
       {
         var channelFactory = new CustomDuplexChannelFactory<T>(callbackType, endpoint.Binding, endpoint.Address);
-
-        // ToList is really important here to cache the enumerable
-        // results since the collection may otherwise be modified.
-        var customBehaviours = endpoint.Behaviours.ToList();
-        if (customBehaviours.Exists(e => e is ClientCredentials))
-        {
-          channelFactory.Endpoint.EndpointBehaviors.Remove(typeof(ClientCredentials));
-        }
-
-        foreach (var behavior in customBehaviours)
-        {
-          channelFactory.Endpoint.EndpointBehaviors.Add(behavior);
-        }
-
-        if (channelFactory.Credentials != null)
-        {
-          channelFactory.Credentials.UseIdentityConfiguration = _useIdentityConfiguration;
-        }
-
-        return new DuplexChannelFactoryWrapper<T>(channelFactory);
+        return new DuplexChannelFactoryWrapper<T>(Configure(channelFactory, endpoint));
       }
 
       return Create<T>(callbackType, endpoint.Name);
@@ -164,29 +145,37 @@ namespace TalraLio.WcfServices.Factory45
       if (endpoint.Binding != null && endpoint.Address != null)
       {
         var channelFactory = new CustomDuplexChannelFactory<T>(callbackObject, endpoint.Binding, endpoint.Address);
-
-        // ToList is really important here to cache the enumerable
-        // results since the collection may otherwise be modified.
-        var customBehaviours = endpoint.Behaviours.ToList();
-        if (customBehaviours.Exists(e => e is ClientCredentials))
-        {
-          channelFactory.Endpoint.EndpointBehaviors.Remove(typeof(ClientCredentials));
-        }
-
-        foreach (var behavior in customBehaviours)
-        {
-          channelFactory.Endpoint.EndpointBehaviors.Add(behavior);
-        }
-
-        if (channelFactory.Credentials != null)
-        {
-          channelFactory.Credentials.UseIdentityConfiguration = _useIdentityConfiguration;
-        }
-
-        return new DuplexChannelFactoryWrapper<T>(channelFactory);
+        return new DuplexChannelFactoryWrapper<T>(Configure(channelFactory, endpoint));
       }
 
       return Create<T>(callbackObject, endpoint.Name);
+    }
+
+    /// <summary>
+    /// Adds the endpoint's custom behaviours to a duplex factory built in code and sets the
+    /// identity flag on it.
+    /// </summary>
+    private CustomDuplexChannelFactory<T> Configure<T>(CustomDuplexChannelFactory<T> channelFactory, ServiceEndpoint endpoint)
+    {
+      // ToList is really important here to cache the enumerable
+      // results since the collection may otherwise be modified.
+      var customBehaviours = endpoint.Behaviours.ToList();
+      if (customBehaviours.Exists(e => e is ClientCredentials))
+      {
+        channelFactory.Endpoint.EndpointBehaviors.Remove(typeof(ClientCredentials));
+      }
+
+      foreach (var behavior in customBehaviours)
+      {
+        channelFactory.Endpoint.EndpointBehaviors.Add(behavior);
+      }
+
+      if (channelFactory.Credentials != null)
+      {
+        channelFactory.Credentials.UseIdentityConfiguration = _useIdentityConfiguration;
+      }
+
+      return channelFactory;
     }
   }
 }
