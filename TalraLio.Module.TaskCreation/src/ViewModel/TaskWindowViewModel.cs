@@ -1004,7 +1004,7 @@ namespace TalraLio.Module.TaskCreation.ViewModel
 
         private void OnTasksUpdated(object sender, IList<TalraLio.Client.API.Model.Task> tasks, Guid updateId)
         {
-            if (Visibility == Visibility.Visible)
+            if (Visibility == Visibility.Visible && _context.Task != null)
             {
                 _notifyUnlockHelper.OnTasksUpdated(_context.Task.Id,
                     _context.Task.LockedBy, _context.Task.Status, tasks,

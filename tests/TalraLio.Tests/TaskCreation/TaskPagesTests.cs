@@ -149,6 +149,34 @@ namespace TalraLio.Tests.TaskCreation
         }
 
         [Fact]
+        public void DetailsPageChoosesTheSavedTemplateNameAgainOnlyForTheWorkTypeItWasChosenWith()
+        {
+            var host = new TaskCreationHost();
+            host.Session.Rights.Add(PelriRo.UserRights.EnableEncoreForm);
+            var workTypes = new[] { host.AddWorkType("Letter"), host.AddWorkType("Memo") };
+            lock (FormTemplateStore.Templates)
+            {
+                foreach (var workType in workTypes)
+                    FormTemplateStore.Templates.Add(new StoredFormTemplate { Reference = new FormTemplateRef { Id = Guid.NewGuid(), FormTemplateName = "Standard" },
+                        AuthorId = host.CurrentUser.UserGuid, WorkTypeId = workType.Id, FormId = workType.FormId.Value });
+            }
+
+            var window = host.Resolve<ITaskWindowViewModel>();
+            host.Events.GetEvent<TaskWindowLoadEvent>().Publish(new TaskWindowLoadEventArgs(TalraLioApplication.Now, NowTaskAction.Create, null, host.Options));
+            host.Pump();
+            var details = (TaskDetailsPageViewModel)window.PageViewControl.CurrentPage;
+            details.WorkTypeField.SelectedItem = details.WorkTypeField.Items.Single(workType => workType.DisplayName == "Letter");
+            details.FormTemplateField.SelectedItem = details.FormTemplateField.Items.Single(template => template.DisplayName == "Standard");
+            host.WaitForFormLoads();
+            window.NextCommand.Execute(null);
+            host.WaitForForm((FormPageViewModel)window.PageViewControl.CurrentPage);
+            window.BackCommand.Execute(null);
+            details.WorkTypeField.SelectedItem = details.WorkTypeField.Items.Single(workType => workType.DisplayName == "Memo");
+
+            Assert.Equal("Use Blank Form", details.FormTemplateField.SelectedItem.DisplayName);
+        }
+
+        [Fact]
         public void DetailsPageEnablesTheTitleForTheEditRightAndWatchesTheDeadlineFieldsOnce()
         {
             var host = new TaskCreationHost(UserRole.Secretary);
@@ -180,6 +208,8 @@ namespace TalraLio.Tests.TaskCreation
             host.UpdateTasks(new Task());
 
             host.Events.GetEvent<TaskWindowLoadEvent>().Publish(new TaskWindowLoadEventArgs(TalraLioApplication.Now, NowTaskAction.Create, null, host.Options));
+            // The new task is not created yet: a task list update leaves the open window alone.
+            host.UpdateTasks(new Task());
             var details = (TaskDetailsPageViewModel)window.PageViewControl.CurrentPage;
             var submitter = new UserSearchFieldOption { Id = Guid.NewGuid(), DisplayName = "Sam Typist" };
             details.AuthorField.SearchItemSelected(new UserSearchFieldOption { Id = host.CurrentUser.UserGuid, DisplayName = "Alex Author" });

@@ -98,10 +98,9 @@ namespace TalraLio.Module.TaskCreation.Pages.ViewModel
         private readonly IUserSettingsService _userSettingsService;
 
         /// <summary>
-        /// Static and holds a reference to the field itself, not a copy of its value. Comparing its
-        /// CurrentValue later therefore reads the field's live value.
+        /// Static, like the template name: the work type chosen when that name was saved.
         /// </summary>
-        private static IMultipleChoiceFormField<WorkTypeFormFieldOption> _savedWorkTypeFormField;
+        private static String _savedWorkTypeFormFieldValue;
 
         #region Constructors
 
@@ -703,7 +702,7 @@ namespace TalraLio.Module.TaskCreation.Pages.ViewModel
         {
             if (!string.IsNullOrEmpty(_savedFormTemplateFormFieldOptionValue))
             {
-                if (_savedWorkTypeFormField != null && _savedWorkTypeFormField.CurrentValue == WorkTypeField.CurrentValue)
+                if (_savedWorkTypeFormFieldValue == WorkTypeField.CurrentValue)
                 {
                     FormTemplateField.SelectedItem = FormTemplateField.Items.FirstOrDefault(
                            x => x.DisplayName == _savedFormTemplateFormFieldOptionValue);
@@ -718,7 +717,7 @@ namespace TalraLio.Module.TaskCreation.Pages.ViewModel
 
         private void SaveCurrentSelection()
         {
-            _savedWorkTypeFormField = WorkTypeField;
+            _savedWorkTypeFormFieldValue = WorkTypeField.CurrentValue;
             _savedFormTemplateFormFieldOptionValue = FormTemplateField.CurrentValue;
         }
 
