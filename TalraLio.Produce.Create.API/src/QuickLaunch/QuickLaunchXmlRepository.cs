@@ -37,6 +37,8 @@ namespace TalraLio.Produce.Create.API.QuickLaunch
         private IDictionary<string, IQuickLaunchEntry> _entriesDictionary;
         private bool _legacyGlobalFound;
         private bool _legacyPersonalFound;
+        private bool _globalUnreadable;
+        private bool _personalUnreadable;
 
 
         #endregion
@@ -60,7 +62,7 @@ namespace TalraLio.Produce.Create.API.QuickLaunch
         /// <summary>
         /// Loaded lazily on first use: global file first, then personal. Entries read without a
         /// guid get a new id, and their file is rewritten straight away so the id stays the same on
-        /// later loads.
+        /// later loads; a file that cannot be rewritten still gives its entries.
         /// </summary>
         private IDictionary<string, IQuickLaunchEntry> QuickLaunchEntries
         {
@@ -73,8 +75,8 @@ namespace TalraLio.Produce.Create.API.QuickLaunch
                     ReadEntriesFromFile(PersonalXmlPath, true);
                     // Writing here runs WriteXml, which reads Entries and so this property; this
                     // is safe only because the dictionary field is already assigned above.
-                    if (_legacyGlobalFound) WriteXml(false);
-                    if(_legacyPersonalFound) WriteXml(true);
+                    try { if (_legacyGlobalFound) WriteXml(false); } catch (Exception) { }
+                    try { if (_legacyPersonalFound) WriteXml(true); } catch (Exception) { }
                 }
 
                 return _entriesDictionary;
@@ -109,21 +111,27 @@ namespace TalraLio.Produce.Create.API.QuickLaunch
 
         /// <summary>
         /// Rewrites one whole file from the in-memory entries of that scope. A read-only file is
-        /// unlocked for the write and locked again afterwards. Any failure is swallowed, so the
-        /// in-memory change stays even if the file is not updated.
+        /// unlocked for the write and locked again afterwards. A failure is thrown to the caller;
+        /// the in-memory change stays even though the file is not updated.
         /// </summary>
         private void WriteXml(bool isPersonal)
         {
+            var filepath = isPersonal ? PersonalXmlPath : GlobalXmlPath;
+            // A file that could not be read is not written over, so its entries are not lost.
+            if (isPersonal ? _personalUnreadable : _globalUnreadable)
+                throw new InvalidDataException(string.Format("{0} could not be read, so it is not overwritten.", filepath));
+
+            var fileWasReadonly = FileIsReadOnly(filepath);
             try
             {
-                var filepath = isPersonal ? PersonalXmlPath : GlobalXmlPath;
-                var fileWasReadonly = FileIsReadOnly(filepath);
                 if (fileWasReadonly)
                     SetFileReadOnly(false, filepath);
 
                 // Checked again because clearing the flag can fail silently; if the file is still
-                // read-only nothing is written.
-                if (!FileIsReadOnly(filepath))
+                // read-only nothing is written, and the caller is told.
+                if (FileIsReadOnly(filepath))
+                    throw new UnauthorizedAccessException(string.Format("{0} is read-only.", filepath));
+                else
                 {
                     var xmlWriterSettings = new XmlWriterSettings { Indent = true };
 
@@ -157,16 +165,13 @@ namespace TalraLio.Produce.Create.API.QuickLaunch
                         writer.WriteEndElement();
                         writer.WriteEndDocument();
                     }
-
-                    // This is skipped if the write threw, so a file that was read-only can be left
-                    // writable.
-                    if (fileWasReadonly)
-                        SetFileReadOnly(true, filepath);
                 }
             }
-            catch (Exception)
+            finally
             {
-                // do nothing
+                // A file that was read-only is locked again, whether or not the write succeeded.
+                if (fileWasReadonly)
+                    SetFileReadOnly(true, filepath);
             }
         }
 
@@ -216,8 +221,8 @@ namespace TalraLio.Produce.Create.API.QuickLaunch
         {
             try
             {
-                // A missing file simply gives no entries; any parse or read error also leaves
-                // whatever was read so far, silently.
+                // A missing file simply gives no entries; a parse or read error leaves whatever
+                // was read so far, and the file is marked so that WriteXml does not write over it.
                 if (!File.Exists(file)) return;
 
                 var xmlDocument = new XmlDocument();
@@ -251,7 +256,8 @@ namespace TalraLio.Produce.Create.API.QuickLaunch
             }
             catch (Exception)
             {
-                // do nothing
+                if (personal) _personalUnreadable = true;
+                else _globalUnreadable = true;
             }
         }
 

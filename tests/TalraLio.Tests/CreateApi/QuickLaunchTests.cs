@@ -61,6 +61,19 @@ namespace TalraLio.Tests.CreateApi
         }
 
         [Fact]
+        public void AnEntryThatCannotBeSavedIsReportedAndAnUnreadableFileIsNotWrittenOver()
+        {
+            var file = Path.Combine(_dir, "user", "QuickLaunchPersonal.xml");
+            File.WriteAllText(file, "<shortcuts xmlns=\"urn:shortcuts-schema\"><template>");
+            var client = NewClient();
+
+            Assert.Throws<InvalidDataException>(() => client.AddEntry(new QuickLaunchEntry("Memo", "memo.ice", 2) { IsPersonal = true }));
+            Assert.Equal("<shortcuts xmlns=\"urn:shortcuts-schema\"><template>", File.ReadAllText(file));
+            Directory.Delete(Path.Combine(_dir, "templates"));
+            Assert.ThrowsAny<IOException>(() => client.AddEntry(new QuickLaunchEntry("Letter", "letter.ice", 1)));
+        }
+
+        [Fact]
         public void LegacyFileWithoutGuidsGetsStableIds()
         {
             var file = Path.Combine(_dir, "templates", "QuickLaunchGlobal.xml");
